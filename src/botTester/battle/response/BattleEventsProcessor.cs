@@ -1,0 +1,98 @@
+using game.battle;
+using game.battle.events.serverEvents;
+using game.battle.events.serverEvents.roundEnd;
+using game.card;
+using System.Collections.Generic;
+
+namespace botTester.battle.response
+{
+    /// <summary>
+    /// Turns server battle events into Battle calls, one event at a time in list order.
+    /// </summary>
+    public class BattleEventsProcessor
+    {
+        private BotEnvironment _environment;
+        private Battle _battle;
+
+        public BattleEventsProcessor(BotEnvironment environment, Battle battle)
+        {
+            _environment = environment;
+            _battle = battle;
+        }
+
+        public void processEvents(List<BattleEvent> events)
+        {
+            foreach (BattleEvent serverEvent in events)
+            {
+                performEvent(serverEvent);
+            }
+        }
+
+        /// <summary>
+        /// Event type codes: 3 round start, 2 round battle, 1 draw, 5 opponent card, 10 card bonus,
+        /// 9 and 13 battle end. Other codes are ignored.
+        /// </summary>
+        private void performEvent(BattleEvent bEvent)
+        {
+            switch (bEvent.type)
+            {
+                case 3:
+                    onRoundStartEvent(bEvent);
+                    break;
+                case 2:
+                    _battle.performRoundBattle();
+                    break;
+                case 1:
+                    onDrawCardEvent(bEvent);
+                    break;
+                case 5:
+                    showOpponentCard(bEvent);
+                    break;
+                case 10:
+                    onCardGetBonus(bEvent);
+                    break;
+                case 9:
+                case 13:
+                    _battle.onBattleEnd();
+                    break;
+            }
+        }
+
+        private void onRoundStartEvent(BattleEvent bEvent)
+        {
+            RoundStartEvent roundStartEvent = bEvent as RoundStartEvent;
+            // The round start time is the local timer, not a value from the server.
+            _battle.startNewRound(roundStartEvent.roundDeterminant, com.quarevex.VGSystem.getTimer());
+        }
+
+        private void onCardGetBonus(BattleEvent bEvent)
+        {
+            // Only the matching card in the player's hand gets the bonus. If no card matches, the
+            // event has no effect.
+            RandomCardGetsBonusDeterminantEvent drawEvent = bEvent as RandomCardGetsBonusDeterminantEvent;
+            BattlePlayerHand hand = _battle.Player.hand;
+            foreach (RENVARELCard card in hand.getCards())
+            {
+                if (card.Equals(drawEvent.ServerCard))
+                {
+                    card.determinantBonus = drawEvent.ServerCard.determinantBonus;
+                    break;
+                }
+            }
+        }
+
+        private void onDrawCardEvent(BattleEvent bEvent)
+        {
+            DrawCardBattleEvent drawEvent = bEvent as DrawCardBattleEvent;
+            // Builds a local card from the type and serial number sent by the server.
+            RENVARELCard card = new RENVARELCard(drawEvent.CardType, drawEvent.SerialNumber);
+            _battle.Player.drawCard(card);
+        }
+
+        private void showOpponentCard(BattleEvent bEvent)
+        {
+            ShowOpponentCardEvent opponentCardEvent = bEvent as ShowOpponentCardEvent;
+            _battle.onOpponentPlayed(opponentCardEvent.Card);
+        }
+    }
+}

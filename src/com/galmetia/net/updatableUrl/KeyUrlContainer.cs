@@ -1,0 +1,100 @@
+using System.Collections.Generic;
+using com.galmetia.app.common;
+using com.tallaro.data;
+using com.quarevex.util;
+
+namespace com.galmetia.net.updatableUrl
+{
+    /// <summary>
+    /// Stores server URLs by int key, persisted as "key:url" strings under "kuc" plus the name.
+    /// </summary>
+    public class KeyUrlContainer : IGarbage
+    {
+        private string _name;
+        private bool _dontSave;
+
+        private List<int> _keys;
+        private List<string> _urls;
+
+        public KeyUrlContainer(string name = "default") {
+            _name = name;
+            _keys = new List<int>();
+            _urls = new List<string>();
+        }
+
+        public void load()  {
+            _keys.Clear();
+            _urls.Clear();
+            
+            var storage = VGStorage.loadVectorString(constructStorageKey());
+            if(storage == null) {
+                return;
+            }
+            
+            foreach(var storageEntry in storage) {
+                var k = StringUtil.indexOf(storageEntry, ":");
+                var key = StringUtil.toInt(StringUtil.substr(storageEntry, 0, k));
+                _keys.Add(key);
+                _urls.Add( StringUtil.substr(storageEntry, k + 1, storageEntry.Length - k - 1));
+            }
+        }
+
+        private string constructStorageKey() {
+            return StringUtil.concat("kuc", _name);
+        }
+
+        /// <summary>
+        /// Rewrites the whole stored list and flushes it; nothing is written when dontSave is set.
+        /// </summary>
+        public void save() {
+            if(_dontSave) {
+                return;
+            }
+            var sv = VGStorage.loadVectorString(constructStorageKey());
+            
+            if (sv == null) {
+                sv = new List<string>();
+            } else {
+                sv.Clear();
+            }
+            
+
+            for (var i = 0; i < _keys.Count; i++) {
+                var ks = StringUtil.intToString(_keys[i]);
+                var cs = StringUtil.concatList(ks, ":", _urls[i]);
+                sv.Add(cs);
+            }
+
+            VGStorage.saveVectorString(constructStorageKey(), sv);    
+            VGStorage.flush();
+        }
+        
+        /// <summary>
+        /// Replaces the URL for an existing key, so keys stay unique.
+        /// </summary>
+        public void put(int key, string newServerUrl) {
+            var i = _keys.IndexOf(key);
+            
+            if (i == -1) {
+                _keys.Add(key);
+                _urls.Add(newServerUrl);
+            } else {
+                _urls[i] = newServerUrl;
+            }
+        }
+
+        public string getUrl(int key) {
+            var i = _keys.IndexOf(key);
+            
+            if (i != -1) {
+                return _urls[i];
+            }
+            // Unknown keys return an empty string rather than null.
+            return string.Empty;
+        }
+
+        public bool dontSave {
+            set { _dontSave = value; }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace com.quarevex.display
+{
+    public class VGStage : VGDisplayObjectContainer
+    {
+        public VGStage()
+        {
+            
+        }
+    }
+}

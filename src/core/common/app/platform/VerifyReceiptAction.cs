@@ -1,0 +1,27 @@
+using com.galmetia.utils.serialization;
+using com.galmetia.debug;
+using com.galmetia.app.common;
+using com.galmetia.notifications;
+using com.galmetia.net.requests;
+using com.galmetia.navigation;
+using com.quarevex;
+using com.quarevex.user;
+using com.galmetia.net.updatableUrl;
+
+namespace core.common.app.platform
+{
+    /// <summary>
+    /// Base action for receipt verification, built with a null argument to the UpdatableUrlAction
+    /// base.
+    /// </summary>
+    public class VerifyReceiptAction : UpdatableUrlAction
+    {
+        //----------------------------------
+        //  Constructor
+        //----------------------------------
+        public VerifyReceiptAction() :base(null)
+        {
+           
+        }
+    }
+}

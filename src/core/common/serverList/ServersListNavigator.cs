@@ -1,0 +1,73 @@
+using com.galmetia.app.common;
+using com.galmetia.gui.controller;
+using com.galmetia.gui.menu;
+using com.galmetia.navigation;
+using core.common.app;
+using core.common.serverList.menu.login;
+using core.online.auth.actions;
+using core.online.auth.key;
+using core.online.auth.responses;
+using core.online.serverLinkedApp.menu;
+using game;
+using core.online.serverLinkedApp;
+
+namespace core.common.serverList
+{
+    /// <summary>
+    /// Routes server login results; only statuses 10 and 13 lead to automatic registration.
+    /// </summary>
+    public class ServersListNavigator : Navigator, ILoginHandler
+    {
+        public ServersListNavigator(Navigator parent, bool debugMode) : base (parent) {}
+
+        public void goServersList(string userKey)
+        {
+        }
+
+        private void logout()
+        {
+            closeCurrentMenu();
+
+            var app = (App.instance() as ServerLinkedApp);
+            app.logout();
+        }
+
+        public void loginSuccess(string complexKey)
+        {
+            var app = (App.instance() as ServerLinkedApp);
+            app.loginSuccess(complexKey);
+        }
+
+        public int loginFailed(int status)
+        {
+            // Always returns 1, the same value LoadPlayerLoginDataAction returns for statuses it
+            // handles itself.
+            goStatus(status);
+            return 1;
+        }
+
+        public void goStatus(int status)
+        {
+            switch (status)
+            {
+                case 10:
+                    // An empty name registers without the "u" parameter.
+                    AuthenticationActionFactory.registerAction.registerUserByName(string.Empty);
+                    break;
+                case 13:
+                    AuthenticationActionFactory.registerAction.registerUserByName(string.Empty);
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        public void confirmRegister()
+        {
+        }
+
+        public void declineRegister()
+        {
+        }
+    }
+}

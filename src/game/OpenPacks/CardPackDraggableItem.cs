@@ -1,0 +1,7 @@
+namespace game.OpenPacks
+{
+    public sealed class CardPackDraggableItem : DragItemBase
+    {
+
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using game.UI.core;
+
+namespace game.UI.dialogs
+{
+    public abstract class UIDialogController : UIController
+    {
+        public event Action<UIDialogController> Closed;
+
+        protected UIDialogController()
+        {
+        }
+
+        protected override void OnDestroy()
+        {
+            base.OnDestroy();
+            // Drops every Closed subscriber so a destroyed dialog holds no references to them.
+            Closed = null;
+        }
+
+        /// <summary>
+        /// OnClose runs first, then Closed is raised with this dialog.
+        /// </summary>
+        public void Close()
+        {
+            OnClose();
+            if (Closed != null)
+            {
+                Closed(this);
+            }
+        }
+
+        protected virtual void OnClose()
+        {
+            Game.Instance.UIManager.CloseDialog(this);
+        }
+    }
+}

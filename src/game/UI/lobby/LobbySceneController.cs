@@ -1,0 +1,69 @@
+using com.galmetia.logic;
+using com.galmetia.utils;
+using com.galmetia.logic.events;
+using UnityEngine;
+using game.scenes;
+using game.connectivity;
+using game.network;
+using game.network.messages;
+using game.utils;
+using com.galmetia.app.enums;
+using game.UI.dialogs;
+using com.galmetia.app;
+using com.galmetia;
+using com.galmetia.model;
+using game.game;
+using DG.Tweening;
+using game.player;
+using Firebase.Analytics;
+using I2.Loc;
+using game.chest;
+using UnityEngine.SceneManagement;
+using com.galmetia.cmd;
+using com.galmetia.cmd.commands.login;
+using com.galmetia.scene;
+using game.login;
+
+namespace game.UI.lobby {
+    /// <summary>
+    /// Lobby scene root; it links the left menu to this scene and opens the lobby screen on start.
+    /// </summary>
+    public class LobbySceneController : SceneControllerBase {
+        [SerializeField]
+        MainLeftPanel _mainLeftPanel;
+        [SerializeField]
+        LeaderBoardController _leaderBoardPrefab;
+        ScreensController _screensController;
+        Game Game => global::Game.Instance;
+
+        void Awake() {
+            // Looked up in Awake so ChangeScreen, called from Start, already has a controller.
+            _screensController = FindObjectOfType<ScreensController>();
+        }
+
+        public void Start() {
+            // The panel needs its SceneController set before ChangeScreen highlights its buttons.
+            CreateLeftPanel();
+            ChangeScreen( Screens.Lobby );
+            // Called only after the first screen has been requested.
+            global::Game.Instance.OnLobbyInitialized();
+        }
+
+        public void ShowLeftPanel() {
+            _mainLeftPanel.Show();
+        }
+
+        public void HideLeftPanel() {
+            _mainLeftPanel.Hide();
+        }
+
+        public void ChangeScreen( Screens screenType ) {
+            _mainLeftPanel.SetButtonByScreen( screenType );
+            _screensController.ChangeScreen<LobbySceneController>( screenType );
+        }
+
+        void CreateLeftPanel() {
+            _mainLeftPanel.SceneController = this;
+        }
+    }
+}

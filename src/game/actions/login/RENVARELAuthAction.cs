@@ -1,0 +1,55 @@
+using game.login;
+using I2.Loc;
+using com.galmetia.utils.serialization;
+using com.galmetia.net.requests;
+using game.UI;
+using core.online.serverLinkedApp;
+
+namespace game.actions.login
+{
+	/// <summary>
+	/// Base for marketplace-account login and registration; shows known auth errors and hides the
+	/// login spinner.
+	/// </summary>
+	public class RENVARELAuthAction : MMOAction
+	{
+		protected LoginSceneController _controller;
+
+		public RENVARELAuthAction() : base() { }
+
+		protected override int onFail(int status, RequestParameterList parameters, Pack pack)
+		{
+			// The spinner is hidden on every failure, including those passed on to the base
+			// handler.
+			_controller.DeactivateSpinner();
+			switch (status)
+			{
+				// Each known status shows its own localized message and returns 1 as handled;
+				// unknown statuses go to the base handler.
+				case 102:
+					ShowErrorDialog(LocalizationManager.GetTranslation("Errors/SOMETHING_WRONG"));
+					return 1;
+				case 112:
+					ShowErrorDialog(LocalizationManager.GetTranslation("Misc/RALLEDOR_ACCOUNT_ALREADY_MERGED"));
+					return 1;
+				case 111:
+					ShowErrorDialog(LocalizationManager.GetTranslation("Misc/EMAIL_ALREADY_EXISTS"));
+					return 1;
+				case 109:
+					ShowErrorDialog(LocalizationManager.GetTranslation("Misc/INVALID_EMAIL_FORMAT"));
+					return 1;
+				case 110:
+					ShowErrorDialog(LocalizationManager.GetTranslation("Misc/PASSWORD_IS_NOT_STRONG_ENOUGH"));
+					return 1;
+				default:
+					return base.onFail(status, parameters, pack);
+			}
+		}
+
+		private void ShowErrorDialog(string msg)
+		{
+			ErrorDialogController dialog = Game.Instance.UIManager.OpenDialog<ErrorDialogController>();
+			dialog.setErrorText(msg);
+		}
+	}
+}

@@ -1,0 +1,27 @@
+using com.galmetia.utils.serialization;
+using game.battle;
+using game.ratings;
+
+namespace game.battle.events.serverEvents.battleEnd {
+    public class RatingUpdateEvent : BattleEvent {
+
+        private RatingDataDifference _ratingDataDifference;
+
+        public RatingUpdateEvent() {}
+        
+        /// <summary>
+        /// Each deserialize builds a new difference object, so a manager made in perform keeps this
+        /// event's values.
+        /// </summary>
+        public override void deserialize(Pack pack) {
+            _ratingDataDifference = new RatingDataDifference();
+            _ratingDataDifference.deserialize(pack);
+        }
+
+	    public override void perform() {
+            var localPlayer = _battleNavigator.GetLocalRENVARELPlayer();
+            // This only hands the change over; the rating changes later, in RatingUpdateUIEvent.
+            _battleNavigator.onDistributeRating(new RatingManager(localPlayer, _ratingDataDifference));
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using game.battle;
+using game.card;
+
+namespace game.skill.effects {
+    public class RandomCardGetsPlusOneEffect : SkillEffect {
+        /// <summary>
+        /// Compared with each hand card's Info.determinantType; SkillFactory passes 0, 1 or 2.
+        /// </summary>
+        private int _determinantType = -1;
+
+        public RandomCardGetsPlusOneEffect(int determinantType) {
+            _determinantType = determinantType;
+        }
+
+        public override void perform(Battle battle, BattlePlayer owner, BattleNavigator battleNavigator) {
+            // Applies only to a non-opponent owner with cards in hand.
+            if (owner == battle.Opponent || owner.hand.isEmpty()) {
+                return;
+            }
+            
+            List<RENVARELCard> redCards = new List<RENVARELCard>();
+            
+            var cards = owner.hand.getCards();
+            foreach (var card in cards) {
+                if (card.Info.determinantType == _determinantType) {
+                    redCards.Add(card);
+                }
+            }
+
+            // No matching card in hand: nothing changes.
+            if (redCards.Count == 0) return;
+            
+            if (redCards.Count == 1) {
+                var card = redCards[0];
+                ++card.determinantBonus;
+            }
+        }
+    }
+}

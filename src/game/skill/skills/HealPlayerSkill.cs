@@ -1,0 +1,15 @@
+using game.skill.effects;
+
+namespace game.skill.skills {
+    public class HealPlayerSkill : Skill {
+        
+        /// <summary>
+        /// The trigger is chosen by the caller; the owner regains one hp each time.
+        /// </summary>
+        public HealPlayerSkill(int trigersOn) {
+            _trigger = trigersOn;
+            _effect = new HealPlayerEffect();
+        }
+        
+    }
+}

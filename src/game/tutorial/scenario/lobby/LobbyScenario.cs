@@ -1,0 +1,37 @@
+using game.tutorial.tooltip;
+using game.tutorial.scenario.scripts.lobby;
+using com.galmetia.app.common;
+
+namespace game.tutorial.scenario.lobby
+{
+    /// <summary>
+    /// Runs the lobby part of the tutorial as a single LobbyScript.
+    /// </summary>
+    public class LobbyScenario : Scenario
+    {
+        LobbyTooltip _tooltip;
+
+        public LobbyScenario(LobbyTooltip tooltip)
+        {
+            _tooltip = tooltip;
+        }
+
+        public override void Start()
+        {
+            // Registers before base.Start so the first tooltip step can already receive events.
+            App.eventProcessor.addEventProcessor(this);
+            base.Start();
+        }
+
+        public override void Finish()
+        {
+            App.eventProcessor.removeEventProcessor(this);
+            base.Finish();
+        }
+
+        protected override void InitScripts()
+        {
+            AddScript(new LobbyScript(_tooltip));
+        }
+    }
+}
