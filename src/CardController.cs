@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using game.card;
-using game.common;
 using game.deckBuilder.itemView;
 
 public class CardController : MonoBehaviour

@@ -4,18 +4,13 @@ using I2.Loc;
 
 using com.galmetia.app.client;
 using com.galmetia.app.common;
-using com.galmetia.core.DI;
-using com.galmetia.core.audio;
-using com.galmetia.core.gui;
 
 using game;
 using game.actions;
 using game.actions.player;
 using game.battle.mode;
 using game.data;
-using game.data.ads;
 using game.error;
-using game.firebase;
 using game.login;
 using game.scenes;
 using game.services.exit;
@@ -28,14 +23,9 @@ using core.common.app;
 using core.common.app.platform;
 using core.online.auth.actions;
 using core.online.auth.key;
-using core.online.characters;
-using core.online.login;
 using core.online.serverLinkedApp;
 
 using game.battle;
-using game.data.settings;
-using game.data.tips;
-using game.login.character_selection;
 using game.player;
 
 using sdks;

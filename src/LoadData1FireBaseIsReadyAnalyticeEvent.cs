@@ -1,4 +1,3 @@
-using analytics_event;
 
 /// <summary>
 /// Marks the loading step where Firebase is ready; the timing comes from TimePassedFromStart.

@@ -1,4 +1,3 @@
-using analytics_event;
 
 /// <summary>
 /// Marks the loading step where sounds are set up; the timing comes from TimePassedFromStart.

@@ -1,4 +1,3 @@
-using analytics_event;
 
 /// <summary>
 /// Marks the loading step where localization is initialised, carrying the time since start.

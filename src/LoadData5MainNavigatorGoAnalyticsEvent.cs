@@ -1,4 +1,3 @@
-using analytics_event;
 
 /// <summary>
 /// Marks the loading step where the main navigator starts, carrying the time since start.

@@ -1,4 +1,3 @@
-using analytics_event;
 
 /// <summary>
 /// Marks the loading step where app data is loaded, carrying the time since start.

@@ -1,4 +1,3 @@
-using analytics_event;
 
 /// <summary>
 /// Reports how long data loading took, under the key "time_passed"; the value is sent as given,

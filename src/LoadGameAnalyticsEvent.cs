@@ -1,4 +1,3 @@
-using analytics_event;
 
 /// <summary>
 /// Base for the numbered loading steps; each one sends only "time_passed", which is 0 if the setter

@@ -1,4 +1,3 @@
-using analytics_event;
 
 /// <summary>
 /// Login event with one string parameter; the action type stays empty unless it is set.

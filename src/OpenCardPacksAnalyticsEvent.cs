@@ -1,4 +1,3 @@
-using analytics_event;
 
 /// <summary>
 /// One card pack opening with three card class ids; unset slots are sent as empty strings, not left

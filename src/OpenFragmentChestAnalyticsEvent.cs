@@ -1,4 +1,3 @@
-using analytics_event;
 
 /// <summary>
 /// Fragment chest opening: three string fields, plus a coin count that is 0 unless set.

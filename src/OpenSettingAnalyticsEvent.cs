@@ -1,4 +1,3 @@
-using analytics_event;
 
 /// <summary>
 /// Settings screen event; the action type is expected to be one of the RENVARELAnalyticsParameters

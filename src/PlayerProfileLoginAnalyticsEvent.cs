@@ -1,4 +1,3 @@
-using analytics_event;
 
 /// <summary>
 /// Profile snapshot sent at login. Every field starts at -1, so an unset value can be told apart

@@ -1,4 +1,3 @@
-using analytics_event;
 
 /// <summary>
 /// Shop tab view event; the tab is sent as empty if it is never set.

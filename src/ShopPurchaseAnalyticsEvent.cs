@@ -1,4 +1,3 @@
-using analytics_event;
 
 /// <summary>
 /// Purchase event. The cost is a double of cents, for example 199.0 for 1.99, and the localized

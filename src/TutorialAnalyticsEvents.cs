@@ -1,4 +1,3 @@
-using analytics_event;
 
 /// <summary>
 /// Tutorial step events share TutorialAnalyticsEvent, so each one sends only its name and

@@ -1,4 +1,3 @@
-using analytics_event;
 
 /// <summary>
 /// Deck editor event; it carries one action type string.

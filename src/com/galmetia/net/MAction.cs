@@ -1,8 +1,8 @@
-using com.galmetia.net.exceptions;
 using com.galmetia.net.requests;
 using com.galmetia.utils.serialization;
 using com.quarevex;
 using com.quarevex.net;
+using com.galmetia.app.common;
 
 namespace com.galmetia.net
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using com.quarevex.utils;
 
 namespace com.quarevex.events
 {

@@ -1,13 +1,9 @@
 using com.galmetia.app.common;
-using com.galmetia.gui.controller;
 using com.galmetia.gui.menu;
 using com.galmetia.navigation;
 using core.common.app;
-using core.common.serverList.menu.login;
 using core.online.auth.actions;
 using core.online.auth.key;
-using core.online.auth.responses;
-using core.online.serverLinkedApp.menu;
 using game;
 using core.online.serverLinkedApp;
 

@@ -5,7 +5,6 @@ using com.galmetia.app.stores;
 using com.galmetia.locales;
 using com.galmetia.utils.maps;
 using com.quarevex;
-using com.quarevex.utils.log;
 
 namespace com.galmetia.app.client
 {

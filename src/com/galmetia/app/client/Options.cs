@@ -5,7 +5,6 @@ using com.quarevex;
 
 
 using System;
-using com.quarevex.utils.log;
 using com.galmetia.utils.maps;
 using UnityEngine;
 using com.galmetia.app.common;

@@ -3,7 +3,6 @@ using com.galmetia.app.client.resources;
 using com.galmetia.app.common;
 using com.quarevex;
 using com.quarevex.util;
-using com.quarevex.utils;
 
 namespace com.galmetia.app.client
 {

@@ -1,6 +1,7 @@
 using com.quarevex;
 using com.galmetia.app.common;
 using UnityEngine;
+using com.galmetia.app.client.screen;
 
 namespace com.galmetia.app.client
 {

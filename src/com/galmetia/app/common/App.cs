@@ -14,14 +14,8 @@ using com.galmetia.app.events;
 using com.galmetia.loader;
 using com.galmetia.app.client.screen;
 using com.quarevex.events;
-using com.galmetia.app.client.api;
-using com.galmetia.app.client.network;
-using com.galmetia.app.client.resources.segments.media;
-using com.galmetia.app.client.support;
 using com.galmetia.ui.input;
-using com.quarevex.input.handlers;
 using com.quarevex.net;
-using com.galmetia.mediator;
 using Screen = com.galmetia.app.client.screen.Screen;
 
 namespace com.galmetia.app.common

@@ -1,5 +1,6 @@
 using com.quarevex;
 using com.quarevex.rendering;
+using com.galmetia.app.client;
 
 namespace com.galmetia.app.common
 {

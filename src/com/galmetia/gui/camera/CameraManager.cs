@@ -5,7 +5,6 @@ using com.quarevex.display;
 using com.quarevex.events;
 using com.quarevex.geom;
 using com.quarevex.input;
-using com.quarevex.property;
 
 namespace com.galmetia.gui.camera
 {

@@ -1,4 +1,3 @@
-using com.galmetia.net.exceptions;
 using com.quarevex;
 using com.quarevex.util;
 

@@ -5,9 +5,6 @@ using UnityEngine;
 using com.quarevex;
 using com.quarevex.geom;
 using com.galmetia.geometry;
-using com.quarevex.media;
-using com.quarevex.media.font;
-using com.quarevex.media.texture;
 
 
 namespace com.galmetia.utils.math

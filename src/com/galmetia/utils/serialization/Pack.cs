@@ -2,8 +2,6 @@ using System;
 
 using System.IO;
 using com.quarevex.geom;
-using com.quarevex.core;
-using com.quarevex.types;
 using com.galmetia.types;
 using com.quarevex;
 
@@ -298,11 +296,10 @@ namespace com.galmetia.utils.serialization
 		}
 		
 		/// <summary>
-		/// The prefix is value.Length in chars, while putUTFBytes writes encoded bytes. These
-		/// differ for non-ASCII text.
+		/// The prefix is the byte length of the encoded text that putUTFBytes writes.
 		/// </summary>
 		public Pack putUTF(String value) {
-			return this.putShort(value.Length).putUTFBytes(value);
+			return this.putShort(System.Text.Encoding.UTF8.GetByteCount(value)).putUTFBytes(value);
 		}
 		
 		public Pack putByte(Char value) {
@@ -411,7 +408,11 @@ namespace com.galmetia.utils.serialization
 
         protected Int64 ReadBigEndianBytes(int bytesCount)
         {
-            // Reads straight from the backing array, with no bounds check against Length.
+            // Reads straight from the backing array, so the length is checked first.
+            if (bytesCount > bytesAvailable)
+            {
+                throw new EndOfStreamException();
+            }
             Int64 result = ConvertEndianessFromBytes(_byteBuffer.GetBuffer(), _byteBuffer.Position, bytesCount);
             _byteBuffer.Position += bytesCount;
             return result;

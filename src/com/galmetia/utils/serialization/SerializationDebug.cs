@@ -2,10 +2,7 @@ using System;
 using UnityEngine;
 using com.galmetia.utils.serialization;
 using com.galmetia.types;
-using com.quarevex.types;
 using com.quarevex;
-using com.quarevex.debug;
-using com.quarevex.core;
 
 
 namespace com.galmetia.utils.serialization

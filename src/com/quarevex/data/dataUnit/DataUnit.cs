@@ -4,11 +4,62 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.IO.Compression;
 
-using com.quarevex.core;
 using com.quarevex.data.dataUnit;
 
 namespace com.quarevex.data.dataUnit
 {
+    /// <summary>
+    /// Named value kept in a VGSharedObject.
+    /// </summary>
+    [System.Serializable]
+    public class DataUnit
+    {
+        private string _name;
+
+        public string name
+        {
+            get { return _name; }
+            set { _name = value; }
+        }
+
+        public DataUnit(string name)
+        {
+            _name = name;
+        }
+    }
+
+    /// <summary>
+    /// Generic named value. Fill it through init after using the parameterless constructor.
+    /// </summary>
+    [System.Serializable]
+    public class DataUnit<TValue> : DataUnit
+    {
+        protected TValue _value;
+
+        /// <summary>
+        /// defaultValue is not stored, so value keeps the default of TValue.
+        /// </summary>
+        public DataUnit(string name, TValue defaultValue) : base(name)
+        {
+        }
+
+        public DataUnit() : base(null)
+        {
+        }
+
+        public void init(string name, TValue value)
+        {
+            this.name = name;
+            _value = value;
+        }
+
+        public TValue value
+        {
+            get { return _value; }
+            set { _value = value; }
+        }
+    }
+
     /// <summary>
     /// Named int holder. The field starts at -1 before the constructor sets it.
     /// </summary>

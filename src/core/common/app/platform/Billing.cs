@@ -1,5 +1,4 @@
 using core.online.serverLinkedApp;
-using com.quarevex.user;
 
 namespace core.common.app.platform
 {

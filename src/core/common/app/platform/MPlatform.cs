@@ -3,7 +3,6 @@ using core.common.app.platform.userServices;
 using core.common.app.platform.userServices.actions;
 using core.common.app.platform.userServices.sso;
 using core.sdks.userServices;
-using com.galmetia.notifications;
 
 namespace core.common.app.platform
 {

@@ -2,7 +2,6 @@ using core.common.app.platform.userServices.sso;
 using com.galmetia.utils.serialization;
 using com.galmetia.types;
 using com.quarevex.util;
-using com.galmetia.debug;
 using com.galmetia.app.client;
 using com.quarevex;
 using core.common.user;

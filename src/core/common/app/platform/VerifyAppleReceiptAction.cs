@@ -2,9 +2,7 @@ using UnityEngine;
 using com.galmetia.app.common;
 using com.galmetia.utils.serialization;
 using com.galmetia.navigation;
-using com.galmetia.notifications;
 using com.galmetia.net.requests;
-using com.galmetia.debug;
 using com.quarevex;
 using com.galmetia.net.updatableUrl;
 

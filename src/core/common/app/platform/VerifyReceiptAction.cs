@@ -1,11 +1,8 @@
 using com.galmetia.utils.serialization;
-using com.galmetia.debug;
 using com.galmetia.app.common;
-using com.galmetia.notifications;
 using com.galmetia.net.requests;
 using com.galmetia.navigation;
 using com.quarevex;
-using com.quarevex.user;
 using com.galmetia.net.updatableUrl;
 
 namespace core.common.app.platform

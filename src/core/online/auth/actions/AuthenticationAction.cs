@@ -1,5 +1,4 @@
 using com.galmetia.app.common;
-using com.galmetia.gui.controller;
 using com.galmetia.net;
 using com.galmetia.net.requests;
 using com.galmetia.utils.serialization;
@@ -7,15 +6,11 @@ using com.quarevex;
 using core.common.app.platform;
 using core.common.app.platform.userServices;
 using core.common.app.platform.userServices.sso;
-using core.common.serverList.responses;
 using core.common.user;
 using core.online.auth.key;
-using core.online.auth.responses;
 using core.common.serverList;
 using core.online.serverLinkedApp;
 using core.common.app;
-using core.online.serverLinkedApp.navigation;
-using game.menu;
 using game.data;
 
 namespace core.online.auth.actions

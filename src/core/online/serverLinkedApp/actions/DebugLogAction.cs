@@ -4,12 +4,9 @@ using com.galmetia.net.requests;
 using com.galmetia.utils.serialization;
 using com.quarevex;
 using core.common.app.platform.userServices;
-using core.common.serverList.responses;
 using core.common.user;
 using core.online.auth.key;
-using core.online.serverLinkedApp.respones;
 using core.common.serverList;
-using core.online.auth.parsers;
 using core.common.player;
 
 namespace core.online.serverLinkedApp.actions

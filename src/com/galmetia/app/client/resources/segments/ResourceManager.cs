@@ -1,10 +1,7 @@
 using System;
 using com.galmetia.app.client.resources;
 using com.quarevex;
-using com.quarevex.threading;
-using com.quarevex.utils;
 using com.galmetia.utils.maps;
-using com.galmetia.utils.app;
 
 namespace com.galmetia.app.client.resources.segments
 {

@@ -1,11 +1,8 @@
 using System;
 using UnityEngine;
 using com.quarevex;
-using com.quarevex.utils.debug;
 using com.galmetia.app.common;
 using com.galmetia.utils.maps;
-using com.galmetia.utils.app;
-using com.galmetia.utils.app.signals;
 
 namespace com.galmetia.app.client.resources.segments
 {

@@ -1,8 +1,6 @@
 using com.galmetia.app.common;
-using com.galmetia.app.base_classes;
 using com.galmetia.net.requests;
 using com.quarevex.util;
-using core.common.app.platform.userServices.sso.history.moves;
 using core.common.app.platform.userServices.sso.actions;
 
 namespace core.common.app.platform.userServices.actions

@@ -6,10 +6,9 @@ using core.common.app.platform.userServices.sso;
 using core.common.player;
 using core.online.auth.actions;
 using game;
-using core.online.serverLinkedApp.navigation;
-using common.serverLinkedApp.model;
 using core.common.app.platform;
 using core.common.app.platform.userServices;
+using core.online.serverLinkedApp;
 
 namespace core.common.app.platform.userServices.sso
 {

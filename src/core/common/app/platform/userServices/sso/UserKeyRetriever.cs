@@ -1,7 +1,5 @@
-using core.common.app.platform.userServices.responses;
 using core.common.app.platform.userServices.sso;
 using core.common.serverList;
-using core.common.serverList.events;
 
 namespace core.common.app.platform.userServices.sso
 {

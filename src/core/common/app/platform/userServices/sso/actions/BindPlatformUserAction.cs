@@ -4,6 +4,7 @@ using com.galmetia.net.requests;
 using com.galmetia.utils.serialization;
 using com.quarevex;
 using core.common.app.platform;
+using core.common.app.platform.userServices.actions;
 
 namespace core.common.app.platform.userServices.sso.actions
 {

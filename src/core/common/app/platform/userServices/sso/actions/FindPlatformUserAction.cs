@@ -6,7 +6,7 @@ using com.quarevex.util;
 using core.common.app.platform;
 using core.common.app.platform.userServices.sso;
 using com.galmetia.net.updatableUrl;
-using com.galmetia.poolManager;
+using core.common.app.platform.userServices.actions;
 
 namespace core.common.app.platform.userServices.sso.actions
 {

@@ -1,0 +1,7 @@
+namespace com.galmetia.app.common
+{
+	public interface ITickable
+	{
+		void tick();
+	}
+}

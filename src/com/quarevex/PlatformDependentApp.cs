@@ -1,0 +1,31 @@
+using com.galmetia.app.common;
+
+namespace com.quarevex
+{
+	/// <summary>
+	/// The app on the Unity player: the player's frames drive the tick controller, and the
+	/// player's screen gives the initial screen size.
+	/// </summary>
+	public class PlatformDependentApp : App
+	{
+		protected virtual void Update()
+		{
+			App.tickController.tick();
+		}
+
+		protected virtual void OnApplicationPause(bool paused)
+		{
+			App.tickController.onPauseUnPause();
+		}
+
+		protected override int initialScreenWidth()
+		{
+			return UnityEngine.Screen.width;
+		}
+
+		protected override int initialScreenHeight()
+		{
+			return UnityEngine.Screen.height;
+		}
+	}
+}

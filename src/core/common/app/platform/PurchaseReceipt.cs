@@ -1,0 +1,13 @@
+using System;
+
+namespace core.common.app.platform
+{
+    /// <summary>
+    /// Receipt JSON read with JsonUtility.
+    /// </summary>
+    [Serializable]
+    public class PurchaseReceipt
+    {
+        public string Payload;
+    }
+}

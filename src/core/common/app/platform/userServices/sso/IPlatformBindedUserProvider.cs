@@ -1,0 +1,7 @@
+namespace core.common.app.platform.userServices.sso
+{
+    public interface IPlatformBindedUserProvider
+    {
+        PlatformBindedUser getPlatformUser();
+    }
+}

@@ -1,0 +1,7 @@
+namespace sdks
+{
+    public interface ISDKInitListener
+    {
+        void onSDKInitialized();
+    }
+}
