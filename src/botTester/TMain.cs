@@ -4,8 +4,6 @@ using botTester.battle;
 using botTester.login;
 using com.galmetia.app.client;
 using botTester.scripts;
-using core.core.serverProxy.responseCallback;
-using core.core.serverProxy;
 
 namespace botTester
 {

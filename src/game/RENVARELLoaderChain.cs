@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using com.galmetia.app.common;
-using com.galmetia.core.DI;
 using com.galmetia.loader;
 
 using game.data;

@@ -5,6 +5,8 @@ namespace botTester.scripts
 	/// </summary>
 	public enum BotScripts
 	{
-		REGISTER_LOGIN_BATTLE
+		REGISTER_LOGIN_BATTLE,
+		REGISTER_AND_LOGIN,
+		BATLLE
 	}
 }

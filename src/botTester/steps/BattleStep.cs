@@ -1,7 +1,6 @@
 using UnityEngine;
 using botTester.steps.stepBase;
 using botTester.battle;
-using game.battle.phase;
 using game.battle;
 
 namespace botTester.steps

@@ -1,8 +1,5 @@
-using core.core.serverProxy.response;
-using game.user;
 using botTester.steps.stepBase;
 using game.player;
-using core.common.auth.response;
 using botTester.actions;
 
 namespace botTester.steps

@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace game.UI
 {
-    public sealed class CardPacksStackItem : UIController
+    public sealed class CardPacksStackItem : core.UIController
     {
         [SerializeField]
         private GameObject _cardPackImage;

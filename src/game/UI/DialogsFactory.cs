@@ -49,7 +49,7 @@ namespace game.UI
         /// Lookup is by exact type, so an unlisted subclass of a listed dialog is not found.
         /// Returns null and logs an error when the type is not bound.
         /// </summary>
-        public TController GetDialogInstance<TController>() where TController : UIDialogController
+        public TController GetDialogInstance<TController>() where TController : dialogs.UIDialogController
         {
             string prefabPath;
             if (_bindedDialogPrefabs.TryGetValue(typeof(TController), out prefabPath))

@@ -8,7 +8,7 @@ namespace game.UI
 	/// <summary>
 	/// Shows a message with one button that only closes the dialog.
 	/// </summary>
-	public class ErrorDialogController : UIDialogController
+	public class ErrorDialogController : dialogs.UIDialogController
 	{
 
         [SerializeField]

@@ -1,25 +1,15 @@
 using DG.Tweening;
-using com.galmetia.profiler;
-using com.galmetia.logic.events;
 using com.galmetia.utils;
 using game.battle.mode;
-using game.battle.mode.systems;
 using game.scenes;
 using game.UI.dialogs;
-using PlayFab.ClientModels;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using PlayFab.Internal;
 using com.galmetia.app;
 using com.galmetia.app.common;
-using game.scene;
 using game.utils;
 using game.player;
-using game.dialog;
-using com.galmetia.app.requests.results;
-using Facebook.Unity;
-using game.network;
 
 namespace game.UI
 {

@@ -5,12 +5,8 @@ using UnityEngine.UI;
 using TMPro;
 using com.galmetia.utils;
 using game.utils;
-using com.galmetia.datamanagers;
 using game.player;
-using game.game;
 using game.scenes;
-using com.galmetia.profiler;
-using com.galmetia.model;
 using game.UI.tooltip;
 
 namespace game.UI

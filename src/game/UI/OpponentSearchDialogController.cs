@@ -12,7 +12,7 @@ namespace game.UI {
 	/// Dialog shown while searching for an opponent. It owns the connection controller and ticks it
 	/// each frame.
 	/// </summary>
-	public sealed class OpponentSearchDialogController : UIDialogController, IBattleConnectionListener
+	public sealed class OpponentSearchDialogController : dialogs.UIDialogController, IBattleConnectionListener
 	{
 		[SerializeField] private Button _cancelButton;
         [SerializeField] private Button _closeButton;

@@ -1,6 +1,3 @@
-using game.connectivity;
-using game.game;
-using game.network;
 using game.UI;
 using UnityEngine;
 using UnityEngine.UI;

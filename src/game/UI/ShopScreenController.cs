@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using RO;
 using game.UI.lobby;
 using game.data;
 using core.common.app.platform;

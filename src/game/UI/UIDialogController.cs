@@ -2,7 +2,7 @@ using System;
 
 namespace game.UI
 {
-	public abstract class UIDialogController:UIController
+	public abstract class UIDialogController:dialogs.UIDialogController
 	{
 		public event Action<UIDialogController> Closed;
 

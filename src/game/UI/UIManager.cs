@@ -13,9 +13,9 @@ namespace game.UI
     /// </summary>
     public sealed class UIManager : MonoBehaviour
     {
-        public event Action<UIDialogController> DialogOpened;
+        public event Action<dialogs.UIDialogController> DialogOpened;
 
-        private readonly List<UIDialogController> _openDialogs;
+        private readonly List<dialogs.UIDialogController> _openDialogs;
         private readonly DialogsFactory _dialogsFactory;
 
         public UICanvas UICanvas
@@ -31,7 +31,7 @@ namespace game.UI
         /// </summary>
         private UIManager()
         {
-            _openDialogs = new List<UIDialogController>();
+            _openDialogs = new List<dialogs.UIDialogController>();
             _dialogsFactory = new DialogsFactory();
         }
 
@@ -50,7 +50,7 @@ namespace game.UI
         }
 
         public TDialogController OpenDialog<TDialogController>()
-            where TDialogController : UIDialogController
+            where TDialogController : dialogs.UIDialogController
         {
             Debug.Log("[UI] Open Dialog: " + typeof(TDialogController).Name);
             var dialogController = _dialogsFactory.GetDialogInstance<TDialogController>();
@@ -68,7 +68,7 @@ namespace game.UI
             return dialogController;
         }
 
-        public void CloseDialog(UIDialogController dialogController)
+        public void CloseDialog(dialogs.UIDialogController dialogController)
         {
             _openDialogs.Remove(dialogController);
             // Destroy is deferred to the end of the frame; the object still exists during this

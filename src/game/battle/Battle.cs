@@ -127,7 +127,7 @@ namespace game.battle
                         findRoundWinner(yourCard.YoutubeChannelStats.Growth, opponentCard.YoutubeChannelStats.Growth);
                     }
                     break;
-                case DeterminantType.SUBS:
+                case DeterminantType.SUBSCRIBERS:
                     {
                         findRoundWinner(yourCard.YoutubeChannelStats.Subscribers, opponentCard.YoutubeChannelStats.Subscribers);
                     }

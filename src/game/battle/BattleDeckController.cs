@@ -1,3 +1,4 @@
+using com.galmetia.app.common;
 using UnityEngine;
 using game.battle.ui;
 using System;

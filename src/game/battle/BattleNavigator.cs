@@ -4,12 +4,12 @@ using game.battle.ui;
 using game.battle.ui.dropCards;
 using game.card;
 using game.data;
-using game.debug;
 using game.player;
 using game.ratings;
 using game.scenes;
 using game.UI.dialogs;
 using game.tutorial;
+using com.galmetia.app.common;
 using UnityEngine;
 using  UnityEngine.UI;
 using game.battle.mode;
@@ -111,7 +111,7 @@ namespace game.battle
             Battle.BattleNavigator = this;
             // The first round is queued with isFirstStart true, so Battle.startNewRound is skipped
             // and the round counter stays at 1.
-            addQueuedEvent(new RoundStartQueuedEvent(true, Battle.Determinant));
+            addQueuedEvent(new RoundStartQueuedEvent(true, Battle.Determinant, 0));
             tryInitMulligan();
 
             _infoFaderController.Init();

@@ -1,11 +1,9 @@
 using System;
 using game.card;
-using game.common;
 using game.deckBuilder.itemView;
 using game.player;
 using game.UI.swipe;
 using UnityEngine;
-using UnityEngine.PlayerLoop;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
 using RectTransform = UnityEngine.RectTransform;

@@ -1,6 +1,5 @@
 using System;
 
-using game.tween;
 using game.utils;
 using UnityEngine;
 

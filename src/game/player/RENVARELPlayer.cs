@@ -3,37 +3,21 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using clashing;
-using cardFlair;
 using game.chest;
 using game.data;
 using game.deck;
-using com.galmetia.utils.crypto;
 
 using com.galmetia.utils.serialization;
 
-using UILibSpace;
-using core.utils.task;
-using FBLib;
 
-using core.utils;
-using core.pvp;
-using core.quest;
-using core.promo_reward;
-using core.commands;
 
-using game.chest.animation;
-using game.battle.enums;
 
 using game.utils;
 using game.ratings;
 
 using I2.Loc;
 using core.common.player;
-using core.logic;
-using core.utils.json;
 using game.card;
-using game.clashing.players;
 
 
 namespace game.player{

@@ -1,19 +1,12 @@
 using core.common.player;
-using UILibSpace;
 using UnityEngine;
-using clashing;
 using I2.Loc;
-using Facebook.MiniJSON;
 
 using com.galmetia.utils.serialization;
 
-using core.logic;
 
 using game;
 using game.tutorial;
-using core.utils;
-using core.utils.json;
-using game.data.language;
 using game.utils;
 
 

@@ -82,6 +82,27 @@ namespace UnityEngine
 
         public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 
+        /// <summary>
+        /// Frames per second the player's loop aims at; -1 is the platform's default.
+        /// </summary>
+        public static int targetFrameRate = -1;
+
+        /// <summary>
+        /// Set by Quit; the frame loop stops when it sees it.
+        /// </summary>
+        internal static bool quitRequested;
+
+        public static void OpenURL(string url)
+        {
+            Console.WriteLine("[open url] " + url);
+        }
+
+        public static void Quit()
+        {
+            Console.WriteLine("[quit]");
+            quitRequested = true;
+        }
+
         internal static void RaiseLogMessage(string condition, string stackTrace, LogType type)
         {
             var handlers = logMessageReceived;

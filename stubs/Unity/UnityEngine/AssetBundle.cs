@@ -79,6 +79,9 @@ namespace UnityEngine
                 ? new GameObject(assetName)
                 : (Object)Activator.CreateInstance(type);
             asset.name = assetName;
+            // An asset is no object of a scene: searches for live objects pass it by.
+            if (asset is GameObject)
+                GameObject.all.Remove((GameObject)asset);
             return asset;
         }
     }

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.Component, Behaviour and MonoBehaviour: parts of a GameObject.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -19,6 +20,21 @@ namespace UnityEngine
             get { return _gameObject.transform; }
         }
 
+        /// <summary>
+        /// A component's name is its GameObject's.
+        /// </summary>
+        public override string name
+        {
+            get { return _gameObject != null ? _gameObject.name : base.name; }
+            set
+            {
+                if (_gameObject != null)
+                    _gameObject.name = value;
+                else
+                    base.name = value;
+            }
+        }
+
         public T GetComponent<T>()
         {
             return _gameObject.GetComponent<T>();
@@ -28,15 +44,45 @@ namespace UnityEngine
         {
             return _gameObject.GetComponent(type);
         }
+
+        public T[] GetComponents<T>()
+        {
+            return _gameObject.GetComponents<T>();
+        }
+
+        public T GetComponentInChildren<T>()
+        {
+            return _gameObject.GetComponentInChildren<T>();
+        }
+
+        public T[] GetComponentsInChildren<T>()
+        {
+            return _gameObject.GetComponentsInChildren<T>();
+        }
+
+        public void GetComponentsInChildren<T>(List<T> results)
+        {
+            _gameObject.GetComponentsInChildren(results);
+        }
     }
 
     public class Behaviour : Component
     {
         public bool enabled { get; set; } = true;
+
+        public bool isActiveAndEnabled
+        {
+            get { return enabled && gameObject.activeInHierarchy; }
+        }
     }
 
     public class MonoBehaviour : Behaviour
     {
+        public static void print(object message)
+        {
+            Debug.Log(message);
+        }
+
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             return Coroutine.Start(this, routine);

@@ -61,6 +61,19 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>
+    /// Waits in real time, whatever Time.timeScale.
+    /// </summary>
+    public class WaitForSecondsRealtime : YieldInstruction
+    {
+        internal readonly float seconds;
+
+        public WaitForSecondsRealtime(float time)
+        {
+            seconds = time;
+        }
+    }
+
     public sealed class WaitForEndOfFrame : YieldInstruction
     {
     }

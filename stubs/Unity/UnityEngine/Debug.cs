@@ -29,6 +29,16 @@ namespace UnityEngine
             Write(LogType.Error, message);
         }
 
+        public static void LogFormat(string format, params object[] args)
+        {
+            Write(LogType.Log, string.Format(format, args));
+        }
+
+        public static void LogErrorFormat(string format, params object[] args)
+        {
+            Write(LogType.Error, string.Format(format, args));
+        }
+
         public static void LogException(Exception exception)
         {
             Write(LogType.Exception, exception);

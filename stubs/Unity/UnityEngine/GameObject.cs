@@ -6,8 +6,19 @@ namespace UnityEngine
 {
     public sealed class GameObject : Object
     {
+        /// <summary>
+        /// Every GameObject not destroyed, in the order they were made.
+        /// </summary>
+        internal static readonly List<GameObject> all = new List<GameObject>();
+
         internal readonly List<Component> components = new List<Component>();
         private bool _activeSelf = true;
+        internal bool keptOnLoad;
+
+        /// <summary>
+        /// The scene the object was made in.
+        /// </summary>
+        internal readonly string scene = SceneManagement.SceneManager.activeScene;
 
         public GameObject() : this("New Game Object")
         {
@@ -19,6 +30,7 @@ namespace UnityEngine
             var t = new Transform();
             t.gameObject = this;
             components.Add(t);
+            all.Add(this);
         }
 
         public GameObject(string name, params Type[] components) : this(name)
@@ -56,12 +68,45 @@ namespace UnityEngine
             _activeSelf = value;
         }
 
+        /// <summary>
+        /// Adds the component after those its [RequireComponent] names. A RectTransform takes the
+        /// place of the Transform, with its parent, children, position, rotation and scale.
+        /// </summary>
         public Component AddComponent(Type type)
         {
+            if (typeof(Transform).IsAssignableFrom(type))
+                return type.IsInstanceOfType(transform) ? transform : ReplaceTransform(type);
+            foreach (RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true))
+                if (GetComponent(required.m_Type0) == null)
+                    AddComponent(required.m_Type0);
             var component = (Component)Activator.CreateInstance(type);
             component.gameObject = this;
             components.Add(component);
             return component;
+        }
+
+        private Transform ReplaceTransform(Type type)
+        {
+            var old = transform;
+            var t = (Transform)Activator.CreateInstance(type);
+            t.gameObject = this;
+            t.localPosition = old.localPosition;
+            t.localRotation = old.localRotation;
+            t.localScale = old.localScale;
+            var parent = old.parent;
+            if (parent != null)
+            {
+                int index = parent.children.IndexOf(old);
+                old.SetParent(null, false);
+                t.SetParent(parent, false);
+                parent.children.Remove(t);
+                parent.children.Insert(index, t);
+            }
+            foreach (var child in old.children.ToArray())
+                child.SetParent(t, false);
+            components[0] = t;
+            old.destroyed = true;
+            return t;
         }
 
         public T AddComponent<T>() where T : Component
@@ -83,6 +128,58 @@ namespace UnityEngine
         {
             object found = GetComponent(typeof(T));
             return found == null ? default(T) : (T)found;
+        }
+
+        public T[] GetComponents<T>()
+        {
+            var found = new List<T>();
+            foreach (var component in components)
+                if (component is T)
+                    found.Add((T)(object)component);
+            return found.ToArray();
+        }
+
+        /// <summary>
+        /// The first T on this object or below it, depth first; inactive objects are skipped
+        /// unless includeInactive.
+        /// </summary>
+        public T GetComponentInChildren<T>(bool includeInactive = false)
+        {
+            var found = new List<T>();
+            Collect(found, includeInactive, true);
+            return found.Count == 0 ? default(T) : found[0];
+        }
+
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+        {
+            var found = new List<T>();
+            Collect(found, includeInactive, false);
+            return found.ToArray();
+        }
+
+        public void GetComponentsInChildren<T>(List<T> results)
+        {
+            results.Clear();
+            Collect(results, false, false);
+        }
+
+        private bool Collect<T>(List<T> found, bool includeInactive, bool firstOnly)
+        {
+            if (!includeInactive && !activeInHierarchy)
+                return false;
+            foreach (var component in components)
+            {
+                if (component is T)
+                {
+                    found.Add((T)(object)component);
+                    if (firstOnly)
+                        return true;
+                }
+            }
+            foreach (var child in transform.children.ToArray())
+                if (child.gameObject.Collect(found, includeInactive, firstOnly))
+                    return true;
+            return false;
         }
     }
 }

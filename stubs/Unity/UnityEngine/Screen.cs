@@ -1,10 +1,22 @@
-// Stand-in for UnityEngine.Screen: the size of the phone's display the headless player stands for.
+// Stand-in for UnityEngine.Screen: the size of the phone's display the headless player stands for,
+// and its sleep setting.
 namespace UnityEngine
 {
     public static class Screen
     {
         public static int width = 1280;
         public static int height = 720;
+
+        /// <summary>
+        /// Seconds before the display dims, or a SleepTimeout value.
+        /// </summary>
+        public static int sleepTimeout = SleepTimeout.SystemSetting;
+    }
+
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+        public const int SystemSetting = -2;
     }
 
     public static class SystemInfo

@@ -14,6 +14,7 @@ namespace com.galmetia.net
 		public const int CUSTOM_MESSAGE = 0;
 		public const int MESSAGE_OK = 1;
 		public const int MESSAGE_NO = 2;
+		public const int processOK = MESSAGE_OK;
 		
 		/** Si una petición debe ser tratada con prioridad será añadida a la 
 		 * lista de peticiones adelante de la que se está procesando actualmente */

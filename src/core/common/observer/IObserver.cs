@@ -4,4 +4,11 @@ namespace core.common.observer
     {
         void OnObjectChanged();
     }
+
+    /// <summary>
+    /// An observer of one model type.
+    /// </summary>
+    public interface IObserver<TModel> : IObserver where TModel : Observable
+    {
+    }
 }

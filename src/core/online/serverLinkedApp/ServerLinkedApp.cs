@@ -21,6 +21,8 @@ namespace core.online.serverLinkedApp
     /// </summary>
     public class ServerLinkedApp : LocalizedApp, ILoginHandler
     {
+        public const int NEED_SYNC_RESTART_REASON = GalmetiaSyncReason.SERVER_HAS_RESTARTED;
+
         private LoginNavigator _loginNavigator;
 
         public string selectedRealmName = string.Empty;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using RO;
 
 namespace game.UI.UIComponents
 {

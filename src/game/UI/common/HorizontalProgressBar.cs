@@ -1,6 +1,5 @@
 using DG.Tweening;
 using game.battle.ui.animViews;
-using game.core.sound;
 using game.UI.core;
 using UnityEngine;
 using UnityEngine.UI;

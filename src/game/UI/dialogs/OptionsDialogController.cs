@@ -1,7 +1,6 @@
 using core.online.auth.key;
 using game.player;
 using game.scenes;
-using game.sound;
 using game.ui.lobby;
 using TMPro;
 using UnityEngine;

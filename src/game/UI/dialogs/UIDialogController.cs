@@ -3,7 +3,7 @@ using game.UI.core;
 
 namespace game.UI.dialogs
 {
-    public abstract class UIDialogController : UIController
+    public abstract class UIDialogController : core.UIController
     {
         public event Action<UIDialogController> Closed;
 

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 
 namespace game.UI.lobby
 {
-    public sealed class BalancePanelController : UIController
+    public sealed class BalancePanelController : core.UIController
     {
         [SerializeField]
         private TextMeshProUGUI _currentBalanceText;

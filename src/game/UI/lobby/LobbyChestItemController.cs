@@ -8,9 +8,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using core.common.observer;
-using game.analytics;
 using game.UI.tooltip;
-using game.UI.events;
 
 namespace game.UI.lobby
 {
@@ -18,7 +16,7 @@ namespace game.UI.lobby
     /// One chest slot in the lobby; shows exactly one of four states (open, counting down, locked,
     /// empty) and observes its model for changes.
     /// </summary>
-    public sealed class LobbyChestItemController : UIController, IObserver<LobbyChestItemModel>
+    public sealed class LobbyChestItemController : core.UIController, global::core.common.observer.IObserver<LobbyChestItemModel>
     {
         private const float TOOLTIP_SHOWING_DURATION_SEC = 2f;
 

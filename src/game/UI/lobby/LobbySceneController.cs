@@ -1,27 +1,16 @@
-using com.galmetia.logic;
 using com.galmetia.utils;
-using com.galmetia.logic.events;
 using UnityEngine;
 using game.scenes;
-using game.connectivity;
-using game.network;
-using game.network.messages;
 using game.utils;
-using com.galmetia.app.enums;
 using game.UI.dialogs;
 using com.galmetia.app;
 using com.galmetia;
-using com.galmetia.model;
-using game.game;
 using DG.Tweening;
 using game.player;
 using Firebase.Analytics;
 using I2.Loc;
 using game.chest;
 using UnityEngine.SceneManagement;
-using com.galmetia.cmd;
-using com.galmetia.cmd.commands.login;
-using com.galmetia.scene;
 using game.login;
 
 namespace game.UI.lobby {

@@ -13,7 +13,7 @@ namespace game.UI.shop
     /// Store tile for one card-pack product. It shows the price, the pack count and an optional
     /// discount badge, and it starts a purchase of Model.PackId when its button is pressed.
     /// </summary>
-    public sealed class ShopCardPackItem : UIController, IObserver<ShopCardPackItemModel>
+    public sealed class ShopCardPackItem : core.UIController, IObserver<ShopCardPackItemModel>
     {
         [SerializeField]
         private TextMeshProUGUI _priceText;
@@ -47,13 +47,13 @@ namespace game.UI.shop
         protected override void OnEnable()
         {
             base.OnEnable();
-            RO.UIUtil.AddListener(_buyButton, OnBuyClicked);
+            UIUtil.AddListener(_buyButton, OnBuyClicked);
         }
 
         protected override void OnDisable()
         {
             base.OnDisable();
-            RO.UIUtil.RemoveListener(_buyButton, OnBuyClicked);
+            UIUtil.RemoveListener(_buyButton, OnBuyClicked);
         }
 
         public void SetPrice(float priceValue)

@@ -13,7 +13,7 @@ namespace game.UI.shop
     /// Store tile for one coin-pack product. It shows the price and the coin amount and buys
     /// Model.PackId on click. It has no discount display.
     /// </summary>
-    public sealed class ShopCoinPackItem : UIController, IObserver<ShopCoinPackItemModel>
+    public sealed class ShopCoinPackItem : core.UIController, IObserver<ShopCoinPackItemModel>
     {
         [SerializeField]
         private TextMeshProUGUI _priceText;
@@ -35,13 +35,13 @@ namespace game.UI.shop
         protected override void OnEnable()
         {
             base.OnEnable();
-            RO.UIUtil.AddListener(_buyButton, OnBuyClicked);
+            UIUtil.AddListener(_buyButton, OnBuyClicked);
         }
 
         protected override void OnDisable()
         {
             base.OnDisable();
-            RO.UIUtil.RemoveListener(_buyButton, OnBuyClicked);
+            UIUtil.RemoveListener(_buyButton, OnBuyClicked);
         }
 
         public void SetPrice(float priceValue)

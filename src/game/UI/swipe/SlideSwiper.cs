@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using game.UI.lobby;
-using game.UI.system.popups;
 using game.utils;
 
 namespace game.UI.swipe

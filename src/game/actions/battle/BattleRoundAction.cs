@@ -4,7 +4,6 @@ using com.galmetia.net.requests;
 using game.battle.events.serverEvents;
 using game.battle.mode;
 using com.galmetia.app.common;
-using game.app;
 
 namespace game.actions.battle
 {

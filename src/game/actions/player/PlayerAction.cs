@@ -11,6 +11,8 @@ namespace game.actions.player
     /// </summary>
     public class PlayerAction : MAction   
     {
+        public const string ActionMark = "a";
+
         protected Player _player;
 
         public PlayerAction() : base() { }

@@ -1,4 +1,3 @@
-using game.UI.battle.inner;
 using System;
 using UnityEngine;
 

@@ -1,11 +1,9 @@
 using core.common.player;
 using game.card;
-using game.console;
 using game.practice.battle;
 using game.practice.bot;
 using game.tutorial.battle;
 using game.utils;
-using game.analytics;
 namespace game.battle.mode
 {
     /// <summary>

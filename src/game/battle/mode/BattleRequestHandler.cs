@@ -1,12 +1,9 @@
 using com.galmetia.app.common;
 using core.common.player;
 using game.card;
-using game.forStore.multiplayer;
 using game.player;
 using game.practice.battle;
-using game.run;
 using game.utils;
-using game.analytics;
 using System.Collections.Generic;
 using com.quarevex;
 using game.battle.events.serverEvents;

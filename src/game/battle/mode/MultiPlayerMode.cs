@@ -1,7 +1,6 @@
 using core.common.player;
 using game.actions;
 using game.card;
-using game.console;
 using game.practice.bot;
 
 namespace game.battle.mode

@@ -1,10 +1,8 @@
 using com.galmetia.utils;
 using core.common.player;
 using game.card;
-using game.console;
 using game.practice.battle;
 using game.practice.bot;
-using game.run;
 using Random = UnityEngine.Random;
 
 namespace game.battle.mode

@@ -1,8 +1,6 @@
-using game.console;
 using game.practice.battle;
 using game.practice.bot;
 using game.tutorial.battle;
-using game.analytics;
 using com.galmetia.app.common;
 using game.actions;
 using com.quarevex;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using com.quarevex;
-using game.console;
 
 namespace game.battle.timer
 {

@@ -1,4 +1,3 @@
-using clashing;
 
 using System.Collections.Generic;
 
@@ -8,8 +7,6 @@ using game.battle.events;
 using game.battle.events.serverEvents;
 using UnityEngine;
 using Random = System.Random;
-using game.battle.creatures;
-using game.battle.enums;
 using game.card;
 using game.deck;
 using game.player;

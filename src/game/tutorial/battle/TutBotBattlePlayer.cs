@@ -1,5 +1,4 @@
 using game.card;
-using game.events.server;
 using game.practice.battle;
 using game.UI;
 using game.player;

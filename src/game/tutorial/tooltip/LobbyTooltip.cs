@@ -1,3 +1,4 @@
+using game.UI.tooltip;
 using game.UI.dialogs;
 using UnityEngine;
 

@@ -1,5 +1,6 @@
 using com.galmetia.net.requests;
 using core.common.app;
+using com.galmetia.app.common;
 using System;
 
 namespace game.UI.system.error
@@ -8,7 +9,7 @@ namespace game.UI.system.error
     /// Maps an error id to a dialog. Constructing a dialog already opens it, so nothing is returned
     /// to the caller.
     /// </summary>
-    public class RENVARELErrorDialogFactory : core.common.app.ErrorDialogFactory
+    public class RENVARELErrorDialogFactory : ErrorDialogFactory
     {
         public override void getDialog(int errorId, int errorCode = -1, Action onClose = null)
         {
@@ -26,10 +27,10 @@ namespace game.UI.system.error
                 case ErrorCode.SERVER_ERROR:
 					errorDialog = new ServerErrorDialog(errorCode);
                     break;
-                case ErrorCode.NEED_SYNC:
+                case ErrorCode.SYNC_ERROR:
 					errorDialog = new SyncErrorDialog(errorCode);
                     break;
-                case ErrorCode.NEED_UPDATE_GAME:
+                case ErrorCode.UPDATE_NEEDED:
 					errorDialog = new UpdateGameDialog();
                     break;
                 case ErrorCode.BANNED:

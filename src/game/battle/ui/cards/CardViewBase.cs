@@ -3,7 +3,6 @@ using game.battle.ui.cards.components;
 using game.battle.ui.effects.cardEffects;
 using game.battle.factory;
 using game.card;
-using game.core.calculations;
 using game.data;
 using game.utils;
 using game.UI.core;

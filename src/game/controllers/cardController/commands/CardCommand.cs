@@ -1,7 +1,5 @@
 using System;
 using game.battle.ui;
-using game.battle.ui.card;
-using game.tween;
 
 namespace game.controllers.cardController.commands
 {

@@ -4,7 +4,6 @@ using game.battle.ui;
 
 namespace game.tutorial.scenario.steps
 {
-    using game.battle.card;
     
     /// <summary>
     /// Makes only the hand cards that have a skill draggable.
@@ -26,8 +25,8 @@ namespace game.tutorial.scenario.steps
             
             foreach (CardMiniUI card in cards)
             {
-                // Cards whose skill is CardSkill.NONE cannot be dragged.
-                card.IsDragable = (card.Card.Info.skill != CardSkill.NONE);
+                // Cards whose skill is Skills.NONE cannot be dragged.
+                card.IsDragable = (card.Card.Info.skill != game.skill.Skills.NONE);
             }
             
             Done();

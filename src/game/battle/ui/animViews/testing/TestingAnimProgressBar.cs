@@ -1,5 +1,4 @@
 using System;
-using core.battle.ui.wieldPanel;
 using game.battle.ui.animViews.testing;
 using UnityEngine;
 

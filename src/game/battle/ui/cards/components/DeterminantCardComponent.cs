@@ -1,5 +1,4 @@
 using game.card;
-using game.core.calculations;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

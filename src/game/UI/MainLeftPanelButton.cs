@@ -1,0 +1,9 @@
+namespace game.UI
+{
+    public enum MainLeftPanelButton
+    {
+        Lobby,
+        OpenPacks,
+        MyDeck
+    }
+}

@@ -1,0 +1,8 @@
+namespace game.UI.UIComponents
+{
+    public enum UIAutoScaleComponentType
+    {
+        Width,
+        Height
+    }
+}

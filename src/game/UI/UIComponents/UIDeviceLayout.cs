@@ -1,0 +1,7 @@
+namespace game.UI.UIComponents
+{
+    public enum UIDeviceLayout
+    {
+        Other
+    }
+}

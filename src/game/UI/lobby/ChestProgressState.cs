@@ -1,0 +1,10 @@
+namespace game.UI.lobby
+{
+    public enum ChestProgressState
+    {
+        Empty,
+        Locked,
+        WaitingUnlock,
+        Opened
+    }
+}

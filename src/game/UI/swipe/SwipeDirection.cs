@@ -1,0 +1,8 @@
+namespace game.UI.swipe
+{
+    public enum SwipeDirection
+    {
+        Left,
+        Right
+    }
+}

@@ -1,0 +1,10 @@
+namespace game.battle.mode
+{
+    public enum BattleModeType
+    {
+        Null,
+        Single,
+        Multi,
+        Tutorial
+    }
+}

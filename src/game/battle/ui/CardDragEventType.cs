@@ -1,0 +1,10 @@
+namespace game.battle.ui
+{
+    public enum CardDragEventType
+    {
+        StartDrag,
+        PutOnTable,
+        ReturnToHand,
+        PutToDeck = PutOnTable
+    }
+}

@@ -1,0 +1,8 @@
+namespace game.battle.ui.effects.cardEffects
+{
+    public enum CardEffectType
+    {
+        DisappearInDeck,
+        ShowShadow
+    }
+}
