@@ -262,6 +262,8 @@ public class Game : ServerLinkedApp, ISDKInitListener
             : new RemoteBundleLoadingPolicy();
 
         AssetBundleManager = new AssetBundleManager(policy);
+        // DialogsFactory reads every dialog from this bundle.
+        AssetBundleManager.LoadAssetBundle("dialogs", new Hash128());
     }
 
     private void InitializeLocalization()

@@ -2,7 +2,7 @@ using System.IO;
 using com.galmetia.utils.serialization;
 using Xunit;
 
-namespace Game.Tests
+namespace GameTests
 {
     public class PackTests
     {

@@ -3,7 +3,7 @@ using com.galmetia.net.requests;
 using com.quarevex;
 using Xunit;
 
-namespace Game.Tests
+namespace GameTests
 {
     public class RequestTests
     {

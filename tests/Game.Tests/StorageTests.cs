@@ -4,8 +4,9 @@ using core.online.auth.key;
 using com.galmetia.utils.serialization;
 using Xunit;
 
-namespace Game.Tests
+namespace GameTests
 {
+    [Collection("Game")]
     public class StorageTests
     {
         [Fact]

@@ -23,7 +23,7 @@ namespace UnityEngine
 
         public Object LoadAsset(string assetName, Type type)
         {
-            return Assets.CreatePlaceholder(type, assetName);
+            return Headless.Authoring.Asset(type, assetName);
         }
 
         /// <summary>
@@ -65,24 +65,6 @@ namespace UnityEngine
         public override string ToString()
         {
             return _value ?? "00000000000000000000000000000000";
-        }
-    }
-
-    /// <summary>
-    /// Makes the blank placeholders that stand for assets that are not here.
-    /// </summary>
-    internal static class Assets
-    {
-        internal static Object CreatePlaceholder(Type type, string assetName)
-        {
-            Object asset = type == typeof(GameObject) || type == typeof(Object)
-                ? new GameObject(assetName)
-                : (Object)Activator.CreateInstance(type);
-            asset.name = assetName;
-            // An asset is no object of a scene: searches for live objects pass it by.
-            if (asset is GameObject)
-                GameObject.all.Remove((GameObject)asset);
-            return asset;
         }
     }
 }

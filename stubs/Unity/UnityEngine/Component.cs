@@ -68,7 +68,19 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        public bool enabled { get; set; } = true;
+        private bool _enabled = true;
+
+        public bool enabled
+        {
+            get { return _enabled; }
+            set
+            {
+                if (_enabled == value)
+                    return;
+                _enabled = value;
+                Headless.Lifecycle.EnabledChanged(this);
+            }
+        }
 
         public bool isActiveAndEnabled
         {
@@ -78,6 +90,10 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
+        internal bool awoken;
+        internal bool enabledState;
+        internal bool started;
+
         public static void print(object message)
         {
             Debug.Log(message);

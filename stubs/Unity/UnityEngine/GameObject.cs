@@ -16,6 +16,27 @@ namespace UnityEngine
         internal bool keptOnLoad;
 
         /// <summary>
+        /// Made as Unity makes objects from scene and prefab files: see Headless.Authoring.
+        /// </summary>
+        internal bool authored;
+
+        /// <summary>
+        /// A prefab asset: outside the scene, its scripts do not run (only its clones' do).
+        /// </summary>
+        internal bool prefabAsset;
+
+        internal bool isPrefabAsset
+        {
+            get
+            {
+                for (var t = transform; t != null; t = t.parent)
+                    if (t.gameObject.prefabAsset)
+                        return true;
+                return false;
+            }
+        }
+
+        /// <summary>
         /// The scene the object was made in.
         /// </summary>
         internal readonly string scene = SceneManagement.SceneManager.activeScene;
@@ -65,7 +86,15 @@ namespace UnityEngine
 
         public void SetActive(bool value)
         {
+            if (_activeSelf == value)
+                return;
+            bool wasActive = activeInHierarchy;
             _activeSelf = value;
+            bool isActive = activeInHierarchy;
+            if (isActive && !wasActive)
+                Headless.Lifecycle.Activated(this);
+            else if (wasActive && !isActive)
+                Headless.Lifecycle.Deactivated(this);
         }
 
         /// <summary>
@@ -77,11 +106,14 @@ namespace UnityEngine
             if (typeof(Transform).IsAssignableFrom(type))
                 return type.IsInstanceOfType(transform) ? transform : ReplaceTransform(type);
             foreach (RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true))
-                if (GetComponent(required.m_Type0) == null)
+                if (FindComponent(required.m_Type0) == null)
                     AddComponent(required.m_Type0);
-            var component = (Component)Activator.CreateInstance(type);
+            var component = (Component)Activator.CreateInstance(type, true);
             component.gameObject = this;
             components.Add(component);
+            if (authored)
+                Headless.Authoring.Fill(component);
+            Headless.Lifecycle.Added(component);
             return component;
         }
 
@@ -93,17 +125,7 @@ namespace UnityEngine
             t.localPosition = old.localPosition;
             t.localRotation = old.localRotation;
             t.localScale = old.localScale;
-            var parent = old.parent;
-            if (parent != null)
-            {
-                int index = parent.children.IndexOf(old);
-                old.SetParent(null, false);
-                t.SetParent(parent, false);
-                parent.children.Remove(t);
-                parent.children.Insert(index, t);
-            }
-            foreach (var child in old.children.ToArray())
-                child.SetParent(t, false);
+            t.SwapInFor(old);
             components[0] = t;
             old.destroyed = true;
             return t;
@@ -114,7 +136,7 @@ namespace UnityEngine
             return (T)AddComponent(typeof(T));
         }
 
-        public Component GetComponent(Type type)
+        internal Component FindComponent(Type type)
         {
             foreach (var component in components)
             {
@@ -122,6 +144,18 @@ namespace UnityEngine
                     return component;
             }
             return null;
+        }
+
+        /// <summary>
+        /// On an authored object a missing concrete component is added, as its prefab would have
+        /// held it.
+        /// </summary>
+        public Component GetComponent(Type type)
+        {
+            var found = FindComponent(type);
+            if (found == null && authored && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !type.IsInterface)
+                found = AddComponent(type);
+            return found;
         }
 
         public T GetComponent<T>()

@@ -68,14 +68,22 @@ namespace UnityEngine
         /// </summary>
         internal static readonly List<KeyValuePair<Object, float>> delayedDestroys = new List<KeyValuePair<Object, float>>();
 
+        /// <summary>
+        /// Objects to destroy at the end of this frame.
+        /// </summary>
+        internal static readonly List<Object> pendingDestroys = new List<Object>();
+
+        /// <summary>
+        /// As in Unity, the object goes at the end of the frame (or once t seconds have passed).
+        /// </summary>
         public static void Destroy(Object obj, float t = 0f)
         {
             if (ReferenceEquals(obj, null))
                 return;
             if (t > 0f)
                 delayedDestroys.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
-            else
-                DestroyNow(obj);
+            else if (!pendingDestroys.Contains(obj))
+                pendingDestroys.Add(obj);
         }
 
         public static void DestroyImmediate(Object obj)
@@ -95,6 +103,8 @@ namespace UnityEngine
             var gameObject = obj as GameObject;
             if (gameObject != null)
             {
+                if (gameObject.activeInHierarchy)
+                    Headless.Lifecycle.Deactivated(gameObject);
                 foreach (var child in gameObject.transform.children.ToArray())
                     DestroyNow(child.gameObject);
                 gameObject.transform.SetParent(null, false);
@@ -114,9 +124,7 @@ namespace UnityEngine
 
         private static void DestroyComponent(Component component)
         {
-            var behaviour = component as MonoBehaviour;
-            if (behaviour != null)
-                Coroutine.StopAll(behaviour);
+            Headless.Lifecycle.Destroyed(component);
             component.destroyed = true;
         }
 
@@ -138,11 +146,11 @@ namespace UnityEngine
         {
             foreach (var gameObject in GameObject.all.ToArray())
             {
-                if (!gameObject.activeInHierarchy)
+                if (!gameObject.activeInHierarchy || gameObject.isPrefabAsset)
                     continue;
                 if (gameObject is T)
                     return (T)(Object)gameObject;
-                T found = gameObject.GetComponent<T>();
+                var found = gameObject.FindComponent(typeof(T)) as T;
                 if (found != null)
                     return found;
             }
@@ -178,6 +186,7 @@ namespace UnityEngine
             root.name = source.name + "(Clone)";
             if (parent != null)
                 root.transform.SetParent(parent, false);
+            Headless.Lifecycle.Activated(root);
             return (T)clones[original];
         }
 
@@ -185,6 +194,7 @@ namespace UnityEngine
         {
             var clone = new GameObject(source.name);
             clone.SetActive(source.activeSelf);
+            clone.authored = source.authored;
             if (source.transform is RectTransform)
                 clone.AddComponent<RectTransform>();
             clones[source] = clone;

@@ -6,7 +6,7 @@ namespace UnityEngine
     {
         public static T Load<T>(string path) where T : Object
         {
-            return (T)Assets.CreatePlaceholder(typeof(T), System.IO.Path.GetFileName(path));
+            return (T)Headless.Authoring.Asset(typeof(T), System.IO.Path.GetFileName(path));
         }
 
         /// <summary>

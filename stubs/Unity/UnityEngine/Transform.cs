@@ -27,11 +27,29 @@ namespace UnityEngine
         }
 
         /// <summary>
+        /// Takes the other transform's place in the hierarchy, with its children.
+        /// </summary>
+        internal void SwapInFor(Transform other)
+        {
+            _parent = other._parent;
+            if (_parent != null)
+                _parent.children[_parent.children.IndexOf(other)] = this;
+            foreach (var child in other.children)
+            {
+                child._parent = this;
+                children.Add(child);
+            }
+            other.children.Clear();
+            other._parent = null;
+        }
+
+        /// <summary>
         /// With worldPositionStays the object keeps its world position, else its local one.
         /// </summary>
         public void SetParent(Transform newParent, bool worldPositionStays)
         {
             Vector3 world = position;
+            bool wasActive = gameObject != null && gameObject.activeInHierarchy;
             if (_parent != null)
                 _parent.children.Remove(this);
             _parent = newParent;
@@ -39,6 +57,11 @@ namespace UnityEngine
                 newParent.children.Add(this);
             if (worldPositionStays)
                 position = world;
+            bool isActive = gameObject != null && gameObject.activeInHierarchy;
+            if (isActive && !wasActive)
+                Headless.Lifecycle.Activated(gameObject);
+            else if (wasActive && !isActive)
+                Headless.Lifecycle.Deactivated(gameObject);
         }
 
         /// <summary>

@@ -1,0 +1,175 @@
+// The start's part of Unity: the scenes of the build with their root objects, the prefabs whose
+// root component no caller asks for by type, the authored values without which a job cannot run,
+// and the settings that point the game at this machine.
+using System.Reflection;
+using com.galmetia.app.client;
+using core.assetbundle;
+using game.battle;
+using game.battle.factory;
+using game.battle.ui.cards;
+using game.battle.ui.effects.cardEffects;
+using game.battle.ui.effects.textEffects;
+using game.deckBuilder;
+using game.login;
+using game.scenes;
+using game.tutorial.controllers;
+using game.UI;
+using game.UI.lobby;
+using UnityEngine;
+using UnityEngine.Headless;
+using DevConsole = DevInstruments.DevConsole.Console;
+
+namespace Player
+{
+    public static class GameScenes
+    {
+        /// <summary>
+        /// BattleNavigator loads it when no App runs: the game's first scene.
+        /// </summary>
+        public const string First = "MainScene";
+
+        public static void Register()
+        {
+            // The development server on this machine (Config.getCurrentHTTPServer).
+            Config.isDevelopment = true;
+
+            UnityEngine.Headless.Scenes.Register("MainScene", BuildMainScene);
+            UnityEngine.Headless.Scenes.Register("LoginScene", BuildLoginScene);
+            UnityEngine.Headless.Scenes.Register("LobbyScene", BuildLobbyScene);
+            UnityEngine.Headless.Scenes.Register("BattleScene", BuildBattleScene);
+            UnityEngine.Headless.Scenes.Register(BotTesterScene, BuildBotTesterScene);
+
+            // Screen prefabs: ScreensController loads them by the names of its _screens entries.
+            Authoring.RegisterPrefab("LobbyScreen", typeof(MainScreenController));
+            Authoring.RegisterPrefab("ShopScreen", typeof(ShopScreenController));
+            Authoring.RegisterPrefab("PacksScreen", typeof(PacksScreenController));
+            Authoring.RegisterPrefab("DeckBuilderScreen", typeof(DeckBuilderScreenController));
+            Authoring.RegisterPrefab("LeaderboardScreen", typeof(LeaderBoardController));
+            Authoring.RegisterPrefab("LoginScreen", typeof(LoginScreenView));
+            Authoring.RegisterPrefab("RegisterScreen", typeof(RegisterScreenView));
+        }
+
+        /// <summary>
+        /// The bot tester's scene: the Game (its bots send requests through the game's queue and
+        /// read its catalogue) and TMain.
+        /// </summary>
+        public const string BotTesterScene = "BotTesterScene";
+
+        /// <summary>
+        /// The Game object (kept across scenes by Game.Awake) with the sound factory Game.Awake
+        /// looks up, the coroutine runner CardSpotView and the bundle loader use, and the dev
+        /// console, which nothing in code creates.
+        /// </summary>
+        private static void BuildMainScene()
+        {
+            var gameObject = Authoring.Create("Game");
+            var game = gameObject.AddComponent<Game>();
+            gameObject.AddComponent<GameSoundFactory>();
+            gameObject.AddComponent<CoroutineRunner>();
+            // Game.InitializeBundleManager: bundles from StreamingAssets on this machine.
+            Authoring.Set(game, "_isLocalBundles", true);
+
+            var consoleObject = Authoring.Create("DevConsole", gameObject.transform);
+            var console = consoleObject.AddComponent<DevConsole>();
+            // The console's controls sit in its root, which Console.IsShow reads: it opens hidden,
+            // as do its message popup and profiler panel.
+            Under(console, "_consoleRoot", "_messagesParentTransform", "_consoleScrollRect", "_messagesToggleGroup",
+                "_clearConsoleButton", "_closeButton", "_versionText", "_btnShowProfiler");
+            Hide(console, "_consoleRoot", "_consoleMessagePopup", "_devProfilerPanel");
+            consoleObject.SetActive(true);
+
+            gameObject.SetActive(true);
+        }
+
+        /// <summary>
+        /// The login scene's root: LoginSceneController with the ScreensController it looks up.
+        /// </summary>
+        private static void BuildLoginScene()
+        {
+            var root = Authoring.Create("LoginScene");
+            root.AddComponent<LoginSceneController>();
+            Screens(root, Screen(game.scenes.Screens.Login, "LoginScreen"), Screen(game.scenes.Screens.Register, "RegisterScreen"));
+            root.SetActive(true);
+        }
+
+        /// <summary>
+        /// The lobby's root: LobbySceneController (its left panel comes with it) with the
+        /// ScreensController it looks up, and the lobby tutorial.
+        /// </summary>
+        private static void BuildLobbyScene()
+        {
+            var root = Authoring.Create("LobbyScene");
+            root.AddComponent<LobbySceneController>();
+            Screens(root,
+                Screen(game.scenes.Screens.Lobby, "LobbyScreen"),
+                Screen(game.scenes.Screens.Shop, "ShopScreen"),
+                Screen(game.scenes.Screens.OpenPacks, "PacksScreen"),
+                Screen(game.scenes.Screens.DeckBuilder, "DeckBuilderScreen"),
+                Screen(game.scenes.Screens.Leaderboard, "LeaderboardScreen"));
+            root.AddComponent<LobbyTutorialController>();
+            root.SetActive(true);
+        }
+
+        /// <summary>
+        /// The battle's root: BattleNavigator and the controllers and factories the battle reaches
+        /// through their static events.
+        /// </summary>
+        private static void BuildBattleScene()
+        {
+            var root = Authoring.Create("BattleScene");
+            root.AddComponent<BattleNavigator>();
+            root.AddComponent<BattleDeckController>();
+            root.AddComponent<BattleTutorialController>();
+            root.AddComponent<CardsEffectController>();
+            root.AddComponent<TextEffectController>();
+            root.AddComponent<DeterminateFactory>();
+            root.AddComponent<YoutuberInfoFactory>();
+            root.AddComponent<BattleCardsScaler>();
+            root.SetActive(true);
+        }
+
+        private static void BuildBotTesterScene()
+        {
+            BuildMainScene();
+            var root = Authoring.Create("BotTester");
+            root.AddComponent<botTester.TMain>();
+            root.SetActive(true);
+        }
+
+        private static ScreenPrefab Screen(game.scenes.Screens type, string prefabName)
+        {
+            return new ScreenPrefab { Type = type, PrefabName = prefabName };
+        }
+
+        /// <summary>
+        /// ScreensController._screens: the prefab of each screen type.
+        /// </summary>
+        private static void Screens(GameObject root, params ScreenPrefab[] screens)
+        {
+            Authoring.Set(root.AddComponent<ScreensController>(), "_screens", screens);
+        }
+
+        private static GameObject Field(Component owner, string field)
+        {
+            var value = owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+            return value as GameObject ?? ((Component)value).gameObject;
+        }
+
+        private static void Hide(Component owner, params string[] fields)
+        {
+            foreach (var field in fields)
+                Field(owner, field).SetActive(false);
+        }
+
+        /// <summary>
+        /// Moves the objects of the fields under the object of the first field, as the prefab
+        /// nests them.
+        /// </summary>
+        private static void Under(Component owner, string parentField, params string[] fields)
+        {
+            var parent = Field(owner, parentField).transform;
+            foreach (var field in fields)
+                Field(owner, field).transform.SetParent(parent, false);
+        }
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using com.galmetia.app.common;
+using UnityEngine.Headless;
+using Xunit;
+
+namespace GameTests
+{
+    /// <summary>
+    /// The game booted once in the test process, as the player boots it: the scenes registered,
+    /// the first scene loaded, the frame loop stepped by the tests. The engine's and the game's
+    /// state is static, so every test that uses it is in one collection and runs alone.
+    /// </summary>
+    public sealed class GameFixture
+    {
+        public readonly LocalServer Server = new LocalServer();
+
+        public GameFixture()
+        {
+            Environment.CurrentDirectory = RepositoryRoot();
+            UnityEngine.Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Path.GetRandomFileName());
+            Player.GameScenes.Register();
+            HeadlessLoop.LoadFirstScene(Player.GameScenes.First);
+            StepUntil(() => App.instance() != null, 10);
+        }
+
+        private static string RepositoryRoot()
+        {
+            var dir = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "Game.slnx")))
+                dir = Path.GetDirectoryName(dir);
+            return dir;
+        }
+
+        /// <summary>
+        /// Steps frames of 1/60 s (letting replies arrive in real time) until the condition holds;
+        /// false when the seconds of real time ran out.
+        /// </summary>
+        public bool StepUntil(Func<bool> condition, double seconds)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (clock.Elapsed.TotalSeconds > seconds)
+                    return false;
+                HeadlessLoop.Step(1f / 60f);
+                Thread.Sleep(1);
+            }
+            return true;
+        }
+    }
+
+    [CollectionDefinition("Game")]
+    public class GameCollection : ICollectionFixture<GameFixture>
+    {
+    }
+}
