@@ -204,6 +204,8 @@ public class Game : ServerLinkedApp, ISDKInitListener
 
         _battleRequestHandler.initialize();
         ActionFactory.debugLogAction.log("Game", "BattleRequestHandler initialized - 6");
+
+        login();
     }
 
     public void OnLobbyInitialized()

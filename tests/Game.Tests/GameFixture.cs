@@ -9,17 +9,19 @@ using Xunit;
 namespace GameTests
 {
     /// <summary>
-    /// The game booted once in the test process, as the player boots it: the scenes registered,
-    /// the first scene loaded, the frame loop stepped by the tests. The engine's and the game's
+    /// The server stand-in and the game booted once in the test process, as the player boots it:
+    /// the scenes registered, the first scene loaded, the frame loop stepped by the tests. The engine's and the game's
     /// state is static, so every test that uses it is in one collection and runs alone.
     /// </summary>
     public sealed class GameFixture
     {
-        public readonly LocalServer Server = new LocalServer();
+        public readonly Server.GameServer Server;
 
         public GameFixture()
         {
             Environment.CurrentDirectory = RepositoryRoot();
+            Server = new Server.GameServer();
+            Server.Start();
             UnityEngine.Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Path.GetRandomFileName());
             Player.GameScenes.Register();
             HeadlessLoop.LoadFirstScene(Player.GameScenes.First);
@@ -32,6 +34,20 @@ namespace GameTests
             while (!File.Exists(Path.Combine(dir, "Game.slnx")))
                 dir = Path.GetDirectoryName(dir);
             return dir;
+        }
+
+        /// <summary>
+        /// A field as the inspector shows it (serialized fields are private).
+        /// </summary>
+        public static T Field<T>(object owner, string name)
+        {
+            for (var type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                var field = type.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);
+                if (field != null)
+                    return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
         }
 
         /// <summary>
