@@ -45,8 +45,9 @@ namespace Player
             Authoring.RegisterPrefab("PacksScreen", typeof(PacksScreenController));
             Authoring.RegisterPrefab("DeckBuilderScreen", typeof(DeckBuilderScreenController));
             Authoring.RegisterPrefab("LeaderboardScreen", typeof(LeaderBoardController));
-            Authoring.RegisterPrefab("LoginScreen", typeof(LoginScreenView));
-            Authoring.RegisterPrefab("RegisterScreen", typeof(RegisterScreenView));
+            // LoginSceneController shows the spinner only while a request is on its way.
+            Authoring.RegisterPrefab("LoginScreen", prefab => Hide(prefab.AddComponent<LoginScreenView>(), "_spinner"));
+            Authoring.RegisterPrefab("RegisterScreen", prefab => Hide(prefab.AddComponent<RegisterScreenView>(), "_spinner"));
         }
 
         /// <summary>
@@ -99,7 +100,16 @@ namespace Player
         private static void BuildLobbyScene()
         {
             var root = Authoring.Create("LobbyScene");
-            root.AddComponent<LobbySceneController>();
+            var lobby = root.AddComponent<LobbySceneController>();
+            // MainLeftPanel._buttons: its items in the order of its button indexes, each with the
+            // MainLeftPanelButton it raises.
+            var leftPanel = (MainLeftPanel)Field(lobby, "_mainLeftPanel").GetComponent<MainLeftPanel>();
+            Authoring.Set(leftPanel, "_buttons", new[]
+            {
+                LeftPanelItem(leftPanel, "LobbyItem", MainLeftPanelButton.Lobby),
+                LeftPanelItem(leftPanel, "OpenPacksItem", MainLeftPanelButton.OpenPacks),
+                LeftPanelItem(leftPanel, "MyDeckItem", MainLeftPanelButton.MyDeck)
+            });
             Screens(root,
                 Screen(game.scenes.Screens.Lobby, "LobbyScreen"),
                 Screen(game.scenes.Screens.Shop, "ShopScreen"),
@@ -134,6 +144,15 @@ namespace Player
             var root = Authoring.Create("BotTester");
             root.AddComponent<botTester.TMain>();
             root.SetActive(true);
+        }
+
+        private static MainLeftPanelItemView LeftPanelItem(MainLeftPanel panel, string name, MainLeftPanelButton type)
+        {
+            var item = Authoring.Create(name, panel.transform);
+            var view = item.AddComponent<MainLeftPanelItemView>();
+            Authoring.Set(view, "_type", type);
+            item.SetActive(true);
+            return view;
         }
 
         private static ScreenPrefab Screen(game.scenes.Screens type, string prefabName)

@@ -34,6 +34,10 @@ namespace Server
         /// The password as the client sent it (never decrypted).
         /// </summary>
         public string Password = "";
+        /// <summary>
+        /// Whether the e-mail account has taken in a guest (dm_lnm).
+        /// </summary>
+        public bool MergedGuest;
         public bool TutorialFinished;
         public int Coins = 100;
         public int Packs = 1;

@@ -73,6 +73,7 @@ namespace Server
             _actions[AuthenticationActions.LOAD_PLAYER] = LoadPlayer;
             _actions[AuthenticationActions.REGISTER_USER] = RegisterUser;
             _actions[RENVARELActions.FINISH_TUTORIAL] = FinishTutorial;
+            RegisterLoginActions();
         }
 
         /// <summary>

@@ -17,12 +17,28 @@ namespace GameTests
     {
         public readonly Server.GameServer Server;
 
+        /// <summary>
+        /// The player's text screen, its waits stepping the loop.
+        /// </summary>
+        public readonly Player.TextScreen Screen;
+
         public GameFixture()
         {
             Environment.CurrentDirectory = RepositoryRoot();
             Server = new Server.GameServer();
             Server.Start();
             UnityEngine.Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Path.GetRandomFileName());
+            Screen = new Player.TextScreen(seconds =>
+            {
+                var clock = Stopwatch.StartNew();
+                do
+                {
+                    HeadlessLoop.Step(1f / 60f);
+                    Thread.Sleep(1);
+                }
+                while (clock.Elapsed.TotalSeconds < seconds);
+                return true;
+            });
             Player.GameScenes.Register();
             HeadlessLoop.LoadFirstScene(Player.GameScenes.First);
             StepUntil(() => App.instance() != null, 10);
@@ -34,6 +50,28 @@ namespace GameTests
             while (!File.Exists(Path.Combine(dir, "Game.slnx")))
                 dir = Path.GetDirectoryName(dir);
             return dir;
+        }
+
+        /// <summary>
+        /// Carries out text-screen commands, a frame after each.
+        /// </summary>
+        public void Do(params string[] commands)
+        {
+            foreach (var command in commands)
+            {
+                Screen.Execute(command);
+                HeadlessLoop.Step(1f / 60f);
+            }
+        }
+
+        /// <summary>
+        /// Loads the scene as the game does and steps until it is there.
+        /// </summary>
+        public void LoadScene(string scene)
+        {
+            game.scenes.SceneController.loadScene(scene);
+            HeadlessLoop.Step(1f / 60f);
+            HeadlessLoop.Step(1f / 60f);
         }
 
         /// <summary>
