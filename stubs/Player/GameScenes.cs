@@ -3,7 +3,14 @@
 // and the settings that point the game at this machine.
 using System.Reflection;
 using com.galmetia.app.client;
+using System.Collections.Generic;
 using core.assetbundle;
+using game.chest;
+using game.data;
+using game.UI.shop;
+using game.UI.swipe;
+using game.UI.tooltip;
+using TMPro;
 using game.battle;
 using game.battle.factory;
 using game.battle.ui.cards;
@@ -15,6 +22,7 @@ using game.scenes;
 using game.tutorial.controllers;
 using game.UI;
 using game.UI.lobby;
+using game.ui.lobby;
 using UnityEngine;
 using UnityEngine.Headless;
 using DevConsole = DevInstruments.DevConsole.Console;
@@ -39,12 +47,27 @@ namespace Player
             UnityEngine.Headless.Scenes.Register("BattleScene", BuildBattleScene);
             UnityEngine.Headless.Scenes.Register(BotTesterScene, BuildBotTesterScene);
 
+            // The store's prices are the catalogue's (the store stand-in's console).
+            UnityEngine.Purchasing.StandInStore.PriceOf = id => (decimal)RENVARELEngineCOP.instance.GetPremiumStuffInfo(id).NominalPrice;
+
+            // Tooltips are hidden until TooltipController.Show shows them.
+            Authoring.StartInactive(typeof(TooltipController));
+
             // Screen prefabs: ScreensController loads them by the names of its _screens entries.
-            Authoring.RegisterPrefab("LobbyScreen", typeof(MainScreenController));
-            Authoring.RegisterPrefab("ShopScreen", typeof(ShopScreenController));
+            Authoring.RegisterPrefab("LobbyScreen", BuildLobbyScreen);
+            Authoring.RegisterPrefab("ShopScreen", BuildShopScreen);
             Authoring.RegisterPrefab("PacksScreen", typeof(PacksScreenController));
-            Authoring.RegisterPrefab("DeckBuilderScreen", typeof(DeckBuilderScreenController));
+            // DeckBuilderScreenController finds its FlexibleTableController in the scene, and
+            // swipes over the screen page its collection (SwipeDetector).
+            Authoring.RegisterPrefab("DeckBuilderScreen", BuildDeckBuilderScreen);
             Authoring.RegisterPrefab("LeaderboardScreen", typeof(LeaderBoardController));
+            // The credits roll up over 20 seconds, then the dialog closes (CreditDialogController).
+            Authoring.RegisterPrefab("CreditsDialog", prefab =>
+            {
+                var credits = prefab.AddComponent<CreditDialogController>();
+                Authoring.Set(credits, "_duration", 20f);
+                Authoring.Set(credits, "_endPositionY", 2000f);
+            });
             // LoginSceneController shows the spinner only while a request is on its way.
             Authoring.RegisterPrefab("LoginScreen", prefab => Hide(prefab.AddComponent<LoginScreenView>(), "_spinner"));
             Authoring.RegisterPrefab("RegisterScreen", prefab => Hide(prefab.AddComponent<RegisterScreenView>(), "_spinner"));
@@ -69,6 +92,9 @@ namespace Player
             gameObject.AddComponent<CoroutineRunner>();
             // Game.InitializeBundleManager: bundles from StreamingAssets on this machine.
             Authoring.Set(game, "_isLocalBundles", true);
+            // The UI canvas is laid out for the screen's resolution (FlexibleTableController reads
+            // its CanvasScaler).
+            Field(game, "_canvas").GetComponent<UnityEngine.UI.CanvasScaler>().referenceResolution = new Vector2(UnityEngine.Screen.width, UnityEngine.Screen.height);
 
             var consoleObject = Authoring.Create("DevConsole", gameObject.transform);
             var console = consoleObject.AddComponent<DevConsole>();
@@ -95,7 +121,7 @@ namespace Player
 
         /// <summary>
         /// The lobby's root: LobbySceneController (its left panel comes with it) with the
-        /// ScreensController it looks up, and the lobby tutorial.
+        /// ScreensController it looks up, the lobby tutorial and the creators' icons.
         /// </summary>
         private static void BuildLobbyScene()
         {
@@ -117,6 +143,10 @@ namespace Player
                 Screen(game.scenes.Screens.DeckBuilder, "DeckBuilderScreen"),
                 Screen(game.scenes.Screens.Leaderboard, "LeaderboardScreen"));
             root.AddComponent<LobbyTutorialController>();
+            // The creators' icons and the determinants' looks for the fragment and card views
+            // (YoutuberInfoFactory and DeterminateFactory).
+            root.AddComponent<YoutuberInfoFactory>();
+            root.AddComponent<DeterminateFactory>();
             root.SetActive(true);
         }
 
@@ -144,6 +174,83 @@ namespace Player
             var root = Authoring.Create("BotTester");
             root.AddComponent<botTester.TMain>();
             root.SetActive(true);
+        }
+
+        /// <summary>
+        /// The lobby screen, with ChestItemsPanel._chestItemsList: one item per chest slot, in slot
+        /// order, each state of an item labelled.
+        /// </summary>
+        private static void BuildLobbyScreen(GameObject prefab)
+        {
+            var screen = prefab.AddComponent<MainScreenController>();
+            var panel = Field(screen, "_chestItemsPanel").GetComponent<ChestItemsPanel>();
+            var items = new LobbyChestItemController[ChestSet.MAX_CHESTS];
+            for (int slot = 0; slot < items.Length; slot++)
+            {
+                var item = Authoring.Create("Chest" + slot, panel.transform);
+                items[slot] = item.AddComponent<LobbyChestItemController>();
+                Label(items[slot], "_openChestState", "Open");
+                Label(items[slot], "_waitingUnlockChestState", "Unlocking");
+                Label(items[slot], "_lockedChestState", "Locked");
+                Label(items[slot], "_emptyChestState", "Empty");
+                Under(items[slot], "_waitingUnlockChestState", "_remainingTimeText");
+                item.SetActive(true);
+            }
+            Authoring.Set(panel, "_chestItemsList", items);
+        }
+
+        /// <summary>
+        /// The deck builder with the FlexibleTableController it finds in the scene, which lays
+        /// the collection out by the sizes of its viewport, the card and the arrows, and the
+        /// SwipeDetector whose swipes page the collection.
+        /// </summary>
+        private static void BuildDeckBuilderScreen(GameObject prefab)
+        {
+            var screen = prefab.AddComponent<DeckBuilderScreenController>();
+            var table = prefab.AddComponent<FlexibleTableController>();
+            prefab.AddComponent<SwipeDetector>();
+            Size(Field(table, "_viewPort"), 900, 540);
+            Size(Field(screen, "_cardPrefab"), 180, 250);
+            Size(Field(screen, "_prevBtn"), 22, 60);
+            Size(Field(screen, "_nextBtn"), 22, 60);
+        }
+
+        private static void Size(GameObject gameObject, float width, float height)
+        {
+            ((RectTransform)gameObject.transform).sizeDelta = new Vector2(width, height);
+        }
+
+        /// <summary>
+        /// The shop screen with ShopScreenController's tiles: one per card pack and coin pack of
+        /// the catalogue (it fills them by index).
+        /// </summary>
+        private static void BuildShopScreen(GameObject prefab)
+        {
+            var screen = prefab.AddComponent<ShopScreenController>();
+            Authoring.Set(screen, "_cardPackItems", Tiles<ShopCardPackItem>(prefab, "CardPack", RENVARELEngineCOP.instance.cardsPacksInfos.Count));
+            Authoring.Set(screen, "_coinPackItems", Tiles<ShopCoinPackItem>(prefab, "CoinPack", RENVARELEngineCOP.instance.coinsPacksInfos.Count));
+        }
+
+        private static List<T> Tiles<T>(GameObject parent, string name, int count) where T : Component
+        {
+            var tiles = new List<T>();
+            for (int i = 0; i < count; i++)
+            {
+                var tile = Authoring.Create(name + i, parent.transform);
+                tiles.Add(tile.AddComponent<T>());
+                tile.SetActive(true);
+            }
+            return tiles;
+        }
+
+        /// <summary>
+        /// A text naming the state shown by the object of the field.
+        /// </summary>
+        private static void Label(Component owner, string field, string text)
+        {
+            var label = Authoring.Create("label", Field(owner, field).transform);
+            label.AddComponent<TextMeshProUGUI>().text = text;
+            label.SetActive(true);
         }
 
         private static MainLeftPanelItemView LeftPanelItem(MainLeftPanel panel, string name, MainLeftPanelButton type)

@@ -121,8 +121,9 @@ namespace Player
         }
 
         /// <summary>
-        /// Each active object that carries a button, toggle, slider, input field or text, indented
-        /// under the nearest such ancestor, with its text and state.
+        /// Each active object that carries a button, toggle, slider, input field or text (named with
+        /// its parent, as a click names it), indented under the nearest such ancestor, with its
+        /// text and state.
         /// </summary>
         public static string Describe()
         {
@@ -167,7 +168,9 @@ namespace Player
                 else if (component is Text)
                     parts.Add("\"" + ((Text)component).text + "\"");
             }
-            return parts.Count == 0 ? null : gameObject.name + " " + string.Join(" ", parts);
+            var parent = gameObject.transform.parent;
+            string name = parent == null ? gameObject.name : parent.name + "/" + gameObject.name;
+            return parts.Count == 0 ? null : name + " " + string.Join(" ", parts);
         }
     }
 }

@@ -74,6 +74,7 @@ namespace Server
             _actions[AuthenticationActions.REGISTER_USER] = RegisterUser;
             _actions[RENVARELActions.FINISH_TUTORIAL] = FinishTutorial;
             RegisterLoginActions();
+            RegisterLobbyActions();
         }
 
         /// <summary>

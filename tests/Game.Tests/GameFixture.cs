@@ -65,6 +65,18 @@ namespace GameTests
         }
 
         /// <summary>
+        /// Logs in as the game does at start (with the stored key, or as a new guest) and waits
+        /// for the player the server sends.
+        /// </summary>
+        public game.player.RENVARELPlayer Login()
+        {
+            var before = global::Game.Instance.player;
+            global::Game.Instance.login();
+            Assert.True(StepUntil(() => global::Game.Instance.player != before, 10));
+            return global::Game.Instance.player;
+        }
+
+        /// <summary>
         /// Loads the scene as the game does and steps until it is there.
         /// </summary>
         public void LoadScene(string scene)

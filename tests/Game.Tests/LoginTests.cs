@@ -17,14 +17,6 @@ namespace GameTests
             Assert.True(_game.StepUntil(() => Game.Instance.player != null, 10));
         }
 
-        private game.player.RENVARELPlayer LoginAgain()
-        {
-            var before = Game.Instance.player;
-            Game.Instance.login();
-            Assert.True(_game.StepUntil(() => Game.Instance.player != before, 10));
-            return Game.Instance.player;
-        }
-
         [Fact]
         public void AGuestIsRegisteredAtFirstStartAndLogsInWithItsStoredKeyAfter()
         {
@@ -32,7 +24,7 @@ namespace GameTests
             Assert.NotEqual("", key);
             int accounts = _game.Server.AccountCount;
 
-            var player = LoginAgain();
+            var player = _game.Login();
 
             Assert.Equal(accounts, _game.Server.AccountCount);
             Assert.EndsWith(key.Substring(key.LastIndexOf('-')), player.key);
@@ -47,7 +39,7 @@ namespace GameTests
             UserKeyManager.getInstance().save("5-unknowntoken", "");
             int accounts = _game.Server.AccountCount;
 
-            var player = LoginAgain();
+            var player = _game.Login();
 
             Assert.Equal(accounts + 1, _game.Server.AccountCount);
             Assert.EndsWith("-unknowntoken", player.key);
@@ -57,11 +49,18 @@ namespace GameTests
         public void ALostServerShowsTheConnectionErrorAndItsRetrySendsAgain()
         {
             var before = Game.Instance.player;
+            // The start-up's last log requests go first.
+            _game.Do("wait 0.5");
             _game.Server.Stop();
-            Game.Instance.login();
-            Assert.True(_game.StepUntil(() => Object.FindObjectOfType<ErrorDialogController>() != null, 10));
-
-            _game.Server.Start();
+            try
+            {
+                Game.Instance.login();
+                Assert.True(_game.StepUntil(() => Object.FindObjectOfType<ErrorDialogController>() != null, 10));
+            }
+            finally
+            {
+                _game.Server.Start();
+            }
             InputDriver.Click(GameFixture.Field<UnityEngine.UI.Button>(Object.FindObjectOfType<ErrorDialogController>(), "_button").gameObject);
 
             Assert.True(_game.StepUntil(() => Game.Instance.player != before, 10));

@@ -43,7 +43,7 @@ namespace game.UI
                   }
 
               case Screens.OpenPacks: {
-            _buttons[ LOBBY_BUTTON ].SetActive();
+            _buttons[ OPEN_PACkS_BUTTON ].SetActive();
                       break;
           }
               case Screens.DeckBuilder: {

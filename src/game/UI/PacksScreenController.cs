@@ -146,9 +146,6 @@ namespace game.UI
 
         private void OnOpenPackAnimCompleted()
         {
-            // Opens a processing dialog with no OK button; OnOpenCardPackPerformCompeted closes it
-            // through _waitDialog.
-            showWaitDialog(false);
             RebuildCardPacksList();
         }
 
@@ -277,6 +274,9 @@ namespace game.UI
             // fewer pack at once; on failure only the list is rebuilt.
             player.AmountOfCardPacks -= 1;
 
+            // Opens a processing dialog with no OK button; the reply's callbacks close it through
+            // _waitDialog.
+            showWaitDialog(false);
             ActionFactory.openPackAction.performOpenPack(player, OnOpenCardPackPerformCompeted,OnOpenCardPackPerformFail);
             Game.Instance.onEvent(SoundEventType.OPEN_PACK);
         }
@@ -293,6 +293,7 @@ namespace game.UI
 
         private void OnOpenCardPackPerformFail(player.RENVARELPlayer player)
         {
+            _waitDialog.Close();
             RebuildCardPacksList();
         }
 
@@ -324,16 +325,15 @@ namespace game.UI
             _emptyFragmentsPanel.gameObject.SetActive(fragmentsCount == 0);
             
             
-            // Trims the pooled items down to the fragment count. Removing while the index grows
-            // skips every other item, and trimmed items are dropped from the list without being
-            // destroyed.
+            // Trims the pooled items down to the fragment count, destroying the ones taken out.
             if (_fragmentItemsList.Count > fragmentsCount)
             {
                 int itemsToRemove = _fragmentItemsList.Count - fragmentsCount;
                 for (int i = 0; i < itemsToRemove; i++)
                 {
-                    var item = _fragmentItemsList[i];
+                    var item = _fragmentItemsList[0];
                     _fragmentItemsList.Remove(item);
+                    DestroyItem(item);
                 }
             }
 

@@ -228,14 +228,14 @@ namespace game.deckBuilder
         {
             var children = new List<GameObject>();
             foreach (Transform child in _cardContainer) children.Add(child.gameObject);
+            foreach (Transform child in _contentDeckTrans) children.Add(child.gameObject);
             children.ForEach(child => DestroyImmediate(child));
             _slideSwiper.Clear();
         }
 
         /// <summary>
         /// Rebuilds everything: the filtered collection, fresh item lists, labels, pages and deck
-        /// list. Deck items are rebuilt too, so the old deck item objects are expected to be
-        /// cleared elsewhere.
+        /// list; the old pages and deck items are cleared first.
         /// </summary>
         private void ShowCardsCollection()
         {

@@ -27,8 +27,8 @@ namespace UnityEngine.Purchasing
     /// </summary>
     public class ProductMetadata
     {
-        public string localizedPriceString { get; } = string.Empty;
-        public decimal localizedPrice { get; }
+        public string localizedPriceString { get; internal set; } = string.Empty;
+        public decimal localizedPrice { get; internal set; }
     }
 
     public class Product
@@ -42,6 +42,11 @@ namespace UnityEngine.Purchasing
         internal Product(ProductDefinition definition)
         {
             this.definition = definition;
+            if (StandInStore.PriceOf != null)
+            {
+                metadata.localizedPrice = StandInStore.PriceOf(definition.id);
+                metadata.localizedPriceString = "$" + metadata.localizedPrice.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+            }
         }
     }
 

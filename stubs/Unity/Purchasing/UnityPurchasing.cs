@@ -109,6 +109,22 @@ namespace UnityEngine.Purchasing
     {
         public static bool PayForTests;
 
+        /// <summary>
+        /// The price the store's console sets for a product id (the start sets it).
+        /// </summary>
+        public static Func<string, decimal> PriceOf;
+
+        private static readonly HashSet<string> _paidTokens = new HashSet<string>();
+
+        /// <summary>
+        /// Whether the store was paid for the purchase of this token (only a test makes it pay).
+        /// </summary>
+        public static bool IsPaid(string purchaseToken)
+        {
+            lock (_paidTokens)
+                return _paidTokens.Contains(purchaseToken);
+        }
+
         private static readonly JsonSerializerOptions Json =
             new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
 
@@ -142,6 +158,8 @@ namespace UnityEngine.Purchasing
                 return;
             }
             product.transactionID = Guid.NewGuid().ToString("N");
+            lock (_paidTokens)
+                _paidTokens.Add("token-" + product.transactionID);
             string purchase = JsonSerializer.Serialize(new Dictionary<string, object>
             {
                 { "orderId", product.transactionID },

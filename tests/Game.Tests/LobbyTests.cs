@@ -1,0 +1,194 @@
+using System.Collections.Generic;
+using core.online.auth.key;
+using game.actions;
+using game.card;
+using game.deck;
+using game.scenes;
+using game.UI;
+using game.UI.dialogs;
+using game.ui.lobby;
+using TMPro;
+using UnityEngine;
+using Xunit;
+
+namespace GameTests
+{
+    [Collection("Game")]
+    public class LobbyTests
+    {
+        private readonly GameFixture _game;
+
+        public LobbyTests(GameFixture game)
+        {
+            _game = game;
+            Assert.True(_game.StepUntil(() => Game.Instance.player != null, 10));
+        }
+
+        /// <summary>
+        /// A new guest in the lobby: one that finished the tutorial logs in again and the game
+        /// sends it there; one that did not is taken there.
+        /// </summary>
+        private game.player.RENVARELPlayer EnterLobby(bool tutorialFinished = true)
+        {
+            UserKeyManager.getInstance().save("", "");
+            _game.Login();
+            if (tutorialFinished)
+            {
+                Game.Instance.battleRequestHandler.TutorialPlayerMode.finishTutorial();
+                _game.Do("wait 0.3");
+                Game.Instance.battleRequestHandler.onMatchEnded();
+                _game.Login();
+            }
+            else
+            {
+                Game.Instance.battleRequestHandler.onMatchEnded();
+                game.scenes.SceneController.loadScene("LobbyScene");
+            }
+            Assert.True(_game.StepUntil(() => Object.FindObjectOfType<MainScreenController>() != null, 10));
+            _game.Do("wait 0.1");
+            return Game.Instance.player;
+        }
+
+        private static string Text(string name)
+        {
+            return Player.TextScreen.Find(name).GetComponent<TMP_Text>().text;
+        }
+
+        private static bool Shown(string name)
+        {
+            try
+            {
+                Player.TextScreen.Find(name);
+                return true;
+            }
+            catch (KeyNotFoundException)
+            {
+                return false;
+            }
+        }
+
+        [Fact]
+        public void TheTopPanelShowsThePlayerAndOpensTheShopWithTheCataloguesPacks()
+        {
+            var player = EnterLobby();
+            Assert.Equal(player.username, Text("playerName"));
+            Assert.Equal("Rank 30", Text("rankPointsText"));
+            Assert.Equal("100", Text("coinsField"));
+
+            _game.Do("click shop", "wait 0.2");
+
+            Assert.Equal(Screens.Shop, Object.FindObjectOfType<ScreensController>().CurrentScreenType);
+            Assert.Equal("$0.99", Text("CardPack0/priceText"));
+            Assert.Equal("600", Text("CoinPack2/coinsAmountText"));
+        }
+
+        [Fact]
+        public void AChestUnlocksThenOpensNowForThePriceOfItsTimeLeft()
+        {
+            var player = EnterLobby();
+            Assert.True(Shown("lockedChestState/label"));
+
+            _game.Do("click Chest0/clickButton", "click openButton", "wait 0.3");
+            Assert.True(Shown("waitingUnlockChestState/label"));
+            int price = player.getChest(0).getUnlockPrice();
+            Assert.InRange(price, 24, 25);
+
+            _game.Do("click Chest0/clickButton", "wait 0.1");
+            Assert.EndsWith(" " + price, Text("openNowText"));
+            _game.Do("click openNowButton", "wait 0.3", "click nextButton", "wait 0.1");
+
+            Assert.False(Shown("waitingUnlockChestState/label"));
+            Assert.NotEmpty(player.GetFragments());
+            int coins = player.Coins;
+            Assert.NotEqual(100, coins);
+            Assert.Equal(coins, _game.Login().Coins);
+        }
+
+        [Fact]
+        public void APackDroppedOnTheDropAreaOpensIntoThreeNewCards()
+        {
+            var player = EnterLobby();
+            int cards = player.cards.Count;
+
+            _game.Do("click OpenPacksItem/button", "wait 0.2", "drag cardPackDraggableItem dropArea", "wait 3");
+
+            Assert.NotNull(Object.FindObjectOfType<OpenCardPackDialogController>());
+            Assert.Equal(cards + 3, player.cards.Count);
+            Assert.Equal(0, player.AmountOfCardPacks);
+            Assert.Equal(cards + 3, _game.Login().cards.Count);
+        }
+
+        [Fact]
+        public void TheDeckBuilderRemovesAndAddsCardsOnTheServer()
+        {
+            EnterLobby();
+            _game.Do("click MyDeckItem/button", "wait 0.3");
+            Assert.Equal("20/20", Text("cardsInDeckCount"));
+
+            _game.Do("click deckPrefab(Clone)", "wait 0.3");
+            Assert.Equal("19/20", Text("cardsInDeckCount"));
+            Assert.Equal(19, _game.Login().currentDeck.Cards.Count);
+        }
+
+        [Fact]
+        public void ADeckRefusesTheCardThatBreaksALimit()
+        {
+            CardDeck Deck(params int[] types)
+            {
+                var deck = new CardDeck();
+                long serial = 0;
+                foreach (var type in types)
+                    Assert.Equal(DeckResponseCode.OK, deck.AddCard(new RENVARELCard(type, ++serial)));
+                return deck;
+            }
+
+            var full = Deck(1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20);
+            Assert.Equal(DeckResponseCode.CARDS_IN_DECK_LIMIT, full.isCardAllowed(new RENVARELCard(21, 99)));
+            // Ten cards whose determinant is the videos.
+            var videos = Deck(1, 4, 7, 10, 13, 16, 19, 22, 1, 4);
+            Assert.Equal(DeckResponseCode.DETERMINANT_IN_DECK_LIMIT, videos.isCardAllowed(new RENVARELCard(7, 99)));
+            Assert.Equal(DeckResponseCode.YOUTUBERS_IN_DECK_LIMIT, Deck(1, 2).isCardAllowed(new RENVARELCard(1, 99)));
+            // Skill 1 is on cards 1 and 20.
+            Assert.Equal(DeckResponseCode.SKILL_IN_DECK_LIMIT, Deck(1, 20, 1).isCardAllowed(new RENVARELCard(20, 99)));
+        }
+
+        [Fact]
+        public void TheStoreDeclinesAPurchaseAndTheServerRefusesAnUnpaidReceipt()
+        {
+            var player = EnterLobby();
+            _game.Do("click shop", "wait 0.2", "click CardPack1/buyButton", "wait 0.3");
+            Assert.Equal(1, player.AmountOfCardPacks);
+
+            ActionFactory.verifyGoogleReceiptAction.Verify(player.key, "{\"Store\":\"GooglePlay\",\"TransactionID\":\"1\",\"Payload\":\"{}\"}", true, "com.example.cardgame.pack_medium");
+            Assert.True(_game.StepUntil(() => Object.FindObjectOfType<ErrorDialogController>() != null, 10));
+            Assert.Equal("The payment could not be verified.", GameFixture.Field<TextMeshProUGUI>(Object.FindObjectOfType<ErrorDialogController>(), "_errorText").text);
+            Assert.Equal(1, _game.Login().AmountOfCardPacks);
+        }
+
+        [Fact]
+        public void TheLeaderboardOpensAndTheCreditsCloseOnATap()
+        {
+            EnterLobby();
+            _game.Do("click leaderboardButton", "wait 0.1");
+            Assert.NotNull(Object.FindObjectOfType<LeaderBoardController>());
+
+            Game.Instance.UIManager.OpenDialog<OptionsDialogController>();
+            _game.Do("wait 0", "click creditsButton", "wait 0.5");
+            Assert.NotNull(Object.FindObjectOfType<CreditDialogController>());
+            _game.Do("click CreditsDialog(Clone)", "wait 0.1");
+            Assert.Null(Object.FindObjectOfType<CreditDialogController>());
+        }
+
+        [Fact]
+        public void TheLobbyTutorialShowsItsPagesAndFinishesTheTutorialOnce()
+        {
+            var player = EnterLobby(false);
+            Assert.Equal("Open your chests to get new card fragments.", Text("tooltipPrefab(Clone)/text"));
+
+            _game.Do("tap", "wait 0.2");
+            Assert.Equal("Build your deck and start a battle!", Text("tooltipPrefab(Clone)/text"));
+            Assert.True(player.isTutorialFinished);
+            Assert.True(_game.Login().isTutorialFinished);
+        }
+    }
+}
