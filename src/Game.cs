@@ -4,6 +4,7 @@ using I2.Loc;
 
 using com.galmetia.app.client;
 using com.galmetia.app.common;
+using com.quarevex;
 
 using game;
 using game.actions;
@@ -120,6 +121,7 @@ public class Game : ServerLinkedApp, ISDKInitListener
         // subscription exists.
         onSoundEvent += SoundFactory.onSoundEvent;
         ActionFactory.debugLogAction.log("Game", "Resources initialized - 4");
+        RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData4InitResourcesAnalyticsEvent(), VGSystem.getTimer() / 1000);
     }
 
     public override void init()
@@ -142,6 +144,7 @@ public class Game : ServerLinkedApp, ISDKInitListener
 
         VGMediaPlayer.setupSoundSources();
         ActionFactory.debugLogAction.log("Game", "SetupSoundSources initialized - 2");
+        RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData2SoundsSetupedAnalyticsEvent(), VGSystem.getTimer() / 1000);
 
         _reconnection = new Reconnection();
         // Reconnection starts deactivated, although tick still calls it every frame.
@@ -152,11 +155,13 @@ public class Game : ServerLinkedApp, ISDKInitListener
 
         InitializeLocalization();
         ActionFactory.debugLogAction.log("Game", "Localization initialized - 3");
+        RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData3InitLocalizationAnalyticsEvent(), VGSystem.getTimer() / 1000);
 
     }
     
     public void onSDKInitialized()
     {
+        RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData1FireBaseIsReadyAnalyticeEvent(), VGSystem.getTimer() / 1000);
     }
 
     internal void OnPlayerLoggedOut()
@@ -204,6 +209,7 @@ public class Game : ServerLinkedApp, ISDKInitListener
 
         _battleRequestHandler.initialize();
         ActionFactory.debugLogAction.log("Game", "BattleRequestHandler initialized - 6");
+        RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData7BattleRequestHandlerInitAnalyticsEvent(), VGSystem.getTimer() / 1000);
 
         login();
     }
@@ -214,6 +220,7 @@ public class Game : ServerLinkedApp, ISDKInitListener
         // setup.
         gameObject.AddComponent<UnityPurchaser>().InitializePurchasing();
         ActionFactory.debugLogAction.log("UnityPurchaser", "IAP UnityPurchaser init called - 7");
+        RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData8UnityPurchaserInitAnalyticsEvent(), VGSystem.getTimer() / 1000);
     }
     
     public Room Room

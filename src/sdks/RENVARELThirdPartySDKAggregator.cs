@@ -9,7 +9,7 @@ namespace sdks
     {
         public override void init()
         {
-            push(new FirebaseSDK(new FirebaseSDKConfig()));
+            push(new FirebaseSDK(new FirebaseSDKConfig(), this));
         }
     }
 }

@@ -12,7 +12,9 @@ using game.UI.swipe;
 using game.UI.tooltip;
 using TMPro;
 using game.battle;
+using game.battle.emotionVideos;
 using game.battle.factory;
+using game.battle.ui;
 using game.battle.ui.cards;
 using game.battle.ui.effects.cardEffects;
 using game.battle.ui.effects.textEffects;
@@ -22,14 +24,14 @@ using game.scenes;
 using game.tutorial.controllers;
 using game.UI;
 using game.UI.lobby;
+using game.UI.dialogs;
 using game.ui.lobby;
 using UnityEngine;
 using UnityEngine.Headless;
-using DevConsole = DevInstruments.DevConsole.Console;
 
 namespace Player
 {
-    public static class GameScenes
+    public static partial class GameScenes
     {
         /// <summary>
         /// BattleNavigator loads it when no App runs: the game's first scene.
@@ -61,6 +63,22 @@ namespace Player
             // swipes over the screen page its collection (SwipeDetector).
             Authoring.RegisterPrefab("DeckBuilderScreen", BuildDeckBuilderScreen);
             Authoring.RegisterPrefab("LeaderboardScreen", typeof(LeaderBoardController));
+            // EndBattleDialogController._states in EndBattleDialogStates order, each with the five
+            // star slots EndBattleDialogStateView lights by rank.
+            Authoring.RegisterPrefab("EndBattleDialog", prefab =>
+            {
+                var dialog = prefab.AddComponent<EndBattleDialogController>();
+                var states = new EndBattleDialogStateView[6];
+                for (int i = 0; i < states.Length; i++)
+                {
+                    var state = Authoring.Create(((EndBattleDialogStates)i).ToString(), prefab.transform);
+                    states[i] = state.AddComponent<EndBattleDialogStateView>();
+                    Authoring.Set(states[i], "_stars", Children(state, "Star", 5));
+                    Authoring.Set(states[i], "_starBackgrounds", Children(state, "StarSlot", 5));
+                    state.SetActive(true);
+                }
+                Authoring.Set(dialog, "_states", states);
+            });
             // The credits roll up over 20 seconds, then the dialog closes (CreditDialogController).
             Authoring.RegisterPrefab("CreditsDialog", prefab =>
             {
@@ -96,14 +114,7 @@ namespace Player
             // its CanvasScaler).
             Field(game, "_canvas").GetComponent<UnityEngine.UI.CanvasScaler>().referenceResolution = new Vector2(UnityEngine.Screen.width, UnityEngine.Screen.height);
 
-            var consoleObject = Authoring.Create("DevConsole", gameObject.transform);
-            var console = consoleObject.AddComponent<DevConsole>();
-            // The console's controls sit in its root, which Console.IsShow reads: it opens hidden,
-            // as do its message popup and profiler panel.
-            Under(console, "_consoleRoot", "_messagesParentTransform", "_consoleScrollRect", "_messagesToggleGroup",
-                "_clearConsoleButton", "_closeButton", "_versionText", "_btnShowProfiler");
-            Hide(console, "_consoleRoot", "_consoleMessagePopup", "_devProfilerPanel");
-            consoleObject.SetActive(true);
+            BuildDevConsole(gameObject.transform);
 
             gameObject.SetActive(true);
         }
@@ -157,14 +168,30 @@ namespace Player
         private static void BuildBattleScene()
         {
             var root = Authoring.Create("BattleScene");
-            root.AddComponent<BattleNavigator>();
-            root.AddComponent<BattleDeckController>();
-            root.AddComponent<BattleTutorialController>();
-            root.AddComponent<CardsEffectController>();
-            root.AddComponent<TextEffectController>();
-            root.AddComponent<DeterminateFactory>();
-            root.AddComponent<YoutuberInfoFactory>();
-            root.AddComponent<BattleCardsScaler>();
+            // The battle's scripts and the scene's camera, through which CardDragController follows
+            // the finger.
+            Authoring.AddTogether(root, typeof(BattleNavigator), typeof(BattleDeckController),
+                typeof(game.battle.ui.CardDragController), typeof(Camera), typeof(BattleTutorialController),
+                typeof(CardsEffectController), typeof(TextEffectController), typeof(DeterminateFactory),
+                typeof(YoutuberInfoFactory), typeof(BattleCardsScaler));
+            // The table's card spots lie above the hand: CardDragController puts a card on the
+            // table when it is dragged more than 30 units up.
+            var deck = root.GetComponent<BattleDeckController>();
+            Field(deck, "_playerDeck").transform.localPosition = new Vector3(0, 300);
+            Field(deck, "_opponentDeck").transform.localPosition = new Vector3(0, 600);
+            // Each spot's emotion video shows in a raw image under its mask.
+            foreach (var spot in new[] { "_playerDeck", "_opponentDeck" })
+            {
+                var video = Field(Field(deck, spot).GetComponent<CardSpotView>(), "_emotionVideoPlayer");
+                var screen = Authoring.Create("videoImage", Field(video.GetComponent<EmotionVideoPlayer>(), "_imageMask").transform);
+                screen.AddComponent<UnityEngine.UI.RawImage>();
+                screen.SetActive(true);
+            }
+            // The one step of the card's dissolve into the deck, which its animator plays.
+            var disappear = Field(root.GetComponent<CardsEffectController>(), "_cardDisappearEffect");
+            var dissolve = Authoring.Create("dissolve", Field(disappear.GetComponent<CardDisappearanceInDeckEffect>(), "_animator").transform);
+            dissolve.AddComponent<YTGameEffects.TransformScaleAnimator>();
+            dissolve.SetActive(true);
             root.SetActive(true);
         }
 
@@ -273,6 +300,17 @@ namespace Player
         private static void Screens(GameObject root, params ScreenPrefab[] screens)
         {
             Authoring.Set(root.AddComponent<ScreensController>(), "_screens", screens);
+        }
+
+        private static GameObject[] Children(GameObject parent, string name, int count)
+        {
+            var children = new GameObject[count];
+            for (int i = 0; i < count; i++)
+            {
+                children[i] = Authoring.Create(name + i, parent.transform);
+                children[i].SetActive(true);
+            }
+            return children;
         }
 
         private static GameObject Field(Component owner, string field)

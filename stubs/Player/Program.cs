@@ -1,5 +1,5 @@
 // The start: stand-in for the Unity player. It registers the game's scenes, loads the first one
-// (or the one named on the command line: [SCENE] [--data DIR]), runs the frame loop in real time and, between frames,
+// (or the one named on the command line: [SCENE] [--data DIR] [--link URL]), runs the frame loop in real time and, between frames,
 // the text screen's commands read from standard input.
 using System;
 using System.Collections.Concurrent;
@@ -23,6 +23,9 @@ namespace Player
                 // --data DIR: the player's own data folder, so that two players can run side by side.
                 if (args[i] == "--data" && i + 1 < args.Length)
                     Application.persistentDataPath = System.IO.Path.GetFullPath(args[++i]);
+                // --link URL: the app is opened through a dynamic link, which Firebase hands it.
+                else if (args[i] == "--link" && i + 1 < args.Length)
+                    Firebase.DynamicLinks.DynamicLinks.OpenedThrough = args[++i];
                 else
                     scene = args[i];
             }

@@ -59,10 +59,12 @@ namespace Server
         public class Failure : Exception
         {
             public readonly int Status;
+            public readonly Pack Payload;
 
-            public Failure(int status) : base("status " + status)
+            public Failure(int status, Pack payload = null) : base("status " + status)
             {
                 Status = status;
+                Payload = payload;
             }
         }
 
@@ -75,6 +77,8 @@ namespace Server
             _actions[RENVARELActions.FINISH_TUTORIAL] = FinishTutorial;
             RegisterLoginActions();
             RegisterLobbyActions();
+            RegisterDynamicLinkActions();
+            RegisterBattleActions();
         }
 
         /// <summary>
@@ -157,6 +161,8 @@ namespace Server
             catch (Failure failure)
             {
                 reply.putByte(failure.Status);
+                if (failure.Payload != null)
+                    reply.putByte(0).putPack(failure.Payload, 0, failure.Payload.getLength());
             }
             Log(action, request, reply);
             return Bytes(reply);

@@ -1,8 +1,10 @@
 using System;
 using System.Diagnostics;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using com.galmetia.app.common;
+using TMPro;
 using UnityEngine.Headless;
 using Xunit;
 
@@ -77,6 +79,31 @@ namespace GameTests
         }
 
         /// <summary>
+        /// A new guest in the lobby: one that finished the tutorial logs in again and the game
+        /// sends it there; one that did not is taken there.
+        /// </summary>
+        public game.player.RENVARELPlayer EnterLobby(bool tutorialFinished = true)
+        {
+            core.online.auth.key.UserKeyManager.getInstance().save("", "");
+            Login();
+            if (tutorialFinished)
+            {
+                global::Game.Instance.battleRequestHandler.TutorialPlayerMode.finishTutorial();
+                Do("wait 0.3");
+                global::Game.Instance.battleRequestHandler.onMatchEnded();
+                Login();
+            }
+            else
+            {
+                global::Game.Instance.battleRequestHandler.onMatchEnded();
+                game.scenes.SceneController.loadScene("LobbyScene");
+            }
+            Assert.True(StepUntil(() => UnityEngine.Object.FindObjectOfType<game.UI.MainScreenController>() != null, 10));
+            Do("wait 0.1");
+            return global::Game.Instance.player;
+        }
+
+        /// <summary>
         /// Loads the scene as the game does and steps until it is there.
         /// </summary>
         public void LoadScene(string scene)
@@ -89,6 +116,24 @@ namespace GameTests
         /// <summary>
         /// A field as the inspector shows it (serialized fields are private).
         /// </summary>
+        public static string Text(string name)
+        {
+            return Player.TextScreen.Find(name).GetComponent<TMP_Text>().text;
+        }
+
+        public static bool Shown(string name)
+        {
+            try
+            {
+                Player.TextScreen.Find(name);
+                return true;
+            }
+            catch (KeyNotFoundException)
+            {
+                return false;
+            }
+        }
+
         public static T Field<T>(object owner, string name)
         {
             for (var type = owner.GetType(); type != null; type = type.BaseType)

@@ -24,80 +24,37 @@ namespace GameTests
             Assert.True(_game.StepUntil(() => Game.Instance.player != null, 10));
         }
 
-        /// <summary>
-        /// A new guest in the lobby: one that finished the tutorial logs in again and the game
-        /// sends it there; one that did not is taken there.
-        /// </summary>
-        private game.player.RENVARELPlayer EnterLobby(bool tutorialFinished = true)
-        {
-            UserKeyManager.getInstance().save("", "");
-            _game.Login();
-            if (tutorialFinished)
-            {
-                Game.Instance.battleRequestHandler.TutorialPlayerMode.finishTutorial();
-                _game.Do("wait 0.3");
-                Game.Instance.battleRequestHandler.onMatchEnded();
-                _game.Login();
-            }
-            else
-            {
-                Game.Instance.battleRequestHandler.onMatchEnded();
-                game.scenes.SceneController.loadScene("LobbyScene");
-            }
-            Assert.True(_game.StepUntil(() => Object.FindObjectOfType<MainScreenController>() != null, 10));
-            _game.Do("wait 0.1");
-            return Game.Instance.player;
-        }
-
-        private static string Text(string name)
-        {
-            return Player.TextScreen.Find(name).GetComponent<TMP_Text>().text;
-        }
-
-        private static bool Shown(string name)
-        {
-            try
-            {
-                Player.TextScreen.Find(name);
-                return true;
-            }
-            catch (KeyNotFoundException)
-            {
-                return false;
-            }
-        }
-
         [Fact]
         public void TheTopPanelShowsThePlayerAndOpensTheShopWithTheCataloguesPacks()
         {
-            var player = EnterLobby();
-            Assert.Equal(player.username, Text("playerName"));
-            Assert.Equal("Rank 30", Text("rankPointsText"));
-            Assert.Equal("100", Text("coinsField"));
+            var player = _game.EnterLobby();
+            Assert.Equal(player.username, GameFixture.Text("playerName"));
+            Assert.Equal("Rank 30", GameFixture.Text("rankPointsText"));
+            Assert.Equal("100", GameFixture.Text("coinsField"));
 
             _game.Do("click shop", "wait 0.2");
 
             Assert.Equal(Screens.Shop, Object.FindObjectOfType<ScreensController>().CurrentScreenType);
-            Assert.Equal("$0.99", Text("CardPack0/priceText"));
-            Assert.Equal("600", Text("CoinPack2/coinsAmountText"));
+            Assert.Equal("$0.99", GameFixture.Text("CardPack0/priceText"));
+            Assert.Equal("600", GameFixture.Text("CoinPack2/coinsAmountText"));
         }
 
         [Fact]
         public void AChestUnlocksThenOpensNowForThePriceOfItsTimeLeft()
         {
-            var player = EnterLobby();
-            Assert.True(Shown("lockedChestState/label"));
+            var player = _game.EnterLobby();
+            Assert.True(GameFixture.Shown("lockedChestState/label"));
 
             _game.Do("click Chest0/clickButton", "click openButton", "wait 0.3");
-            Assert.True(Shown("waitingUnlockChestState/label"));
+            Assert.True(GameFixture.Shown("waitingUnlockChestState/label"));
             int price = player.getChest(0).getUnlockPrice();
             Assert.InRange(price, 24, 25);
 
             _game.Do("click Chest0/clickButton", "wait 0.1");
-            Assert.EndsWith(" " + price, Text("openNowText"));
+            Assert.EndsWith(" " + price, GameFixture.Text("openNowText"));
             _game.Do("click openNowButton", "wait 0.3", "click nextButton", "wait 0.1");
 
-            Assert.False(Shown("waitingUnlockChestState/label"));
+            Assert.False(GameFixture.Shown("waitingUnlockChestState/label"));
             Assert.NotEmpty(player.GetFragments());
             int coins = player.Coins;
             Assert.NotEqual(100, coins);
@@ -107,7 +64,7 @@ namespace GameTests
         [Fact]
         public void APackDroppedOnTheDropAreaOpensIntoThreeNewCards()
         {
-            var player = EnterLobby();
+            var player = _game.EnterLobby();
             int cards = player.cards.Count;
 
             _game.Do("click OpenPacksItem/button", "wait 0.2", "drag cardPackDraggableItem dropArea", "wait 3");
@@ -121,12 +78,12 @@ namespace GameTests
         [Fact]
         public void TheDeckBuilderRemovesAndAddsCardsOnTheServer()
         {
-            EnterLobby();
+            _game.EnterLobby();
             _game.Do("click MyDeckItem/button", "wait 0.3");
-            Assert.Equal("20/20", Text("cardsInDeckCount"));
+            Assert.Equal("20/20", GameFixture.Text("cardsInDeckCount"));
 
             _game.Do("click deckPrefab(Clone)", "wait 0.3");
-            Assert.Equal("19/20", Text("cardsInDeckCount"));
+            Assert.Equal("19/20", GameFixture.Text("cardsInDeckCount"));
             Assert.Equal(19, _game.Login().currentDeck.Cards.Count);
         }
 
@@ -155,7 +112,7 @@ namespace GameTests
         [Fact]
         public void TheStoreDeclinesAPurchaseAndTheServerRefusesAnUnpaidReceipt()
         {
-            var player = EnterLobby();
+            var player = _game.EnterLobby();
             _game.Do("click shop", "wait 0.2", "click CardPack1/buyButton", "wait 0.3");
             Assert.Equal(1, player.AmountOfCardPacks);
 
@@ -168,7 +125,7 @@ namespace GameTests
         [Fact]
         public void TheLeaderboardOpensAndTheCreditsCloseOnATap()
         {
-            EnterLobby();
+            _game.EnterLobby();
             _game.Do("click leaderboardButton", "wait 0.1");
             Assert.NotNull(Object.FindObjectOfType<LeaderBoardController>());
 
@@ -182,11 +139,11 @@ namespace GameTests
         [Fact]
         public void TheLobbyTutorialShowsItsPagesAndFinishesTheTutorialOnce()
         {
-            var player = EnterLobby(false);
-            Assert.Equal("Open your chests to get new card fragments.", Text("tooltipPrefab(Clone)/text"));
+            var player = _game.EnterLobby(false);
+            Assert.Equal("Open your chests to get new card fragments.", GameFixture.Text("tooltipPrefab(Clone)/text"));
 
             _game.Do("tap", "wait 0.2");
-            Assert.Equal("Build your deck and start a battle!", Text("tooltipPrefab(Clone)/text"));
+            Assert.Equal("Build your deck and start a battle!", GameFixture.Text("tooltipPrefab(Clone)/text"));
             Assert.True(player.isTutorialFinished);
             Assert.True(_game.Login().isTutorialFinished);
         }

@@ -1,17 +1,36 @@
 using System.Collections.Generic;
 using Firebase.Analytics;
+using Firebase.DynamicLinks;
 
 namespace sdks.firebase
 {
     /// <summary>
-    /// Sends the game's analytics events to Firebase Analytics, each with its packed parameters.
+    /// Sends the game's analytics events to Firebase Analytics, each with its packed parameters, and
+    /// keeps the link Firebase Dynamic Links hands the app.
     /// </summary>
     public class FirebaseSDK : ThirdPartySDK
     {
-        public FirebaseSDK(ThirdPartySDKConfig config) : base(config)
+        private readonly ISDKInitListener _initListener;
+
+        public FirebaseSDK(ThirdPartySDKConfig config, ISDKInitListener initListener) : base(config)
         {
             Id = ThirdPartySDKId.FIREBASE;
             _isSdkEnabled = config.isSdkEnabled();
+            _initListener = initListener;
+        }
+
+        /// <summary>
+        /// Takes the link the app was opened through, if any, then reports Firebase ready.
+        /// </summary>
+        public override void init()
+        {
+            DynamicLinks.DynamicLinkReceived += onDynamicLinkReceived;
+            _initListener.onSDKInitialized();
+        }
+
+        private void onDynamicLinkReceived(object sender, ReceivedDynamicLinkEventArgs args)
+        {
+            FirebaseDynamicLinkContainer.Instance.firebaseDynamicLink = args.ReceivedDynamicLink.Url.OriginalString;
         }
 
         public override void logCustomEvent(string eventName)

@@ -90,9 +90,10 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        internal bool awoken;
-        internal bool enabledState;
-        internal bool started;
+        // The life cycle's state is each object's own: Instantiate does not copy it.
+        [NonSerialized] internal bool awoken;
+        [NonSerialized] internal bool enabledState;
+        [NonSerialized] internal bool started;
 
         public static void print(object message)
         {

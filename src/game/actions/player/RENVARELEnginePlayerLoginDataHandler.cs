@@ -45,6 +45,7 @@ namespace game.actions.player
         public void onAppReadyToPlay()
         {
             Game.Instance.Reconnection.Activate();
+            RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData9LoginPlayerAnalyticsEvent(), VGSystem.getTimer() / 1000);
             // The timer is divided by 1000 in double, so 1500 gives 1.5.
             double loadDataFinishedTimer = VGSystem.getTimer() / 1000;
             RENVARELAnalyticsTracker.Instance.LoadDataFinishedTutorialTracker(loadDataFinishedTimer);
