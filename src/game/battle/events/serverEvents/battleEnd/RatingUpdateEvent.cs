@@ -7,7 +7,9 @@ namespace game.battle.events.serverEvents.battleEnd {
 
         private RatingDataDifference _ratingDataDifference;
 
-        public RatingUpdateEvent() {}
+        public RatingUpdateEvent() {
+            _type = BattleEvents.RATING_UPDATE;
+        }
         
         /// <summary>
         /// Each deserialize builds a new difference object, so a manager made in perform keeps this

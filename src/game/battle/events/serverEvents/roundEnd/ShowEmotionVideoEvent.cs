@@ -11,7 +11,7 @@ namespace game.battle.events.serverEvents.roundEnd
 
 		public ShowEmotionVideoEvent()
 	    {
-	        
+	        _type = BattleEvents.SHOW_EMOTION_VIDEO;
 	    }
 		
 		/// <summary>
