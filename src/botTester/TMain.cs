@@ -117,6 +117,9 @@ namespace botTester
             }
 
             _instance = this;
+            // The Game in this scene logs in and loads the lobby or the tutorial, which would
+            // unload the bots.
+            DontDestroyOnLoad(gameObject);
 
             _keysManager = new KeysManager();
             battlesResults.Add(BattleResult.WIN, 0);

@@ -64,7 +64,7 @@ namespace Player
             Authoring.RegisterPrefab("DeckBuilderScreen", BuildDeckBuilderScreen);
             Authoring.RegisterPrefab("LeaderboardScreen", typeof(LeaderBoardController));
             // EndBattleDialogController._states in EndBattleDialogStates order, each with the five
-            // star slots EndBattleDialogStateView lights by rank.
+            // star slots EndBattleDialogStateView lights by rank, hidden until the dialog shows it.
             Authoring.RegisterPrefab("EndBattleDialog", prefab =>
             {
                 var dialog = prefab.AddComponent<EndBattleDialogController>();
@@ -75,7 +75,6 @@ namespace Player
                     states[i] = state.AddComponent<EndBattleDialogStateView>();
                     Authoring.Set(states[i], "_stars", Children(state, "Star", 5));
                     Authoring.Set(states[i], "_starBackgrounds", Children(state, "StarSlot", 5));
-                    state.SetActive(true);
                 }
                 Authoring.Set(dialog, "_states", states);
             });
@@ -199,7 +198,8 @@ namespace Player
         {
             BuildMainScene();
             var root = Authoring.Create("BotTester");
-            root.AddComponent<botTester.TMain>();
+            // TMain._environmentsCount: the bots it starts (--bots).
+            Authoring.Set(root.AddComponent<botTester.TMain>(), "_environmentsCount", Program.Bots);
             root.SetActive(true);
         }
 

@@ -1,5 +1,5 @@
 // The start: stand-in for the Unity player. It registers the game's scenes, loads the first one
-// (or the one named on the command line: [SCENE] [--data DIR] [--link URL]), runs the frame loop in real time and, between frames,
+// (or the one named on the command line: [SCENE] [--data DIR] [--link URL] [--bots N]), runs the frame loop in real time and, between frames,
 // the text screen's commands read from standard input.
 using System;
 using System.Collections.Concurrent;
@@ -15,6 +15,11 @@ namespace Player
         private static readonly Stopwatch _clock = Stopwatch.StartNew();
         private static double _lastFrame;
 
+        /// <summary>
+        /// The bot tester's bot count (TMain._environmentsCount).
+        /// </summary>
+        public static int Bots = 2;
+
         public static int Main(string[] args)
         {
             string scene = GameScenes.First;
@@ -26,6 +31,9 @@ namespace Player
                 // --link URL: the app is opened through a dynamic link, which Firebase hands it.
                 else if (args[i] == "--link" && i + 1 < args.Length)
                     Firebase.DynamicLinks.DynamicLinks.OpenedThrough = args[++i];
+                // --bots N: how many bots the bot tester scene starts.
+                else if (args[i] == "--bots" && i + 1 < args.Length)
+                    Bots = int.Parse(args[++i]);
                 else
                     scene = args[i];
             }

@@ -76,6 +76,7 @@ namespace Server
             _actions[AuthenticationActions.REGISTER_USER] = RegisterUser;
             _actions[RENVARELActions.FINISH_TUTORIAL] = FinishTutorial;
             RegisterLoginActions();
+            RegisterBotTesterActions();
             RegisterLobbyActions();
             RegisterDynamicLinkActions();
             RegisterBattleActions();

@@ -79,21 +79,24 @@ namespace GameTests
         }
 
         /// <summary>
-        /// A new guest in the lobby: one that finished the tutorial logs in again and the game
-        /// sends it there; one that did not is taken there.
+        /// A new guest in the lobby. It is registered on the server (its tutorial finished there
+        /// when asked) and its key stored, as a login stores it; the game then logs in and goes
+        /// to the lobby, or, from the tutorial battle, is taken there.
         /// </summary>
         public game.player.RENVARELPlayer EnterLobby(bool tutorialFinished = true)
         {
-            core.online.auth.key.UserKeyManager.getInstance().save("", "");
-            Login();
+            // The game's own start (a guest of its own) is over first.
+            Assert.True(StepUntil(() => global::Game.Instance.player != null, 10));
+            var reply = new com.galmetia.utils.serialization.Pack(Server.Answer("a=dm_gl&psid=-1&tz=0&clv=3232&L="));
+            reply.getByte();
+            reply.getBoolean();
+            reply.getInt();
+            string key = core.online.auth.key.ComplexKey.generateFromBytes(reply);
             if (tutorialFinished)
-            {
-                global::Game.Instance.battleRequestHandler.TutorialPlayerMode.finishTutorial();
-                Do("wait 0.3");
-                global::Game.Instance.battleRequestHandler.onMatchEnded();
-                Login();
-            }
-            else
+                Server.Answer("a=ft&uk=" + key + "&clv=3232");
+            core.online.auth.key.UserKeyManager.getInstance().save(key, "");
+            Login();
+            if (!tutorialFinished)
             {
                 global::Game.Instance.battleRequestHandler.onMatchEnded();
                 game.scenes.SceneController.loadScene("LobbyScene");

@@ -26,6 +26,11 @@ namespace UnityEngine
     {
         private static System.Random _random = new System.Random();
 
+        public static void InitState(int seed)
+        {
+            _random = new System.Random(seed);
+        }
+
         public static float value
         {
             get { return (float)_random.NextDouble(); }

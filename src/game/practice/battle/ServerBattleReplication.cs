@@ -1,36 +1,204 @@
+using System.Collections.Generic;
+using game.battle.events.serverEvents;
+using game.battle.events.serverEvents.battleEnd;
+using game.battle.events.serverEvents.roundEnd;
 using game.battle.mode;
 using game.card;
+using game.battle;
 using game.practice.bot;
+using game.skill;
+using Random = UnityEngine.Random;
 
 namespace game.practice.battle
 {
     /// <summary>
-    /// The server's battle, played on this device.
+    /// The server's battle, played on this device: each side gets the events the server would
+    /// send it, gathered until it checks the battle's status. The round's rule is the server's:
+    /// the higher stat of the round's determinant wins, the loser loses a HP, the played skills
+    /// change HP and draw cards as their effects do.
     /// </summary>
     public class ServerBattleReplication
     {
+        private SBaseBattlePlayer _self;
+        private SBaseBattlePlayer _opponent;
+        private BaseBot _bot;
+        private bool _isTutorial;
+        private int _round;
+        private int _determinant;
+        private bool _isEnded;
+
         public void initMatch(SBaseBattlePlayer self, SBaseBattlePlayer opponent)
         {
+            init(self, opponent, false);
         }
 
+        /// <summary>
+        /// The tutorial's rounds take the determinants in order, so that it plays the same way
+        /// each time.
+        /// </summary>
         public void initTutorialMatch(SBaseBattlePlayer self, SBaseBattlePlayer opponent)
         {
+            init(self, opponent, true);
         }
 
+        private void init(SBaseBattlePlayer self, SBaseBattlePlayer opponent, bool isTutorial)
+        {
+            _self = self;
+            _opponent = opponent;
+            _isTutorial = isTutorial;
+            _round = 0;
+            _isEnded = false;
+            _determinant = nextDeterminant();
+            _self.drawHandCards();
+            _opponent.drawHandCards();
+        }
+
+        private int nextDeterminant()
+        {
+            return _isTutorial ? _round % 3 : Random.Range(0, 3);
+        }
+
+        /// <summary>
+        /// Both sides learn the match: the player's battle scene loads, the bot gets its hand.
+        /// </summary>
         public void startMatch(IBattleResponseReceiver receiver, BaseBot bot)
         {
+            _bot = bot;
+            var noMulligan = new List<RENVARELCard>();
+            bot.onMatchStarted(0, _self.username, _determinant, new List<RENVARELCard>(_opponent.hand), noMulligan, 0);
+            receiver.onMatchStarted(0, _opponent.username, _determinant, new List<RENVARELCard>(_self.hand), noMulligan, 0);
         }
 
+        /// <summary>
+        /// Hands the side the events gathered for it, which it has now been told.
+        /// </summary>
         public void checkBattleStatus(IBattleResponseReceiver receiver)
         {
+            var side = sideOf(receiver);
+            if (side.battleEvents.Count == 0) return;
+            var events = new List<BattleEvent>(side.battleEvents);
+            side.clearEvents();
+            receiver.onCompleteCheckBattleStatus(events);
         }
 
+        /// <summary>
+        /// The card goes to the table and the other side learns it; once both have played, the
+        /// round is resolved.
+        /// </summary>
         public void playCard(IBattleResponseReceiver receiver, RENVARELCard card)
         {
+            var side = sideOf(receiver);
+            if (_isEnded || side.isCardPlayed) return;
+            side.playCard(card);
+            var other = otherOf(side);
+            other.addEvent(new OpponentPlayedCardEvent());
+            if (other.isCardPlayed)
+            {
+                resolveRound();
+            }
         }
 
         public void concedeAction(IBattleResponseReceiver receiver)
         {
+            _isEnded = true;
+            otherOf(sideOf(receiver)).addEvent(new OpponentSurrenderEvent());
+        }
+
+        private void resolveRound()
+        {
+            foreach (var side in new[] { _self, _opponent })
+            {
+                side.addEvent(new ShowOpponentCardEvent { Card = otherOf(side).playedCard });
+                side.addEvent(new RoundEndEvent());
+            }
+            double selfStat = stat(_self.playedCard), opponentStat = stat(_opponent.playedCard);
+            var winner = selfStat > opponentStat ? _self : opponentStat > selfStat ? _opponent : null;
+            applySkill(_self, Trigger.ON_PLAY_CARD, winner);
+            applySkill(_opponent, Trigger.ON_PLAY_CARD, winner);
+            if (winner != null)
+            {
+                otherOf(winner).decreaseHP();
+                applySkill(winner, Trigger.PLAYER_WIN_THIS_TURN, winner);
+                applySkill(otherOf(winner), Trigger.PLAYER_LOSE_THIS_TURN, winner);
+            }
+            applySkill(_self, Trigger.ROUND_RESOLVE, winner);
+            applySkill(_opponent, Trigger.ROUND_RESOLVE, winner);
+
+            // A side's HP at 0 ends the battle in the player's own Battle (onRoundEnd), which then
+            // stops asking; here the rounds go on until the cards run out, so that a player whose
+            // skills made its HP differ is never left waiting for a round.
+            if (cardsLeft(_self) == 0 || cardsLeft(_opponent) == 0)
+            {
+                _isEnded = true;
+                _self.addEvent(new SingleBattleEndEvent());
+                _opponent.addEvent(new SingleBattleEndEvent());
+                return;
+            }
+            _round++;
+            _determinant = nextDeterminant();
+            foreach (var side in new[] { _self, _opponent })
+            {
+                side.onNewRound();
+                side.addEvent(new RoundStartEvent(_determinant));
+                side.drawCard(true);
+            }
+        }
+
+        /// <summary>
+        /// The stat of the round's determinant, as Battle.performRoundBattle compares it.
+        /// </summary>
+        private double stat(RENVARELCard card)
+        {
+            switch (_determinant)
+            {
+                case DeterminantType.VIDEOS: return card.YoutubeChannelStats.Videos;
+                case DeterminantType.GROWTH: return card.YoutubeChannelStats.Growth;
+                default: return card.YoutubeChannelStats.Subscribers;
+            }
+        }
+
+        /// <summary>
+        /// The played card's skill, when its trigger comes, as the skill's effect changes HP or
+        /// draws.
+        /// </summary>
+        private void applySkill(SBaseBattlePlayer side, int trigger, SBaseBattlePlayer roundWinner)
+        {
+            var other = otherOf(side);
+            switch (side.playedCard.Info.skill)
+            {
+                case Skills.DEAL_DAMAGE_OPPONENT_ON_PLAY_CARD when trigger == Trigger.ON_PLAY_CARD:
+                case Skills.DEAL_DAMAGE_OPPONENT_ON_WIN when trigger == Trigger.PLAYER_WIN_THIS_TURN:
+                    other.decreaseHP();
+                    break;
+                case Skills.HEAL_ON_PLAY_CARD when trigger == Trigger.ON_PLAY_CARD:
+                case Skills.HEAL_ON_WIN when trigger == Trigger.PLAYER_WIN_THIS_TURN:
+                    side.Hp++;
+                    break;
+                case Skills.DEAL_DAMAGE_ALL_PLAYERS_ON_WIN when trigger == Trigger.PLAYER_WIN_THIS_TURN:
+                case Skills.DEAL_DAMAGE_ALL_PLAYERS_ON_LOSE when trigger == Trigger.PLAYER_LOSE_THIS_TURN:
+                    side.decreaseHP();
+                    other.decreaseHP();
+                    break;
+                case Skills.DRAW_CARD_AND_DISCARD_ONE_ON_ROUND_RESOLVE when trigger == Trigger.ROUND_RESOLVE:
+                case Skills.DRAW_EXTRA_CARD_ON_WIN when trigger == Trigger.PLAYER_WIN_THIS_TURN:
+                    side.drawCard(true);
+                    break;
+            }
+        }
+
+        private static int cardsLeft(SBaseBattlePlayer side)
+        {
+            return side.cardsOnHandCount + side.cardsLeftInDeck;
+        }
+
+        private SBaseBattlePlayer sideOf(IBattleResponseReceiver receiver)
+        {
+            return receiver == _bot ? _opponent : _self;
+        }
+
+        private SBaseBattlePlayer otherOf(SBaseBattlePlayer side)
+        {
+            return side == _self ? _opponent : _self;
         }
     }
 }

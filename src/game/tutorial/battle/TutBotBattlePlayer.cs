@@ -10,11 +10,13 @@ namespace game.tutorial.battle {
     /// the deck.
     /// </summary>
     public class TutBotBattlePlayer : SBaseBattlePlayer {
+        public const string NAME = "AI Opponent";
+
         private int _handCardCounter;
         private int _deckCards;
         
         public TutBotBattlePlayer(RENVARELPlayer player) : base(player) {
-            username = "AI Opponent";
+            username = NAME;
             Hp = 3;
             _deckCards = 6;
         }
