@@ -431,7 +431,7 @@ namespace Server
                     break;
                 case Skills.HEAL_ON_PLAY_CARD when trigger == Trigger.ON_PLAY_CARD:
                 case Skills.HEAL_ON_WIN when trigger == Trigger.PLAYER_WIN_THIS_TURN:
-                    side.Hp = Math.Min(HP, side.Hp + 1);
+                    side.Hp++;
                     break;
                 case Skills.DEAL_DAMAGE_ALL_PLAYERS_ON_WIN when trigger == Trigger.PLAYER_WIN_THIS_TURN:
                 case Skills.DEAL_DAMAGE_ALL_PLAYERS_ON_LOSE when trigger == Trigger.PLAYER_LOSE_THIS_TURN:
@@ -501,11 +501,6 @@ namespace Server
         }
 
         /// <summary>
-        /// The battle is over: each side's rating changes (13: a star more for the winner, one
-        /// less for the loser, a rank's stars make the next rank) and the winner gets a chest in a
-        /// free slot (7).
-        /// </summary>
-        /// <summary>
         /// The stars a rank holds, as the end dialog shows them (EndBattleDialogStateView).
         /// </summary>
         private static int StarsOfRank(int rank)
@@ -513,6 +508,11 @@ namespace Server
             return rank < 10 ? 5 : rank < 20 ? 4 : rank < 30 ? 3 : 2;
         }
 
+        /// <summary>
+        /// The battle is over: each side's rating changes (13: a star more for the winner, one
+        /// less for the loser, a rank's stars make the next rank) and the winner gets a chest in a
+        /// free slot (7).
+        /// </summary>
         private void End(Room room, Side winner)
         {
             room.Ended = true;
