@@ -11,6 +11,7 @@ using game.actions.battle;
 using game.battle;
 using game.battle.events.serverEvents;
 using game.data;
+using game.practice.battle;
 using game.skill;
 
 namespace Server
@@ -375,16 +376,16 @@ namespace Server
             long statA = Stat(a.Played, room.Determinant), statB = Stat(b.Played, room.Determinant);
             Side winner = statA > statB ? a : statB > statA ? b : null;
             foreach (var side in new[] { a, b })
-                ApplySkill(side, Skill(side.Played), Trigger.ON_PLAY_CARD, winner);
+                ApplySkill(side, Skill(side.Played), Trigger.ON_PLAY_CARD);
             if (winner != null)
             {
                 winner.Other.Hp--;
-                ApplySkill(winner, Skill(winner.Played), Trigger.PLAYER_WIN_THIS_TURN, winner);
-                ApplySkill(winner.Other, Skill(winner.Other.Played), Trigger.PLAYER_LOSE_THIS_TURN, winner);
+                ApplySkill(winner, Skill(winner.Played), Trigger.PLAYER_WIN_THIS_TURN);
+                ApplySkill(winner.Other, Skill(winner.Other.Played), Trigger.PLAYER_LOSE_THIS_TURN);
                 ShowEmotionVideos(winner);
             }
             foreach (var side in new[] { a, b })
-                ApplySkill(side, Skill(side.Played), Trigger.ROUND_RESOLVE, winner);
+                ApplySkill(side, Skill(side.Played), Trigger.ROUND_RESOLVE);
             a.Played = null;
             b.Played = null;
 
@@ -418,37 +419,13 @@ namespace Server
         }
 
         /// <summary>
-        /// The skill of the side's played card, when its trigger comes: damage and heals as the
-        /// effects change HP, draws as cards drawn, discards owed by the side that must discard.
+        /// The skill of the side's played card, when its trigger comes, by the game's own rule
+        /// (ServerBattleReplication.applySkill): discards are owed by the side that must discard.
         /// </summary>
-        private void ApplySkill(Side side, int skill, int trigger, Side roundWinner)
+        private void ApplySkill(Side side, int skill, int trigger)
         {
-            switch (skill)
-            {
-                case Skills.DEAL_DAMAGE_OPPONENT_ON_PLAY_CARD when trigger == Trigger.ON_PLAY_CARD:
-                case Skills.DEAL_DAMAGE_OPPONENT_ON_WIN when trigger == Trigger.PLAYER_WIN_THIS_TURN:
-                    side.Other.Hp--;
-                    break;
-                case Skills.HEAL_ON_PLAY_CARD when trigger == Trigger.ON_PLAY_CARD:
-                case Skills.HEAL_ON_WIN when trigger == Trigger.PLAYER_WIN_THIS_TURN:
-                    side.Hp++;
-                    break;
-                case Skills.DEAL_DAMAGE_ALL_PLAYERS_ON_WIN when trigger == Trigger.PLAYER_WIN_THIS_TURN:
-                case Skills.DEAL_DAMAGE_ALL_PLAYERS_ON_LOSE when trigger == Trigger.PLAYER_LOSE_THIS_TURN:
-                    side.Hp--;
-                    side.Other.Hp--;
-                    break;
-                case Skills.DRAW_CARD_AND_DISCARD_ONE_ON_ROUND_RESOLVE when trigger == Trigger.ROUND_RESOLVE:
-                    DrawEvent(side);
-                    Owe(side);
-                    break;
-                case Skills.DRAW_EXTRA_CARD_ON_WIN when trigger == Trigger.PLAYER_WIN_THIS_TURN:
-                    DrawEvent(side);
-                    break;
-                case Skills.OPPONENT_DISCARD_CARD_ON_YOU_WIN when trigger == Trigger.PLAYER_WIN_THIS_TURN:
-                    Owe(side.Other);
-                    break;
-            }
+            ServerBattleReplication.applySkill(skill, trigger, hp => side.Hp += hp, hp => side.Other.Hp += hp,
+                () => DrawEvent(side), isOpponent => Owe(isOpponent ? side.Other : side));
         }
 
         /// <summary>

@@ -131,5 +131,25 @@ namespace GameTests
             replication.playCard(bot, card(2));
             Assert.Equal(new[] { 8, 9 }, new[] { self.Hp, opponent.Hp });
         }
+
+        [Fact]
+        public void TheLocalBattleEndsWhenASideIsOutOfHp()
+        {
+            var replication = new game.practice.battle.ServerBattleReplication();
+            var mode = new game.battle.mode.SinglePlayerMode();
+            var player = new game.practice.bot.BaseBot(mode);
+            var bot = new game.practice.bot.BaseBot(mode);
+            var self = Side(4, 2, 6, 8, 10);
+            replication.initTutorialMatch(self, Side(1, 2, 3, 6, 8));
+            replication.startMatch(player, bot);
+            self.Hp = 1;
+
+            // Lost on videos with a HP left: the battle ends, no next round starts.
+            replication.playCard(player, new game.card.RENVARELCard(4, 4));
+            replication.playCard(bot, new game.card.RENVARELCard(2, 2));
+            Assert.True(self.isDead);
+            Assert.Contains(self.battleEvents, e => e is game.battle.events.serverEvents.battleEnd.SingleBattleEndEvent);
+            Assert.DoesNotContain(self.battleEvents, e => e is game.battle.events.serverEvents.RoundStartEvent);
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using game.battle.events.serverEvents;
 using game.battle.events.serverEvents.battleEnd;
@@ -15,7 +16,7 @@ namespace game.practice.battle
     /// The server's battle, played on this device: each side gets the events the server would
     /// send it, gathered until it checks the battle's status. The round's rule is the server's:
     /// the higher stat of the round's determinant wins, the loser loses a HP, the played skills
-    /// change HP and draw cards as their effects do.
+    /// change HP and draw cards as their effects do, and a side out of HP or cards ends it.
     /// </summary>
     public class ServerBattleReplication
     {
@@ -113,21 +114,18 @@ namespace game.practice.battle
             }
             double selfStat = stat(_self.playedCard), opponentStat = stat(_opponent.playedCard);
             var winner = selfStat > opponentStat ? _self : opponentStat > selfStat ? _opponent : null;
-            applySkill(_self, Trigger.ON_PLAY_CARD, winner);
-            applySkill(_opponent, Trigger.ON_PLAY_CARD, winner);
+            applySkill(_self, Trigger.ON_PLAY_CARD);
+            applySkill(_opponent, Trigger.ON_PLAY_CARD);
             if (winner != null)
             {
                 otherOf(winner).decreaseHP();
-                applySkill(winner, Trigger.PLAYER_WIN_THIS_TURN, winner);
-                applySkill(otherOf(winner), Trigger.PLAYER_LOSE_THIS_TURN, winner);
+                applySkill(winner, Trigger.PLAYER_WIN_THIS_TURN);
+                applySkill(otherOf(winner), Trigger.PLAYER_LOSE_THIS_TURN);
             }
-            applySkill(_self, Trigger.ROUND_RESOLVE, winner);
-            applySkill(_opponent, Trigger.ROUND_RESOLVE, winner);
+            applySkill(_self, Trigger.ROUND_RESOLVE);
+            applySkill(_opponent, Trigger.ROUND_RESOLVE);
 
-            // A side's HP at 0 ends the battle in the player's own Battle (onRoundEnd), which then
-            // stops asking; here the rounds go on until the cards run out, so that a player whose
-            // skills made its HP differ is never left waiting for a round.
-            if (cardsLeft(_self) == 0 || cardsLeft(_opponent) == 0)
+            if (_self.isDead || _opponent.isDead || cardsLeft(_self) == 0 || cardsLeft(_opponent) == 0)
             {
                 _isEnded = true;
                 _self.addEvent(new SingleBattleEndEvent());
@@ -158,30 +156,47 @@ namespace game.practice.battle
         }
 
         /// <summary>
-        /// The played card's skill, when its trigger comes, as the skill's effect changes HP or
-        /// draws.
+        /// The played card's skill, when its trigger comes; a discard is the server's (dc).
         /// </summary>
-        private void applySkill(SBaseBattlePlayer side, int trigger, SBaseBattlePlayer roundWinner)
+        private void applySkill(SBaseBattlePlayer side, int trigger)
         {
             var other = otherOf(side);
-            switch (side.playedCard.Info.skill)
+            applySkill(side.playedCard.Info.skill, trigger, hp => side.Hp += hp, hp => other.Hp += hp,
+                () => side.drawCard(true), isOpponent => { });
+        }
+
+        /// <summary>
+        /// The skill's part of the round rule, which the server stand-in shares: when its trigger
+        /// comes, it changes the owner's and the other side's HP, makes the owner draw, or makes
+        /// the owner (or, with isOpponent, the other side) discard, as the skill's effect does.
+        /// </summary>
+        public static void applySkill(int skill, int trigger, Action<int> changeOwnerHp, Action<int> changeOtherHp,
+            Action draw, Action<bool> discard)
+        {
+            switch (skill)
             {
                 case Skills.DEAL_DAMAGE_OPPONENT_ON_PLAY_CARD when trigger == Trigger.ON_PLAY_CARD:
                 case Skills.DEAL_DAMAGE_OPPONENT_ON_WIN when trigger == Trigger.PLAYER_WIN_THIS_TURN:
-                    other.decreaseHP();
+                    changeOtherHp(-1);
                     break;
                 case Skills.HEAL_ON_PLAY_CARD when trigger == Trigger.ON_PLAY_CARD:
                 case Skills.HEAL_ON_WIN when trigger == Trigger.PLAYER_WIN_THIS_TURN:
-                    side.Hp++;
+                    changeOwnerHp(1);
                     break;
                 case Skills.DEAL_DAMAGE_ALL_PLAYERS_ON_WIN when trigger == Trigger.PLAYER_WIN_THIS_TURN:
                 case Skills.DEAL_DAMAGE_ALL_PLAYERS_ON_LOSE when trigger == Trigger.PLAYER_LOSE_THIS_TURN:
-                    side.decreaseHP();
-                    other.decreaseHP();
+                    changeOwnerHp(-1);
+                    changeOtherHp(-1);
                     break;
                 case Skills.DRAW_CARD_AND_DISCARD_ONE_ON_ROUND_RESOLVE when trigger == Trigger.ROUND_RESOLVE:
+                    draw();
+                    discard(false);
+                    break;
                 case Skills.DRAW_EXTRA_CARD_ON_WIN when trigger == Trigger.PLAYER_WIN_THIS_TURN:
-                    side.drawCard(true);
+                    draw();
+                    break;
+                case Skills.OPPONENT_DISCARD_CARD_ON_YOU_WIN when trigger == Trigger.PLAYER_WIN_THIS_TURN:
+                    discard(true);
                     break;
             }
         }
