@@ -102,7 +102,7 @@ namespace GameTests
         }
 
         [Fact]
-        public void TheLocalRoundGoesToTheHigherStatAndThePlayedSkillsChangeHp()
+        public void TheLocalRoundGoesToTheHigherStatThePlayedSkillsChangeHpAndNoHpEndsTheBattle()
         {
             // Types 1 and 2 are one creator, 3 and 4 another; 1 deals a damage on play, 3 heals on
             // play, 2 and 4 have no skill. The tutorial's determinants come in order: videos,
@@ -130,23 +130,12 @@ namespace GameTests
             replication.playCard(player, card(4));
             replication.playCard(bot, card(2));
             Assert.Equal(new[] { 8, 9 }, new[] { self.Hp, opponent.Hp });
-        }
-
-        [Fact]
-        public void TheLocalBattleEndsWhenASideIsOutOfHp()
-        {
-            var replication = new game.practice.battle.ServerBattleReplication();
-            var mode = new game.battle.mode.SinglePlayerMode();
-            var player = new game.practice.bot.BaseBot(mode);
-            var bot = new game.practice.bot.BaseBot(mode);
-            var self = Side(4, 2, 6, 8, 10);
-            replication.initTutorialMatch(self, Side(1, 2, 3, 6, 8));
-            replication.startMatch(player, bot);
-            self.Hp = 1;
 
             // Lost on videos with a HP left: the battle ends, no next round starts.
-            replication.playCard(player, new game.card.RENVARELCard(4, 4));
-            replication.playCard(bot, new game.card.RENVARELCard(2, 2));
+            self.Hp = 1;
+            self.clearEvents();
+            replication.playCard(player, card(6));
+            replication.playCard(bot, card(10));
             Assert.True(self.isDead);
             Assert.Contains(self.battleEvents, e => e is game.battle.events.serverEvents.battleEnd.SingleBattleEndEvent);
             Assert.DoesNotContain(self.battleEvents, e => e is game.battle.events.serverEvents.RoundStartEvent);
