@@ -53,7 +53,19 @@ namespace DG.Tweening
         public static void ManualUpdate(float deltaTime, float unscaledDeltaTime)
         {
             foreach (var tween in _tweens.ToArray())
-                tween.Advance(deltaTime);
+            {
+                // As in DOTween's safe mode, an error in a tween (a missing target, a callback)
+                // kills that tween with a warning and the others go on.
+                try
+                {
+                    tween.Advance(deltaTime);
+                }
+                catch (System.Exception e)
+                {
+                    Debug.LogWarning("DOTween: a tween was killed after an error: " + e);
+                    tween.Kill();
+                }
+            }
             _tweens.RemoveAll(t => !t.active);
         }
 
