@@ -344,15 +344,10 @@ namespace Server
             }
         }
 
-        private static long Stat(OwnedCard card, int determinant)
+        private static double Stat(OwnedCard card, int determinant)
         {
-            var stats = RENVARELEngineCOP.instance.getYoutubeChannelStats(RENVARELEngineCOP.instance.getCardInfo(card.Type).YoutuberId);
-            switch (determinant)
-            {
-                case DeterminantType.VIDEOS: return stats.Videos;
-                case DeterminantType.GROWTH: return (long)(stats.Growth * 1000000);
-                default: return stats.Subscribers;
-            }
+            var cop = RENVARELEngineCOP.instance;
+            return ServerBattleReplication.stat(cop.getYoutubeChannelStats(cop.getCardInfo(card.Type).YoutuberId), determinant);
         }
 
         private static int Skill(OwnedCard card)
@@ -373,7 +368,7 @@ namespace Server
                 side.Event(BattleEvents.SHOW_OPPONENT_CARD).putInt(side.Other.Played.Type).putLong(side.Other.Played.Serial).putByte(0);
                 side.Event(BattleEvents.ROUND_END);
             }
-            long statA = Stat(a.Played, room.Determinant), statB = Stat(b.Played, room.Determinant);
+            double statA = Stat(a.Played, room.Determinant), statB = Stat(b.Played, room.Determinant);
             Side winner = statA > statB ? a : statB > statA ? b : null;
             foreach (var side in new[] { a, b })
                 ApplySkill(side, Skill(side.Played), Trigger.ON_PLAY_CARD);

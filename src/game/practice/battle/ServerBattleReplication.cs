@@ -5,6 +5,7 @@ using game.battle.events.serverEvents.battleEnd;
 using game.battle.events.serverEvents.roundEnd;
 using game.battle.mode;
 using game.card;
+using game.data;
 using game.battle;
 using game.practice.bot;
 using game.skill;
@@ -112,7 +113,8 @@ namespace game.practice.battle
                 side.addEvent(new ShowOpponentCardEvent { Card = otherOf(side).playedCard });
                 side.addEvent(new RoundEndEvent());
             }
-            double selfStat = stat(_self.playedCard), opponentStat = stat(_opponent.playedCard);
+            double selfStat = stat(_self.playedCard.YoutubeChannelStats, _determinant);
+            double opponentStat = stat(_opponent.playedCard.YoutubeChannelStats, _determinant);
             var winner = selfStat > opponentStat ? _self : opponentStat > selfStat ? _opponent : null;
             applySkill(_self, Trigger.ON_PLAY_CARD);
             applySkill(_opponent, Trigger.ON_PLAY_CARD);
@@ -143,15 +145,16 @@ namespace game.practice.battle
         }
 
         /// <summary>
-        /// The stat of the round's determinant, as Battle.performRoundBattle compares it.
+        /// The card's stat of the determinant, as Battle.performRoundBattle compares it; the server
+        /// stand-in compares the same.
         /// </summary>
-        private double stat(RENVARELCard card)
+        public static double stat(YoutubeChannelStats stats, int determinant)
         {
-            switch (_determinant)
+            switch (determinant)
             {
-                case DeterminantType.VIDEOS: return card.YoutubeChannelStats.Videos;
-                case DeterminantType.GROWTH: return card.YoutubeChannelStats.Growth;
-                default: return card.YoutubeChannelStats.Subscribers;
+                case DeterminantType.VIDEOS: return stats.Videos;
+                case DeterminantType.GROWTH: return stats.Growth;
+                default: return stats.Subscribers;
             }
         }
 
