@@ -28,6 +28,10 @@ namespace com.galmetia.net
 		
 		/** Determina si las respuestas con error a esta petición serán mostradas o no */
 		protected bool _showErrors = true;
+
+		public bool showErrors {
+			get { return _showErrors; }
+		}
 		
 		public MAction() {
 		}

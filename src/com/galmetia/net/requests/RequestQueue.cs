@@ -5,8 +5,8 @@ namespace com.galmetia.net.requests
 {
 	/// <summary>
 	/// The app's requests, sent one at a time in the order RequestSelector gives. A reply is handed
-	/// to its request; after a transport error the request stays first and sending waits for
-	/// makeRequest. tick is called every frame.
+	/// to its request; after a transport error a request that shows errors stays first and sending
+	/// waits for makeRequest, while one that shows none is dropped. tick is called every frame.
 	/// </summary>
 	public class RequestQueue : VGObject
 	{
@@ -62,7 +62,10 @@ namespace com.galmetia.net.requests
 				{
 					if (_performer.wasError)
 					{
-						_waitingRetry = true;
+						if (request.respondHandler.showErrors)
+							_waitingRetry = true;
+						else
+							_queue.Remove(request);
 						request.respondHandler.onRequestError();
 					}
 					else

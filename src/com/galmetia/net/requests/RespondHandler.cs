@@ -7,5 +7,6 @@ namespace com.galmetia.net.requests
 		/// </summary>
 		void onRespond(Request request);
 		void onRequestError();
+		bool showErrors { get; }
 	}
 }
