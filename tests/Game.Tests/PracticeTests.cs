@@ -62,6 +62,40 @@ namespace GameTests
         }
 
         [Fact]
+        public void ADiscardConfirmedInAPracticeBattleLeavesTheHandOneCardShorterSendsNothingAndTheBattleGoesOn()
+        {
+            _game.EnterLobby();
+            Random.InitState(7);
+            _game.Do("click practice");
+            Assert.True(_game.StepUntil(() => Object.FindObjectOfType<BattleNavigator>() != null, 10));
+            var battle = Game.Instance.Room.Battle;
+            var drag = Object.FindObjectOfType<game.battle.ui.CardDragController>();
+            Assert.True(_game.StepUntil(() => drag.IsDragEnabled, 20));
+            int cards = battle.Player.hand.cardsCount;
+            var console = System.Console.Out;
+            var output = new System.IO.StringWriter();
+            System.Console.SetOut(output);
+            try
+            {
+                // As a discard skill does: the picker opens, a card is picked and confirmed.
+                Object.FindObjectOfType<BattleNavigator>().addQueuedEvent(new game.battle.events.queuedEvents.DiscardCardQueuedEvent());
+                _game.Do("wait 0.5", "click cardPrefab(Clone)", "click confirmButton/button", "wait 0.5");
+                Assert.Equal(cards - 1, battle.Player.hand.cardsCount);
+                Assert.True(_game.StepUntil(() => drag.IsDragEnabled, 20));
+                PlayACard();
+                Assert.True(_game.StepUntil(() => battle.Round == 2, 20));
+            }
+            finally
+            {
+                System.Console.SetOut(console);
+            }
+            Assert.DoesNotContain("[server] dc", output.ToString());
+
+            _game.Do("click BattleScene/options", "wait 0.2", "click concedeButton", "wait 0.2", "click yesButton");
+            Assert.True(_game.StepUntil(() => Object.FindObjectOfType<game.UI.MainScreenController>() != null, 10));
+        }
+
+        [Fact]
         public void ANewGuestPlaysTheTutorialBattleToItsEndAndTheTutorialIsFinishedOnce()
         {
             Assert.True(_game.StepUntil(() => Game.Instance.player != null, 10));

@@ -2,6 +2,7 @@ using core.common.player;
 using game.card;
 using game.practice.battle;
 using game.practice.bot;
+using game.skill.effects.discardCard;
 using game.tutorial.battle;
 using game.utils;
 namespace game.battle.mode
@@ -59,6 +60,10 @@ namespace game.battle.mode
         }
 
         virtual public void performConcede(IBattleResponseReceiver receiver)
+        {
+        }
+
+        virtual public void discardCard(IBattleResponseReceiver receiver, IDiscardCardSkillController controller)
         {
         }
 

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using com.quarevex;
 using game.battle.events.serverEvents;
 using game.scenes;
+using game.skill.effects.discardCard;
 
 namespace game.battle.mode
 {
@@ -131,6 +132,11 @@ namespace game.battle.mode
         {
             _currentMode.performConcede(this);
             _currentMode = _nullableMode;
+        }
+
+        public void discardCard(IDiscardCardSkillController controller)
+        {
+            _currentMode.discardCard(this, controller);
         }
 
         public bool isTutorialMode

@@ -2,6 +2,7 @@ using core.common.player;
 using game.actions;
 using game.card;
 using game.practice.bot;
+using game.skill.effects.discardCard;
 
 namespace game.battle.mode
 {
@@ -32,6 +33,11 @@ namespace game.battle.mode
         public override void performConcede(IBattleResponseReceiver receiver)
         {
             ActionFactory.concedeAction.performConcede(receiver);
+        }
+
+        public override void discardCard(IBattleResponseReceiver receiver, IDiscardCardSkillController controller)
+        {
+            ActionFactory.discardCardAction.dropCards(controller, receiver);
         }
     }
 }

@@ -3,6 +3,7 @@ using core.common.player;
 using game.card;
 using game.practice.battle;
 using game.practice.bot;
+using game.skill.effects.discardCard;
 using Random = UnityEngine.Random;
 
 namespace game.battle.mode
@@ -69,6 +70,11 @@ namespace game.battle.mode
         public override void performConcede(IBattleResponseReceiver receiver)
         {
             _action.concedeAction(receiver);
+        }
+
+        public override void discardCard(IBattleResponseReceiver receiver, IDiscardCardSkillController controller)
+        {
+            _action.discardCard(receiver, controller);
         }
     }
 }

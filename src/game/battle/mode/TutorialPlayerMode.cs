@@ -1,5 +1,6 @@
 using game.practice.battle;
 using game.practice.bot;
+using game.skill.effects.discardCard;
 using game.tutorial.battle;
 using com.galmetia.app.common;
 using game.actions;
@@ -102,6 +103,11 @@ namespace game.battle.mode
         public override void performConcede(IBattleResponseReceiver receiver)
         {
             finishTutorial();
+        }
+
+        public override void discardCard(IBattleResponseReceiver receiver, IDiscardCardSkillController controller)
+        {
+            _action.discardCard(receiver, controller);
         }
 
         /// <summary>

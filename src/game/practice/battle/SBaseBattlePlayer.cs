@@ -76,7 +76,7 @@ namespace game.practice.battle{
             get { return 0;}
         }
 
-        protected virtual void removeCardFromHand(RENVARELCard playedCard) {
+        protected internal virtual void removeCardFromHand(RENVARELCard playedCard) {
         }
 
         // Events-Handling

@@ -41,7 +41,7 @@ namespace game.practice.battle {
             base.playCard(card);
         }
 
-        protected override void removeCardFromHand(RENVARELCard playedCard) {
+        protected internal override void removeCardFromHand(RENVARELCard playedCard) {
             int index = _hand.FindIndex(c => c.Type == playedCard.Type && c.SerialNumber == playedCard.SerialNumber);
             if (index >= 0) _hand.RemoveAt(index);
         }

@@ -9,6 +9,7 @@ using game.data;
 using game.battle;
 using game.practice.bot;
 using game.skill;
+using game.skill.effects.discardCard;
 using Random = UnityEngine.Random;
 
 namespace game.practice.battle
@@ -100,6 +101,17 @@ namespace game.practice.battle
             }
         }
 
+        /// <summary>
+        /// The card a skill made the side discard leaves its hand, and the side is answered as
+        /// the server's OK answers it.
+        /// </summary>
+        public void discardCard(IBattleResponseReceiver receiver, IDiscardCardSkillController controller)
+        {
+            sideOf(receiver).removeCardFromHand(controller.getCardsToDrop()[0]);
+            controller.onCompleteDiscardCard();
+            checkBattleStatus(receiver);
+        }
+
         public void concedeAction(IBattleResponseReceiver receiver)
         {
             _isEnded = true;
@@ -159,7 +171,7 @@ namespace game.practice.battle
         }
 
         /// <summary>
-        /// The played card's skill, when its trigger comes; a discard is the server's (dc).
+        /// The played card's skill, when its trigger comes; a discard is the side's own (discardCard).
         /// </summary>
         private void applySkill(SBaseBattlePlayer side, int trigger)
         {

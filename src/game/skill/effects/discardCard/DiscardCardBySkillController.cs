@@ -39,7 +39,7 @@ namespace game.skill.effects.discardCard {
         public override void onConfirmClicked() {
             _view.DisableConfirm();
 
-            ActionFactory.discardCardAction.dropCards(this, Game.Instance.battleRequestHandler);
+            Game.Instance.battleRequestHandler.discardCard(this);
         }
 
         /// <summary>
