@@ -58,7 +58,8 @@ namespace Player
             // Screen prefabs: ScreensController loads them by the names of its _screens entries.
             Authoring.RegisterPrefab("LobbyScreen", BuildLobbyScreen);
             Authoring.RegisterPrefab("ShopScreen", BuildShopScreen);
-            Authoring.RegisterPrefab("PacksScreen", typeof(PacksScreenController));
+            // PacksScreenController shows its no-fragments tooltip, whose text the prefab holds.
+            Authoring.RegisterPrefab("PacksScreen", prefab => TooltipText(prefab.AddComponent<PacksScreenController>(), "_noFragmentsTooltip", "Tooltips/NO_FRAGMENTS"));
             // DeckBuilderScreenController finds its FlexibleTableController in the scene, and
             // swipes over the screen page its collection (SwipeDetector).
             Authoring.RegisterPrefab("DeckBuilderScreen", BuildDeckBuilderScreen);
@@ -221,15 +222,20 @@ namespace Player
                 Label(items[slot], "_lockedChestState", "Locked");
                 Label(items[slot], "_emptyChestState", "Empty");
                 Under(items[slot], "_waitingUnlockChestState", "_remainingTimeText");
+                TooltipText(items[slot], "_tooltip", "Tooltips/EMPTY_CHEST_SLOT");
                 item.SetActive(true);
             }
             Authoring.Set(panel, "_chestItemsList", items);
+            TooltipText(Field(screen, "_topPanel").GetComponent<MainScreenTopPanel>(), "_rankTooltip", "Tooltips/RANK");
         }
 
         /// <summary>
         /// The deck builder with the FlexibleTableController it finds in the scene, which lays
         /// the collection out by the sizes of its viewport, the card and the arrows, and the
-        /// SwipeDetector whose swipes page the collection.
+        /// SwipeDetector whose swipes page the collection. The collection's pages stand in the
+        /// swiper's content (_cardContainer, which ClearCardsCollection empties), the filter
+        /// toggles start as DeckBuilderModel does (every card shown), and the preview card stands
+        /// in its panel, hidden until a hold shows it.
         /// </summary>
         private static void BuildDeckBuilderScreen(GameObject prefab)
         {
@@ -240,6 +246,11 @@ namespace Player
             Size(Field(screen, "_cardPrefab"), 180, 250);
             Size(Field(screen, "_prevBtn"), 22, 60);
             Size(Field(screen, "_nextBtn"), 22, 60);
+            Authoring.Set(screen, "_cardContainer", Field(Field(screen, "_slideSwiper").GetComponent<SlideSwiper>(), "_contentT").transform);
+            foreach (var toggle in new[] { "_videosToggle", "_subscribersToggle", "_growthToggle" })
+                Field(screen, toggle).GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+            Under(screen, "_cardPreviewBlock", "_cardPreview");
+            Hide(screen, "_cardPreviewBlock");
         }
 
         private static void Size(GameObject gameObject, float width, float height)
@@ -249,13 +260,22 @@ namespace Player
 
         /// <summary>
         /// The shop screen with ShopScreenController's tiles: one per card pack and coin pack of
-        /// the catalogue (it fills them by index).
+        /// the catalogue (it fills them by index), each in its tab's panel, a card pack's discount
+        /// text in its badge. The tabs are one toggle group, the card packs' on as the screen opens.
         /// </summary>
         private static void BuildShopScreen(GameObject prefab)
         {
             var screen = prefab.AddComponent<ShopScreenController>();
-            Authoring.Set(screen, "_cardPackItems", Tiles<ShopCardPackItem>(prefab, "CardPack", RENVARELEngineCOP.instance.cardsPacksInfos.Count));
-            Authoring.Set(screen, "_coinPackItems", Tiles<ShopCoinPackItem>(prefab, "CoinPack", RENVARELEngineCOP.instance.coinsPacksInfos.Count));
+            var cardPacks = Tiles<ShopCardPackItem>(Field(screen, "_cardPacksPanel"), "CardPack", RENVARELEngineCOP.instance.cardsPacksInfos.Count);
+            foreach (var tile in cardPacks)
+                Under(tile, "_discountPanel", "_discountText");
+            Authoring.Set(screen, "_cardPackItems", cardPacks);
+            Authoring.Set(screen, "_coinPackItems", Tiles<ShopCoinPackItem>(Field(screen, "_coinPacksPanel"), "CoinPack", RENVARELEngineCOP.instance.coinsPacksInfos.Count));
+            var tabs = prefab.AddComponent<UnityEngine.UI.ToggleGroup>();
+            foreach (var toggle in new[] { "_cardPacksToggle", "_coinPacksToggle" })
+                Field(screen, toggle).GetComponent<UnityEngine.UI.Toggle>().group = tabs;
+            Field(screen, "_cardPacksToggle").GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+            Hide(screen, "_coinPacksPanel");
         }
 
         private static List<T> Tiles<T>(GameObject parent, string name, int count) where T : Component
@@ -278,6 +298,15 @@ namespace Player
             var label = Authoring.Create("label", Field(owner, field).transform);
             label.AddComponent<TextMeshProUGUI>().text = text;
             label.SetActive(true);
+        }
+
+        /// <summary>
+        /// The text of the tooltip of the field, which the scene localizes: its term's translation.
+        /// </summary>
+        private static void TooltipText(Component owner, string tooltipField, string term)
+        {
+            var tooltip = Field(owner, tooltipField).GetComponent<TooltipController>();
+            Field(tooltip, "_text").GetComponent<TextMeshProUGUI>().text = I2.Loc.LocalizationManager.GetTranslation(term);
         }
 
         private static MainLeftPanelItemView LeftPanelItem(MainLeftPanel panel, string name, MainLeftPanelButton type)

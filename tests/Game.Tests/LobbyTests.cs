@@ -34,9 +34,13 @@ namespace GameTests
 
             _game.Do("click shop", "wait 0.2");
 
+            // The top panel's shop opens on the coins tab.
             Assert.Equal(Screens.Shop, Object.FindObjectOfType<ScreensController>().CurrentScreenType);
-            Assert.Equal("$0.99", GameFixture.Text("CardPack0/priceText"));
             Assert.Equal("600", GameFixture.Text("CoinPack2/coinsAmountText"));
+            Assert.False(GameFixture.Shown("CardPack0"));
+            _game.Do("click cardPacksToggle", "wait 0.1");
+            Assert.Equal("$0.99", GameFixture.Text("CardPack0/priceText"));
+            Assert.False(GameFixture.Shown("CoinPack2"));
         }
 
         [Fact]

@@ -93,7 +93,7 @@ namespace GameTests
         public void TheShopShowsEachPacksCountInEnglish()
         {
             _game.EnterLobby();
-            _game.Do("click shop", "wait 0.2");
+            _game.Do("click shopButton", "wait 0.2");
 
             Assert.Equal("5 packs", GameFixture.Text("CardPack1/packsCountText"));
         }

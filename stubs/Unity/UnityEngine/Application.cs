@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.Application: paths, platform facts and the log event of the headless
 // player. The platform is Android, the game's target device.
 using System;
+using System.Globalization;
 using System.IO;
 
 namespace UnityEngine
@@ -78,7 +79,18 @@ namespace UnityEngine
 
         public static string version = "3.2.3.2";
 
-        public static SystemLanguage systemLanguage = SystemLanguage.English;
+        /// <summary>
+        /// The device's language setting: this machine's culture, as SystemLanguage names it
+        /// (Unknown for one it does not name).
+        /// </summary>
+        public static SystemLanguage systemLanguage = LanguageOf(CultureInfo.CurrentUICulture);
+
+        private static SystemLanguage LanguageOf(CultureInfo culture)
+        {
+            SystemLanguage language;
+            var neutral = culture.IsNeutralCulture ? culture : culture.Parent;
+            return Enum.TryParse(neutral.EnglishName, out language) ? language : SystemLanguage.Unknown;
+        }
 
         public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 

@@ -26,9 +26,13 @@ namespace UnityEngine
 
         public static int touchCount { get; internal set; }
 
+        /// <summary>
+        /// A key or mouse button held, or pressed in this frame (held in the frame it goes down),
+        /// or a finger on the screen.
+        /// </summary>
         public static bool anyKey
         {
-            get { return keysHeld.Count > 0; }
+            get { return keysHeld.Count > 0 || keysDown.Count > 0 || touchCount > 0; }
         }
 
         public static bool anyKeyDown
