@@ -74,6 +74,11 @@ namespace Server
             public Side B;
             public int Determinant;
             public long RoundStart;
+            /// <summary>
+            /// The round's turn: round 1's holds the mulligan too, as the game adds it
+            /// (MulliganController.show).
+            /// </summary>
+            public long Turn = TURN_MS + game.battle.mulligan.MulliganController.MULLIGAN_TIMEOUT + game.battle.mulligan.MulliganController.SHOW_RESULT_TIME;
             public bool Critical;
             public bool Ended;
         }
@@ -305,7 +310,7 @@ namespace Server
         }
 
         /// <summary>
-        /// The turn lasts TURN_MS, then the critical phase (11) CRITICAL_MS more; after that the
+        /// The turn lasts room.Turn, then the critical phase (11) CRITICAL_MS more; after that the
         /// battle ends (9), won by the side that played if only one did. A discard owed for
         /// DISCARD_MS is made by the server (8).
         /// </summary>
@@ -324,13 +329,13 @@ namespace Server
                 }
             }
             long elapsed = Now - room.RoundStart;
-            if (!room.Critical && elapsed > TURN_MS)
+            if (!room.Critical && elapsed > room.Turn)
             {
                 room.Critical = true;
                 room.A.Event(BattleEvents.START_CRITICAL_TIMER).putInt((int)elapsed);
                 room.B.Event(BattleEvents.START_CRITICAL_TIMER).putInt((int)elapsed);
             }
-            else if (room.Critical && elapsed > TURN_MS + CRITICAL_MS)
+            else if (room.Critical && elapsed > room.Turn + CRITICAL_MS)
             {
                 Side winner = room.A.Played != null && room.B.Played == null ? room.A
                     : room.B.Played != null && room.A.Played == null ? room.B : null;
@@ -395,6 +400,7 @@ namespace Server
             }
             room.Determinant = _random.Next(3);
             room.RoundStart = Now;
+            room.Turn = TURN_MS;
             room.Critical = false;
             foreach (var side in new[] { a, b })
             {
@@ -403,9 +409,12 @@ namespace Server
             }
         }
 
+        /// <summary>
+        /// A draw into a full hand is dropped, as BattlePlayer.drawCard drops it.
+        /// </summary>
         private static void DrawEvent(Side side)
         {
-            if (side.Deck.Count == 0)
+            if (side.Deck.Count == 0 || side.Hand.Count == BattlePlayerHand.MAX_CARDS_ON_HAND)
                 return;
             var card = side.Deck[0];
             side.Deck.RemoveAt(0);
