@@ -58,8 +58,7 @@ namespace Player
             // Screen prefabs: ScreensController loads them by the names of its _screens entries.
             Authoring.RegisterPrefab("LobbyScreen", BuildLobbyScreen);
             Authoring.RegisterPrefab("ShopScreen", BuildShopScreen);
-            // PacksScreenController shows its no-fragments tooltip, whose text the prefab holds.
-            Authoring.RegisterPrefab("PacksScreen", prefab => TooltipText(prefab.AddComponent<PacksScreenController>(), "_noFragmentsTooltip", "Tooltips/NO_FRAGMENTS"));
+            Authoring.RegisterPrefab("PacksScreen", BuildPacksScreen);
             // DeckBuilderScreenController finds its FlexibleTableController in the scene, and
             // swipes over the screen page its collection (SwipeDetector).
             Authoring.RegisterPrefab("DeckBuilderScreen", BuildDeckBuilderScreen);
@@ -230,12 +229,39 @@ namespace Player
         }
 
         /// <summary>
+        /// The packs screen: each tab's parts in its panel (PacksScreenController's headers), the
+        /// fragment items in the scroll view's content, the tabs one toggle group with the packs'
+        /// on (OnEnable shows the packs tab), and the no-fragments tooltip's text.
+        /// </summary>
+        private static void BuildPacksScreen(GameObject prefab)
+        {
+            var screen = prefab.AddComponent<PacksScreenController>();
+            Under(screen, "_packsPanelTransform", "_cardPackDraggableItem", "_packsStackItem", "_buyPackButton");
+            Under(screen, "_fragmentsPanelTransform", "_fragmentScrollRect", "_emptyFragmentsPanel");
+            Tabs(screen, "_packsToggle", "_fragmentsToggle");
+            TooltipText(screen, "_noFragmentsTooltip", "Tooltips/NO_FRAGMENTS");
+        }
+
+        /// <summary>
+        /// The toggles of the fields as one toggle group, the first on.
+        /// </summary>
+        private static void Tabs(Component screen, params string[] toggles)
+        {
+            var tabs = screen.gameObject.AddComponent<UnityEngine.UI.ToggleGroup>();
+            foreach (var toggle in toggles)
+                Field(screen, toggle).GetComponent<UnityEngine.UI.Toggle>().group = tabs;
+            Field(screen, toggles[0]).GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+        }
+
+        /// <summary>
         /// The deck builder with the FlexibleTableController it finds in the scene, which lays
         /// the collection out by the sizes of its viewport, the card and the arrows, and the
         /// SwipeDetector whose swipes page the collection. The collection's pages stand in the
         /// swiper's content (_cardContainer, which ClearCardsCollection empties), the filter
         /// toggles start as DeckBuilderModel does (every card shown), and the preview card stands
-        /// in its panel, hidden until a hold shows it.
+        /// in its panel, hidden until a hold shows it. Each tab's parts stand in its panel (the
+        /// controller's headers), the craft and fuse panels hidden as the screen opens on the
+        /// inventory (_currentTab), the tabs one toggle group with the inventory's on.
         /// </summary>
         private static void BuildDeckBuilderScreen(GameObject prefab)
         {
@@ -251,6 +277,12 @@ namespace Player
                 Field(screen, toggle).GetComponent<UnityEngine.UI.Toggle>().isOn = true;
             Under(screen, "_cardPreviewBlock", "_cardPreview");
             Hide(screen, "_cardPreviewBlock");
+            Under(screen, "_inventoryPanelTransform", "_videosToggle", "_subscribersToggle", "_growthToggle", "_abilityToggle",
+                "_videosToggleText", "_subscribersToggleText", "_growthToggleText");
+            Under(screen, "_craftPanelTransform", "_craftButton");
+            Under(screen, "_fusePanelTransform", "_fuseButton");
+            Hide(screen, "_craftPanelTransform", "_fusePanelTransform");
+            Tabs(screen, "_inventoryToggle", "_craftToggle", "_fuseToggle");
         }
 
         private static void Size(GameObject gameObject, float width, float height)
@@ -271,10 +303,7 @@ namespace Player
                 Under(tile, "_discountPanel", "_discountText");
             Authoring.Set(screen, "_cardPackItems", cardPacks);
             Authoring.Set(screen, "_coinPackItems", Tiles<ShopCoinPackItem>(Field(screen, "_coinPacksPanel"), "CoinPack", RENVARELEngineCOP.instance.coinsPacksInfos.Count));
-            var tabs = prefab.AddComponent<UnityEngine.UI.ToggleGroup>();
-            foreach (var toggle in new[] { "_cardPacksToggle", "_coinPacksToggle" })
-                Field(screen, toggle).GetComponent<UnityEngine.UI.Toggle>().group = tabs;
-            Field(screen, "_cardPacksToggle").GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+            Tabs(screen, "_cardPacksToggle", "_coinPacksToggle");
             Hide(screen, "_coinPacksPanel");
         }
 

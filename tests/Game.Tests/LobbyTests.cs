@@ -71,7 +71,11 @@ namespace GameTests
             var player = _game.EnterLobby();
             int cards = player.cards.Count;
 
-            _game.Do("click OpenPacksItem/button", "wait 0.2", "drag cardPackDraggableItem dropArea", "wait 3");
+            // The screen opens on the packs tab; the fragments tab hides the pack, a second press keeps it.
+            _game.Do("click OpenPacksItem/button", "wait 0.2", "click fragmentsToggle", "click fragmentsToggle", "wait 0.1");
+            Assert.False(GameFixture.Shown("cardPackDraggableItem"));
+            Assert.False(GameFixture.Shown("buyPackButton"));
+            _game.Do("click packsToggle", "wait 0.1", "drag cardPackDraggableItem dropArea", "wait 3");
 
             Assert.NotNull(Object.FindObjectOfType<OpenCardPackDialogController>());
             Assert.Equal(cards + 3, player.cards.Count);
@@ -85,6 +89,15 @@ namespace GameTests
             _game.EnterLobby();
             _game.Do("click MyDeckItem/button", "wait 0.3");
             Assert.Equal("20/20", GameFixture.Text("cardsInDeckCount"));
+
+            // Each tab shows its own parts only.
+            Assert.True(GameFixture.Shown("videosToggle"));
+            Assert.False(GameFixture.Shown("craftButton"));
+            _game.Do("click craftToggle", "wait 0.1");
+            Assert.True(GameFixture.Shown("craftButton"));
+            Assert.False(GameFixture.Shown("videosToggle"));
+            _game.Do("click inventoryToggle", "wait 0.1");
+            Assert.False(Player.TextScreen.Find("craftToggle").GetComponent<UnityEngine.UI.Toggle>().isOn);
 
             _game.Do("click deckPrefab(Clone)", "wait 0.3");
             Assert.Equal("19/20", GameFixture.Text("cardsInDeckCount"));
