@@ -54,6 +54,8 @@ namespace GameTests
             _game.Server.Stop();
             try
             {
+                // As at start: a log, which shows no errors, goes before the login and is dropped.
+                game.actions.ActionFactory.debugLogAction.log("Game", "Resources initialized - 4");
                 Game.Instance.login();
                 Assert.True(_game.StepUntil(() => Object.FindObjectOfType<ErrorDialogController>() != null, 10));
             }
@@ -65,28 +67,6 @@ namespace GameTests
 
             Assert.True(_game.StepUntil(() => Game.Instance.player != before, 10));
             Assert.Null(Object.FindObjectOfType<ErrorDialogController>());
-        }
-
-        [Fact]
-        public void AStartWithNoServerShowsTheConnectionErrorOnceALogFailedAndItsRetryLogsIn()
-        {
-            var before = Game.Instance.player;
-            _game.Do("wait 0.5");
-            _game.Server.Stop();
-            try
-            {
-                // As at start: a log, which shows no errors, goes before the login.
-                game.actions.ActionFactory.debugLogAction.log("Game", "Resources initialized - 4");
-                Game.Instance.login();
-                Assert.True(_game.StepUntil(() => Object.FindObjectOfType<ErrorDialogController>() != null, 10));
-            }
-            finally
-            {
-                _game.Server.Start();
-            }
-            _game.Do("click ErrorDialog(Clone)/button");
-
-            Assert.True(_game.StepUntil(() => Game.Instance.player != before, 10));
         }
     }
 }
