@@ -154,6 +154,19 @@ namespace GameTests
         }
 
         [Fact]
+        public void TheLeaveDialogThatASceneLoadClosedOpensAgainOnEscape()
+        {
+            _game.EnterLobby();
+            _game.Do("key Escape", "wait 0.1");
+            Assert.NotNull(Object.FindObjectOfType<AcceptDialogController>());
+
+            _game.LoadScene("LobbyScene");
+            _game.Do("wait 0.3", "key Escape", "wait 0.1");
+            Assert.NotNull(Object.FindObjectOfType<AcceptDialogController>());
+            _game.Do("click noButton", "wait 0.1");
+        }
+
+        [Fact]
         public void TheLobbyTutorialShowsItsPagesAndFinishesTheTutorialOnce()
         {
             var player = _game.EnterLobby(false);

@@ -45,7 +45,7 @@ namespace game.UI
             if (_openDialogs.Count > 0)
             {
                 // Closes only the most recently opened dialog; nothing happens with none open.
-                CloseDialog(_openDialogs.Last());
+                _openDialogs.Last().Close();
             }
         }
 
@@ -81,7 +81,7 @@ namespace game.UI
             // Iterates a copy because CloseDialog removes entries from the list.
             foreach (var dialog in _openDialogs.ToArray())
             {
-                CloseDialog(dialog);
+                dialog.Close();
             }
         }
     }

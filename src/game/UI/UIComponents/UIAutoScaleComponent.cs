@@ -64,6 +64,7 @@ namespace game.UI.UIComponents
             }
 
             Vector3 newScaleV3 = new Vector3(newScale, newScale, newScale);
+            _rect.localScale = newScaleV3;
         }
 
         private void Update()

@@ -36,11 +36,12 @@ namespace game.UI.dialogs
       base.OnDisable();
       UIUtil.RemoveListener(_closeButton, Close);
       UIUtil.RemoveListener(_openNowButton, OnOpenNowClicked);
-      // Stops the timer when the dialog is hidden, but the handle is not cleared, so UpdateUI will
-      // not start a new one.
+      // Stops the timer when the dialog is hidden and clears the handle, so the next Init starts a
+      // new one.
       if (_timerCoroutine != null)
       {
         StopCoroutine(_timerCoroutine);
+        _timerCoroutine = null;
       }
     }
 
@@ -105,6 +106,7 @@ namespace game.UI.dialogs
       _openNowText.rectTransform.localPosition = new Vector3(0, prev.y, prev.z);
       _openNowText.text = LocalizationManager.GetTranslation("Chests/CHEST_OPEN_BUTTON");
       _unlockingTimeText.gameObject.SetActive(false);
+      _timerCoroutine = null;
     }
 
     private void OnOpenNowClicked()

@@ -52,13 +52,10 @@ namespace game.UI.dialogs
 			UIUtil.RemoveListener(_okButton, OnOkClicked);
 			UIUtil.RemoveListener(_closeButton, OnCloseClicked);
 
+			// The star lambdas are new instances on each enable, so they are removed all at once.
 			for (int i = 0; i < _starButtons.Length; i++)
 			{
-				int ratingNumber = i;
-				_starButtons[i].onClick.RemoveListener(() =>
-				{
-					this.SetRate(ratingNumber);
-				});
+				_starButtons[i].onClick.RemoveAllListeners();
 			}
 		}
 
@@ -69,7 +66,7 @@ namespace game.UI.dialogs
 
 		private void OnOkClicked()
 		{
-			CallbackAndClose(5);
+			CallbackAndClose(_rateValue);
 		}
 
 		private void SetRate(int value)

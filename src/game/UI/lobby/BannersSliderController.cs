@@ -139,13 +139,13 @@ namespace game.UI.lobby
 
         void DoSlide(float deltaX)
         {
-            // Dragging ends on every call, so one press gives at most one slide.
-            isDragging = false;
-
             if(Mathf.Abs(deltaX) < _sensitivity)
             {
                 return;
             }
+
+            // Dragging ends once the threshold is passed, so one press gives at most one slide.
+            isDragging = false;
 
             // The delta is the press position minus the current position, so a positive delta
             // means the pointer moved left. Pressing at 500 and moving to 400 gives 100, which

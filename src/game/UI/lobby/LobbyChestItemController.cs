@@ -56,6 +56,9 @@ namespace game.UI.lobby
             base.OnEnable();
 
             UIUtil.AddListener(_clickButton, OnChestClicked);
+            // Restarts the countdown that OnDisable stopped.
+            if (Model != null)
+                UpdateUI();
         }
 
         protected override void OnDisable()
@@ -63,6 +66,10 @@ namespace game.UI.lobby
             base.OnDisable();
 
             UIUtil.RemoveListener(_clickButton, OnChestClicked);
+            // Disabling the object stops the tick coroutine; the handle is cleared so it can start again.
+            if (timeTickCoroutine != null)
+                StopCoroutine(timeTickCoroutine);
+            timeTickCoroutine = null;
         }
 
         public void OnObjectChanged()
