@@ -77,10 +77,26 @@ namespace GameTests
             Assert.False(GameFixture.Shown("buyPackButton"));
             _game.Do("click packsToggle", "wait 0.1", "drag cardPackDraggableItem dropArea", "wait 3");
 
-            Assert.NotNull(Object.FindObjectOfType<OpenCardPackDialogController>());
+            var dialog = Object.FindObjectOfType<OpenCardPackDialogController>();
+            Assert.NotNull(dialog);
             Assert.Equal(cards + 3, player.cards.Count);
             Assert.Equal(0, player.AmountOfCardPacks);
+
+            // The done button fades in only once the last card has finished its one-second turn.
+            _game.Do("click rotateCardButton", "click rotateCardButton#2", "click rotateCardButton#3");
+            Assert.Equal(0, GameFixture.Field<CanvasGroup>(dialog, "_doneButtonGroup").alpha);
+            _game.Do("wait 2");
+            Assert.Equal(1, GameFixture.Field<CanvasGroup>(dialog, "_doneButtonGroup").alpha);
             Assert.Equal(cards + 3, _game.Login().cards.Count);
+        }
+
+        [Fact]
+        public void TheOpeningsAnalyticsTakeAChestWithoutFragmentsAndAPackOfOneCard()
+        {
+            Assert.Equal("", ActionFactory.openChest.getStringReward(new HashSet<game.chest.CardFragment>()));
+            var pack = new game.actions.pack.OpenPackAction();
+            pack.analyticsTrackOpenPack(new com.quarevex.VGVector<RENVARELCard>());
+            pack.analyticsTrackOpenPack(new com.quarevex.VGVector<RENVARELCard> { new RENVARELCard(1, 1) });
         }
 
         [Fact]

@@ -63,15 +63,25 @@ namespace GameTests
         [Fact]
         public void AnEmailAccountLogsInWithItsPassword()
         {
-            var registered = Register("player@example.com", false);
+            var registered = Register("ivy@example.com", false);
             var before = Game.Instance.player;
 
-            OpenLoginScene(true, false);
-            _game.Do("type emailField Player@Example.com", "type passwordField secret", "click loginButton");
+            // The email is lowercased alike on a device whose language has its own casing rules.
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("tr-TR");
+            try
+            {
+                OpenLoginScene(true, false);
+                _game.Do("type emailField IVY@Example.com", "type passwordField secret", "click loginButton");
 
-            var player = WaitForLogin(before);
-            Assert.Equal("player@example.com", player.ralledorID);
-            Assert.Equal(registered.id, player.id);
+                var player = WaitForLogin(before);
+                Assert.Equal("ivy@example.com", player.ralledorID);
+                Assert.Equal(registered.id, player.id);
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

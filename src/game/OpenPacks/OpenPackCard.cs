@@ -25,11 +25,13 @@ namespace game.OpenPacks
         private void RotateCard()
         {
             UIUtil.RemoveListener(_rotateCardButton, RotateCard);
-            transform.DORotate(new Vector3(0, transform.rotation.y + 180, 0), 1, RotateMode.LocalAxisAdd);
-            if (RotateComplete != null)
+            transform.DORotate(new Vector3(0, transform.rotation.y + 180, 0), 1, RotateMode.LocalAxisAdd).OnComplete(() =>
             {
-                RotateComplete(this);
-            }
+                if (RotateComplete != null)
+                {
+                    RotateComplete(this);
+                }
+            });
         }
     }
 }

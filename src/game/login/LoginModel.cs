@@ -46,8 +46,8 @@ namespace game.login
 
         internal string EmailToLower()
         {
-            // ToLower uses the current culture, so the result can vary with the device locale.
-            return _email.ToLower();
+            // The invariant culture, so every device lowercases the same email alike.
+            return _email.ToLowerInvariant();
         }
     }
 }

@@ -101,8 +101,8 @@ namespace game.player{
 
         private void trackPlayerProfileLogin() {
             // Revenue is stored as a float in currency units and converted to whole cents: 4.99
-            // becomes 499, with the remainder cut off.
-            long totalRevenueInCents = (long) (_userStats.totalRevenue * 100f);
+            // becomes 499, rounded to the nearest cent.
+            long totalRevenueInCents = (long) System.Math.Round(_userStats.totalRevenue * 100f);
             RENVARELAnalyticsTracker.Instance.PlayerProfileLoginTracker(id, _pvpBattleAmount, totalRevenueInCents,
                 _cards.Count);
         }

@@ -51,7 +51,7 @@ namespace game.tutorial {
         }
 
         private void OnInfoButtonPointerDown() {
-            // Press and release each check the idle state separately.
+            // Only a press in the idle state shows them; a release also hides them once shown.
             if (_navigator.IsIdleState()) {
                 gameObject.SetActive(true);
                 foreach (var control in _controllers) {
@@ -63,7 +63,7 @@ namespace game.tutorial {
         }
 
         private void OnInfoButtonPointerUp() {
-            if (_navigator.IsIdleState()) {
+            if (_navigator.IsIdleState() || gameObject.activeSelf) {
                 gameObject.SetActive(false);
                 foreach (var control in _controllers) {
                     control.gameObject.SetActive(false);

@@ -66,8 +66,8 @@ namespace game.actions.chest
             {
                 stringReward += fragment.YoutuberId + ",";
             }
-            // Drops the trailing comma; an empty set makes Length - 1 equal -1 and this throws.
-            stringReward = stringReward.Remove(stringReward.Length - 1, 1);
+            // Drops the trailing comma; an empty set gives an empty string.
+            stringReward = stringReward.TrimEnd(',');
             return stringReward;
         }
     }

@@ -96,11 +96,10 @@ namespace game.actions.pack {
     
             string[] splitReceivedCards = receivedCardsIDs.Split('|');
 
-            // Needs at least two cards: with one card the split gives two parts and index 2
-            // throws; with none, index 1 throws.
+            // With fewer than three cards the missing ids are empty, as the split's last part is.
             string firstReceivedCardID = splitReceivedCards[0];
-            string secondReceivedCardID = splitReceivedCards[1];
-            string thirdReceivedCardID = splitReceivedCards[2];
+            string secondReceivedCardID = splitReceivedCards.Length > 1 ? splitReceivedCards[1] : string.Empty;
+            string thirdReceivedCardID = splitReceivedCards.Length > 2 ? splitReceivedCards[2] : string.Empty;
 
             RENVARELAnalyticsTracker.Instance.OpenPackTracker(firstReceivedCardID, secondReceivedCardID, thirdReceivedCardID);
         }
