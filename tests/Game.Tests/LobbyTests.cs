@@ -115,6 +115,11 @@ namespace GameTests
             _game.Do("click inventoryToggle", "wait 0.1");
             Assert.False(Player.TextScreen.Find("craftToggle").GetComponent<UnityEngine.UI.Toggle>().isOn);
 
+            // A filter rebuilds the collection and the deck list, whose old items go.
+            _game.Do("click videosToggle", "wait 0.1");
+            var deckList = GameFixture.Field<RectTransform>(Object.FindObjectOfType<game.deckBuilder.DeckBuilderScreenController>(), "_contentDeckTrans");
+            Assert.Equal(20, deckList.childCount);
+
             _game.Do("click deckPrefab(Clone)", "wait 0.3");
             Assert.Equal("19/20", GameFixture.Text("cardsInDeckCount"));
             Assert.Equal(19, _game.Login().currentDeck.Cards.Count);
