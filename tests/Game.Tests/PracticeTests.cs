@@ -1,3 +1,4 @@
+using System.Linq;
 using game.battle;
 using game.UI.dialogs;
 using UnityEngine;
@@ -45,8 +46,17 @@ namespace GameTests
             Assert.Equal(game.battle.mode.BattleModeType.Single, Game.Instance.battleRequestHandler.BattleMode);
             Assert.Equal("AI Opponent", battle.Opponent.player.username);
 
-            // Two rounds: the bot answers each card with one of its own, and the next round starts.
+            // Each random-card bonus skill gives one hand card of its determinant the bonus, also
+            // when two or more match.
             var drag = Object.FindObjectOfType<game.battle.ui.CardDragController>();
+            Assert.True(_game.StepUntil(() => drag.IsDragEnabled, 20));
+            var cards = battle.Player.hand.getCards();
+            foreach (int skill in new[] { game.skill.Skills.RANDOM_RED_CARD_GETS_BONUS_ON_PLAY_CARD,
+                game.skill.Skills.RANDOM_GREEN_CARD_GETS_BONUS_ON_PLAY_CARD, game.skill.Skills.RANDOM_BLUE_CARD_GETS_BONUS_ON_PLAY_CARD })
+                game.skill.SkillFactory.getSkillByType(skill).perform(battle, battle.Player, null);
+            Assert.Equal(cards.Select(c => c.Info.determinantType).Distinct().Count(), cards.Sum(c => c.determinantBonus));
+
+            // Two rounds: the bot answers each card with one of its own, and the next round starts.
             for (int round = 1; round <= 2; round++)
             {
                 Assert.True(_game.StepUntil(() => drag.IsDragEnabled && battle.Round == round, 20));
@@ -55,6 +65,13 @@ namespace GameTests
             }
             Assert.True(_game.StepUntil(() => battle.Round == 3, 20));
             Assert.True(battle.Player.hp + battle.Opponent.hp < 20 || battle.RoundWinner == null);
+
+            // A card's stats fade in on the spot, whose texts the round start hid: they show from
+            // the fade's start.
+            _game.Do("wait 0.5");
+            var spot = GameFixture.Field<game.battle.ui.CardSpotView>(Object.FindObjectOfType<BattleDeckController>(), "_playerDeck");
+            spot.ShowBattleStats(cards[0]);
+            Assert.True(GameFixture.Field<TMPro.TextMeshProUGUI>(spot, "_videosCardInfo").enabled);
 
             _game.Do("click BattleScene/options", "wait 0.2", "click concedeButton", "wait 0.2", "click yesButton");
             Assert.True(_game.StepUntil(() => Object.FindObjectOfType<game.UI.MainScreenController>() != null, 10));

@@ -238,8 +238,8 @@ namespace game.battle
         {
             if (card != null)
             {
-                // Tweens on the object are stopped before it is destroyed.
-                DOTween.Kill(card.gameObject, false);
+                // The card's tweens, which run on its transform, are stopped before it is destroyed.
+                DOTween.Kill(card.transform, false);
                 Destroy(card.gameObject);
             }
         }

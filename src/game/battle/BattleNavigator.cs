@@ -81,11 +81,13 @@ namespace game.battle
         {
             App app = App.instance();
             // If the scene is opened on its own without App, it sends the user back to MainScene;
-            // the rest of Awake still runs.
+            // this script is turned off, so neither Start nor Update runs without a game.
             if (app == null)    //не нужно запускать через сцену, запускать только через MainSceneController
             {
+                enabled = false;
                 SceneController.unloadCurrentScene();
                 SceneController.loadScene("MainScene");
+                return;
             }
 
 

@@ -22,7 +22,7 @@ namespace game.battle.emotionVideos
         private AudioSource _audioSource;
 
         /// <summary>
-        /// The preparation loop waits this long at most once before playback starts.
+        /// The preparation loop waits in steps of this long until the video is prepared.
         /// </summary>
         private const float PREPARATION_TIME = 0.9f;
         private const float ANIMATION_TIME = 0.4f;
@@ -30,12 +30,11 @@ namespace game.battle.emotionVideos
         private System.Action _finishEvent;
 
         /// <summary>
-        /// These use the float Color constructor, so channels above 1 go beyond the usual 0..1
-        /// range; alpha 0 against 255 gives the fade.
+        /// Channels are given in bytes (0..255); alpha 0 against 255 gives the fade.
         /// </summary>
-        private Color _hidingColor = new Color(62, 247, 246, 0);
+        private Color _hidingColor = new Color32(62, 247, 246, 0);
 
-        private Color _showingColor = new Color(255, 255, 255, 255);
+        private Color _showingColor = new Color32(255, 255, 255, 255);
 
         public Image ImageMask
         {
@@ -98,13 +97,10 @@ namespace game.battle.emotionVideos
             WaitForSeconds waitTime = new WaitForSeconds(PREPARATION_TIME);
             var image = _imageMask.GetComponentInChildren<RawImage>();
 
-            // The break means this waits a single interval only; playback then begins whether or
-            // not preparation has finished.
+            // Playback begins once preparation has finished, so the texture below is the video's.
             while (!_videoPlayer.isPrepared)
             {
                 yield return waitTime;
-
-                break;
             }
 
             image.color = _hidingColor;

@@ -106,6 +106,8 @@ namespace game.battle.ui
                 return;
             }
 
+            // The effect raises the callback when it ends, so Update must not raise it as well.
+            _showCompleteCallback = null;
             cardUI.PlayDisappearEffect(showCompleteCallback);
         }
 
@@ -335,6 +337,8 @@ namespace game.battle.ui
                 graphic.color = color;
             }
             UpdateGraphicEnabling(graphic);
+            // A fade in shows the graphic from its start, though its alpha is still low.
+            graphic.enabled |= targetAlpha > 0.05f;
         }
 
         private void UpdateGraphicEnabling(Graphic graphic)

@@ -44,11 +44,11 @@ namespace game.battle.ui
 
             ActionUtils.SafeRaise(UICardCreated, result);
 
-            // After a mulligan new cards start where the confirmed mulligan cards were; only the
-            // first position is peeked, never dequeued.
+            // After a mulligan the first new cards start where the confirmed mulligan cards were,
+            // one position each; later ones come from the deck.
             if (_startPositionOfCreatedCards.Count > 0)
             {
-                result.transform.position = _startPositionOfCreatedCards.Peek();
+                result.transform.position = _startPositionOfCreatedCards.Dequeue();
             }
             else
             {

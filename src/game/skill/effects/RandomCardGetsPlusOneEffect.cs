@@ -31,10 +31,8 @@ namespace game.skill.effects {
             // No matching card in hand: nothing changes.
             if (redCards.Count == 0) return;
             
-            if (redCards.Count == 1) {
-                var card = redCards[0];
-                ++card.determinantBonus;
-            }
+            // One of the matching cards, at random, gets the bonus.
+            ++redCards[UnityEngine.Random.Range(0, redCards.Count)].determinantBonus;
         }
     }
 }

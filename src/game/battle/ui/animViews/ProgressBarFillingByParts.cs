@@ -52,7 +52,7 @@ namespace game.battle.ui.animViews {
         
         public void Initialize(int currentValue, int maxValue) {
             _damageTxt.enabled = false;
-            _circleView.Initialize(_lstParts.Count, _currentValue);
+            _circleView.Initialize(_lstParts.Count, currentValue);
             // The first value is applied without animation, so no flash or damage text plays on
             // first display.
             SetTargetValue(currentValue, false);
@@ -144,6 +144,8 @@ namespace game.battle.ui.animViews {
         #region Dammage fx
 
         private void PlayDamageEffect(int damage) {
+            // An earlier hit's fades are stopped, so they cannot hide this one's number early.
+            _damageTxt.DOKill();
             _damageTxt.enabled = true;
             _damageParticle.Play();
             _damageTxt.text = $"-{damage}";

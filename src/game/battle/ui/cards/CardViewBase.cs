@@ -118,8 +118,9 @@ namespace game.battle.ui.cards
 		/// </summary>
 		public void MoveToTarget(Transform target, Action<CardViewBase> callback = null) {
 			var targetPos = target.position;
-			var time = GetAnimTime (targetPos);
 			MoveToTarget(targetPos, target, callback);
+			// Taken after the move, which first ends an earlier move, so both take the same time.
+			var time = GetAnimTime (targetPos);
 			transform.DORotate (target.eulerAngles, time);
 			// Scale is set at once, not tweened.
 			transform.localScale = TargetScale;

@@ -68,6 +68,7 @@ namespace game.battle.ui.dropCards
             {
                 _currentCards.Remove(card.Card);
                 DestroyCard(card, false);
+                _cardToCrossMap.Remove(card);
             });
             createCards.ForEach(card => CreateCard(card));
             // The "no cards" label shows only when nothing is left after the diff.

@@ -38,9 +38,9 @@ namespace game.battle.ui.animViews.testing
 
 		void Update()
 		{
-			// Pushes the inspector value every frame, so the inspector value replaces each step's
-			// value on the next frame.
-			ChangeValue(_targetValue);
+			// Pushes the inspector value every frame, unless the timed steps run.
+			if (!_isNeedStartStepCheck)
+				ChangeValue(_targetValue);
 		}
 	}
 }

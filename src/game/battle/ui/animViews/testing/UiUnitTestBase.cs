@@ -9,7 +9,7 @@ namespace game.battle.ui.animViews.testing
 	/// </summary>
 	public abstract class UiUnitTestBase : UIElementBase
 	{
-		[SerializeField] private bool _isNeedStartStepCheck;
+		[SerializeField] protected bool _isNeedStartStepCheck;
 		
 		/// <summary>
 		/// Steps start 0.1s after being added; each step's duration pushes the next one later.

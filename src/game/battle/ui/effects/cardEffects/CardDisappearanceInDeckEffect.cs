@@ -55,7 +55,9 @@ namespace game.battle.ui.effects.cardEffects
 
             _animator.PlayAnimation(() =>
             {
-                ActionUtils.SafeRaise(callback);
+                // Raised once: after a Stop it is already cleared.
+                ActionUtils.SafeRaise(_completeCallback);
+                _completeCallback = null;
                 // The card may be destroyed before the animation ends.
                 if (TargetCard != null)
                 {

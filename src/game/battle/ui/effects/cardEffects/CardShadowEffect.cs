@@ -26,9 +26,9 @@ namespace game.battle.ui.effects.cardEffects
             // World position is kept when reparenting so the shadow does not jump.
             _shadow.transform.SetParent(_targetTable, true);
             _shadow.SetTarget(TargetCard);
-            // Uses the raw quaternion x and y components as Euler angles, with z zero.
-            _shadow.transform.localRotation = Quaternion.Euler(TargetCard.transform.localRotation.x,
-                TargetCard.transform.localRotation.y, 0);
+            // Takes the card's x and y angles, with z zero.
+            _shadow.transform.localRotation = Quaternion.Euler(TargetCard.transform.localEulerAngles.x,
+                TargetCard.transform.localEulerAngles.y, 0);
         }
 
         public override void Stop()
