@@ -47,6 +47,19 @@ namespace GameTests
             Assert.Throws<EndOfStreamException>(() => pack.getInt());
         }
 
+        [Fact]
+        public void ACopiedPackAndALittleEndianLongReadBack()
+        {
+            var pack = new Pack(new byte[] { 0x00, 0x00, 0x00, 0x07, 0x00, 0x00, 0x00, 0x09 });
+            pack.getInt();
+            Assert.Equal(9, pack.getPack(4).getInt());
+
+            var little = new Pack(false);
+            little.putLong(0x0102030405060708L);
+            little.setPosition(0);
+            Assert.Equal(0x0102030405060708L, little.getLong());
+        }
+
         /// <summary>
         /// The bytes a Pack holds, read back through its own API.
         /// </summary>

@@ -1,4 +1,6 @@
+using System;
 using com.galmetia.app.common;
+using com.quarevex.events;
 using game.data;
 using Xunit;
 
@@ -20,6 +22,20 @@ namespace GameTests
             Assert.IsType<Game>(App.instance());
             Assert.Equal(24, RENVARELEngineCOP.instance.cardInfos.Count);
             Assert.Equal("Pixel Pete", RENVARELEngineCOP.instance.getYotuberInfo(1).YoutuberName);
+        }
+
+        [Fact]
+        public void AListenerThatRemovesItselfSkipsNoOtherListener()
+        {
+            var dispatcher = new VGEventDispatcher();
+            int calls = 0;
+            Action<VGEvent> once = null;
+            once = e => dispatcher.removeEventListener(VGEvent.COMPLETE, once);
+            dispatcher.addEventListener(VGEvent.COMPLETE, once);
+            dispatcher.addEventListener(VGEvent.COMPLETE, e => calls++);
+
+            dispatcher.dispatchEvent(new VGEvent(VGEvent.COMPLETE));
+            Assert.Equal(1, calls);
         }
     }
 }

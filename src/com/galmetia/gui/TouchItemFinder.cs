@@ -20,8 +20,8 @@ namespace com.galmetia.gui
                     return titem;
                 }
             }
-            // Assumes touchItems is not null, although UIComponent creates the list lazily.
-            if (root is UIComponent)
+            // UIComponent creates the list lazily, so a component without touch items has none.
+            if (root is UIComponent && ((UIComponent)root).touchItems != null)
             {
                 UIComponent cont = (UIComponent)root;
                 VGVector<TouchItem> touchItems = cont.touchItems;

@@ -156,6 +156,24 @@ namespace com.galmetia.gui
             return ch;
         }
 
+        /// <summary>
+        /// Registers touch items as addChild does.
+        /// </summary>
+        public override VGDisplayObject addChildAt(VGDisplayObject child, int index)
+        {
+            VGDisplayObject ch = base.addChildAt(child, index);
+            if (child is UIComponent)
+            {
+                UIComponent uic = (UIComponent)child;
+                addTouchItems(uic.touchItems, uic._isPriorTouchItems);
+            }
+            else if (child is TouchItem)
+            {
+                addTouchItem((TouchItem)child);
+            }
+            return ch;
+        }
+
         public override VGDisplayObject removeChild(VGDisplayObject child)
         {
             if (child is UIComponent)

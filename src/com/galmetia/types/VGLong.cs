@@ -59,13 +59,13 @@ namespace com.galmetia.types
         }
         /// <summary>
         /// Splits decimal text at its last 8 digits, not at bit 32: "123456789" gives high 1, low
-        /// 23456789. Non-numeric text throws from int.Parse.
+        /// 23456789; text of up to 8 digits is all low. Non-numeric text throws from int.Parse.
         /// </summary>
         public static VGLong fromString(string line)
         {
             VGLong vl = new VGLong();
             int len = line.Length;
-            if (len < 8)
+            if (len <= 8)
             {
                 vl._low = int.Parse(line);
                 vl._high = (0);
@@ -292,12 +292,12 @@ namespace com.galmetia.types
         }
 
         /// <summary>
-        /// For n over 32 the low half moves into the high half; n of exactly 32 uses the second
-        /// path, where the unsigned shift by 0 copies low into high.
+        /// For n of 32 or more the low half moves into the high half. The low half's bits for the
+        /// high half are shifted as 64-bit, so n of 0 moves none of them.
         /// </summary>
         public VGLong shiftL(int n)
         {
-            if (n > 32)
+            if (n >= 32)
             {
                 _high = _low;
                 _high <<= n - 32;
@@ -305,7 +305,7 @@ namespace com.galmetia.types
                 return this;
             }
             _high <<= n;
-            _high |= (int)((uint)_low >> VGMath.maxAB(32 - n, 0));
+            _high |= (int)((ulong)(uint)_low >> VGMath.maxAB(32 - n, 0));
             _low <<= n;
             return this;
         }

@@ -30,7 +30,7 @@ namespace com.quarevex.data
             else
             {
                 string path = string.Empty;
-                var realFileName = fileName.Substring(fileName.IndexOf("/"));
+                var realFileName = "/" + fileName.Substring(fileName.IndexOf("/") + 1);
                 path = Application.streamingAssetsPath + realFileName;
 
                 if (!path.Contains("file://"))
@@ -45,14 +45,14 @@ namespace com.quarevex.data
                 if(string.IsNullOrEmpty(www.error) == false)
                 {
                     VGSystem.log("Can't read file:"+path);
+                    dispatchEvent(new VGEvent(VGEvent.FAILED));
                 }
                 else
                 {
                     VGSystem.log("File loaded:"+path);
                     _data = new Pack(www.bytes);
+                    dispatchEvent(new VGEvent(VGEvent.COMPLETE));
                 }
-
-                dispatchEvent(new VGEvent(VGEvent.COMPLETE));
             }
         }
 

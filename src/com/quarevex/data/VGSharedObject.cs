@@ -65,7 +65,7 @@ namespace com.quarevex.data
 			if(File.Exists(fileName))
 			{
 				BinaryFormatter bf = new BinaryFormatter();
-				FileStream file = File.Open(fileName, FileMode.Open);
+				using FileStream file = File.Open(fileName, FileMode.Open);
 				_sharedObject = (VGSerializableObject)bf.Deserialize(file);
 				file.Close();
 				
@@ -84,7 +84,7 @@ namespace com.quarevex.data
 			if (_sharedObject == null)
 				return;
 			BinaryFormatter bf = new BinaryFormatter();
-			FileStream file = File.Create(Application.persistentDataPath+"/"+_dataFileName);
+			using FileStream file = File.Create(Application.persistentDataPath+"/"+_dataFileName);
 			bf.Serialize(file, _sharedObject);
 			file.Close();
 		}

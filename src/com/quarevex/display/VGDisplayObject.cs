@@ -82,7 +82,7 @@ namespace com.quarevex.display
             {
                 Sprite sprt = _gameObject.GetComponent<SpriteRenderer>().sprite;
                 Vector3 vvv = _gameObject.transform.position;
-                return sprt.bounds.max.x;
+                return sprt.bounds.size.x * _gameObject.transform.localScale.x;
             }
             set{}
         }
@@ -93,7 +93,7 @@ namespace com.quarevex.display
             {
                 Sprite sprt = _gameObject.GetComponent<SpriteRenderer>().sprite;
                 Vector3 vvv = _gameObject.transform.position;
-                return sprt.bounds.max.y;
+                return sprt.bounds.size.y * _gameObject.transform.localScale.y;
             }
             set{}
         }
@@ -144,12 +144,12 @@ namespace com.quarevex.display
         {
             get
             {
-                var renderer = _gameObject.GetComponent<MeshRenderer>();
+                var renderer = _gameObject.GetComponent<SpriteRenderer>();
                 return renderer.enabled;
             }
             set
             {
-                var renderer = _gameObject.GetComponent<MeshRenderer>();
+                var renderer = _gameObject.GetComponent<SpriteRenderer>();
                 renderer.enabled = value;
             }
         }

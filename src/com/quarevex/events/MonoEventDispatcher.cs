@@ -13,8 +13,8 @@ namespace com.quarevex.events
       if (_dispatcher == null)
       {
         _dispatcher = new VGEventDispatcher();
-        _dispatcher.TargetOverride = this;
       }
+      _dispatcher.TargetOverride = this;
     }
 
     public void addEventListener( string type, Action<VGEvent> handler )

@@ -73,6 +73,8 @@ namespace com.quarevex.events
 			_listenerMap.TryGetValue(e.type, out handlers);
 			if (handlers != null)
 			{
+				// A copy, so that a handler that removes a listener skips none of the others.
+				handlers = new List<Action<VGEvent>>(handlers);
 				for (int i = 0; i < handlers.Count; i++)
 				{
                     VGEvent tempEvent = new VGEvent(e.type);

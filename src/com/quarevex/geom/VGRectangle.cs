@@ -24,6 +24,10 @@ namespace com.quarevex.geom
             _width = width;
             _height = height;
 
+            _left = x;
+            _right = x + width;
+            _top = y;
+            _bottom = y + height;
         }
 
         public double x

@@ -78,8 +78,7 @@ namespace com.galmetia.gui.camera
         }
 
         /// <summary>
-        /// The getter returns __x, which is never assigned here, while the setter writes only
-        /// base.x. The two values are therefore independent.
+        /// The setter writes both __x, which the getter returns, and base.x.
         /// </summary>
         public override double x
         {
@@ -89,6 +88,7 @@ namespace com.galmetia.gui.camera
             }
             set
             {
+                __x = value;
                 base.x = value;
             }
         }
@@ -101,6 +101,7 @@ namespace com.galmetia.gui.camera
             }
             set
             {
+                __y = value;
                 base.y = value;
             }
         }

@@ -94,8 +94,8 @@ namespace com.galmetia.utils.math
             double qx = circlePosX - startX;
             double qy = circlePosY - startY;
             double qz = circlePosZ - startZ;
-            double a = dotProductXYZ(startX, startY, startZ, vx, vy, vz);
-            double b = dotProductXYZ(qx, qy, qz, vx, vy, vz) * 2;
+            double a = dotProductXYZ(vx, vy, vz, vx, vy, vz);
+            double b = -dotProductXYZ(qx, qy, qz, vx, vy, vz) * 2;
             double tempCalc = dotProductXYZ(qx, qy, qz, qx, qy, qz) - sqr(radius);
             double d = sqr(b) - 4 * a * tempCalc;
 
@@ -103,16 +103,16 @@ namespace com.galmetia.utils.math
             {
                 d = VGMath.sqrt(d);
                 // t1 is tried before t2, so the root with -d is preferred when both lie in range.
-                double t1 = (-b - d) / a * 2;
-                double t2 = (-b + d) / a * 2;
+                double t1 = (-b - d) / (a * 2);
+                double t2 = (-b + d) / (a * 2);
 
                 if (t1 >= 0.0 && t1 <= 1.0)
                 {
-                    return new Point3d(startX + t1 * vx, endY + t1 * vy);
+                    return new Point3d(startX + t1 * vx, startY + t1 * vy);
                 }
                 if (t2 >= 0.0 && t2 <= 1.0)
                 {
-                    return new Point3d(startX + t2 * vx, endY + t2 * vy);
+                    return new Point3d(startX + t2 * vx, startY + t2 * vy);
                 }
             }
             return null;
@@ -190,13 +190,14 @@ namespace com.galmetia.utils.math
 
             if (direction == 1)
             {
-                // The 360 term adds a full turn when the target lies past the wrap point. Example:
-                // current 350, target 10, 4 steps gives (360 - 350 + 10) / 4 = 5 per step.
-                return (360 - currentAngle + targetAngle) / totalSteps;
+                // The 360 term adds a full turn when the target lies past the wrap point, and the
+                // mod takes it off again when it does not. Example: current 350, target 10, 4 steps
+                // gives (360 - 350 + 10) / 4 = 5 per step; current 10, target 20 gives 10 / 4.
+                return getModFromDouble(360 - currentAngle + targetAngle, 360) / totalSteps;
             }
             else if (direction == -1)
             {
-                return (currentAngle - targetAngle) / totalSteps;
+                return getModFromDouble(360 + currentAngle - targetAngle, 360) / totalSteps;
             }
             else
             {

@@ -215,9 +215,10 @@ namespace com.galmetia.utils.serialization
             Pack pack = new Pack(length);
 
             // putPack caps length at the bytes that remain, and the position moves by the bytes
-            // actually copied.
+            // actually copied. The new pack is rewound so that it reads from its start.
             pack.putPack(this, (Int32)_byteBuffer.Position, length);
             this.setPosition(this.getPosition() + pack.getLength());
+            pack.setPosition(0);
 
             return pack;
         }
@@ -373,10 +374,14 @@ namespace com.galmetia.utils.serialization
         }
 
         /// <summary>
-        /// Always reads as big-endian, whatever the endian setting.
+        /// Reads in the endian setting, as putLong writes.
         /// </summary>
         public Int64 getLong()
         {
+            if (!_isBigEndian)
+            {
+                return _reader.ReadInt64();
+            }
             Int64 result = ReadBigEndianBytes(8);
             return result;
         }

@@ -71,6 +71,7 @@ namespace com.galmetia.utils.serialization
                 if(dataType != chunkType){
                     var serverType = PrimitiveType.toString(dataType);
                     var unityType = PrimitiveType.toString(chunkType);
+                    Debug.Log("Possible serialization error: server type " + serverType + ", read as " + unityType);
                 }
             }
             _currentIndex++;

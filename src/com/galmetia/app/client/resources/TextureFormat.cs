@@ -31,9 +31,11 @@ namespace com.galmetia.app.client.resources
                     return ".png";
                 case TextureFormat.PVR:
                     return ".pvr";
+                case TextureFormat.JPG:
+                    return ".jpg";
                 case TextureFormat.TGA_RGBA:
                 case TextureFormat.TGA_BGRA:
-                // JPG, UNKNOWN and any unlisted id fall through to ".tga".
+                // UNKNOWN and any unlisted id fall through to ".tga".
                 default:
                     return ".tga";
             }
