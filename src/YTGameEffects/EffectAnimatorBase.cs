@@ -26,17 +26,17 @@ namespace YTGameEffects
 
         public void PlayAnimation(Action callback = null)
         {
-            // The callback is stored before the check, so a refused start still completes the
-            // caller immediately.
-            _callback = callback;
+            // A refused start completes its own caller immediately and keeps the running
+            // animation's callback.
             if (CanStartAnimation)
             {
+                _callback = callback;
                 IsPlaying = true;
                 StartAnimation();
             }
-            else
+            else if (callback != null)
             {
-                RaiseOnCompleteCallback();
+                callback();
             }
         }
 
@@ -55,14 +55,15 @@ namespace YTGameEffects
         protected abstract void StartAnimation();
 
         /// <summary>
-        /// The callback is one-shot and cleared after use.
+        /// The callback is one-shot and cleared before it runs, so it may start the effect again.
         /// </summary>
         protected void RaiseOnCompleteCallback()
         {
             if (_callback != null)
             {
-                _callback();
+                var callback = _callback;
                 _callback = null;
+                callback();
             }
         }
 

@@ -43,7 +43,7 @@ namespace YTGameEffects
             var tween = _material.AnimChangeFloatValue(_to, _property, _animTime, delay: 0, _easeType);
             // Yoyo loops run there and back, so 3 loops go to _to, back to _from, then to _to.
             tween.SetLoops(_loopCount, LoopType.Yoyo);
-            ExecuteAfterTime(_delay + _animTime * (_loopCount + 1), StopAnimation);
+            ExecuteAfterTime(_animTime * _loopCount, StopAnimation);
         }
     }
 }

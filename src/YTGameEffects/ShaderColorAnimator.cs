@@ -36,8 +36,8 @@ namespace YTGameEffects
             // The start colour goes in before the tween, because the tween reads its origin from
             // the material.
             _material.SetColor(_property, _startColor);
-            ExecuteAfterTime(_delay, StopAnimation);
-            _material.AnimChangeColorValue(_endValue, _property, _animTime, _delay, _easeType);
+            ExecuteAfterTime(_animTime, StopAnimation);
+            _material.AnimChangeColorValue(_endValue, _property, _animTime, 0, _easeType);
         }
     }
 }

@@ -44,10 +44,10 @@ namespace YTGameEffects
 
             foreach (var animation in _animations)
             {
-                // Each step's delay already includes its own AnimTime. Steps (0, 0.5) and (0.2,
-                // 0.3) get delays 0.5 and 1.0, and the stop fires at 1.0.
+                // Each step starts after the steps before it and its own LocalDelay. Steps (0, 0.5)
+                // and (0.2, 0.3) get delays 0 and 0.7, and the stop fires at 1.0.
                 totalDelay += animation.LocalDelay + animation.AnimTime;
-                PlayShaderValueAnim(animation, totalDelay);
+                PlayShaderValueAnim(animation, totalDelay - animation.AnimTime);
             }
 
             ExecuteAfterTime(totalDelay, StopAnimation);

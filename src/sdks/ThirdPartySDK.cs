@@ -27,6 +27,7 @@ namespace sdks
             _config = config;
             // The app id is read once here, so later changes to the config's app id are not seen.
             _appId = config.appId();
+            _isSdkEnabled = config.isSdkEnabled();
         }
 
         public bool validate()

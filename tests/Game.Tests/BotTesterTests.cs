@@ -48,5 +48,33 @@ namespace GameTests
                 App.instance().showErrors = true;
             }
         }
+
+        [Fact]
+        public void ABotWhoseRegistrationIsNotAcceptedFailsAndIsRemoved()
+        {
+            _game.Do("tap");
+            var log = new List<string>();
+            Application.LogCallback collect = (message, stackTrace, type) => log.Add(message);
+            Application.logMessageReceived += collect;
+            // The server answers the registration with result 1 instead of 2 (a registered user).
+            var actions = GameFixture.Field<Dictionary<string, System.Func<Server.GameServer.Request, com.galmetia.utils.serialization.Pack>>>(_game.Server, "_actions");
+            var register = actions["dm_rdist"];
+            actions["dm_rdist"] = request => new com.galmetia.utils.serialization.Pack().putInt(1);
+            var root = Authoring.Create("BotTester");
+            Authoring.Set(root.AddComponent<botTester.TMain>(), "_environmentsCount", 1);
+            root.SetActive(true);
+            try
+            {
+                Assert.True(_game.StepUntil(() => log.Contains("delted 1 environments, 0 left"), 10));
+                Assert.Contains("onFail!!!", log);
+            }
+            finally
+            {
+                actions["dm_rdist"] = register;
+                Application.logMessageReceived -= collect;
+                Object.Destroy(root);
+                App.instance().showErrors = true;
+            }
+        }
     }
 }

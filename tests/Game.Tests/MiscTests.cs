@@ -89,6 +89,35 @@ namespace GameTests
             Assert.False(GameFixture.Shown("consoleRoot"));
         }
 
+        /// <summary>
+        /// A console row's model: an observer that stops observing while it is notified leaves the
+        /// others notified.
+        /// </summary>
+        [Fact]
+        public void AnObserverLeavingTheModelWhileNotifiedLeavesTheOthersNotified()
+        {
+            var model = new DevInstruments.ConsoleMessageModel();
+            var first = new LeavingObserver();
+            var second = new LeavingObserver();
+            model.AddObserver(first);
+            model.AddObserver(second);
+
+            model.SetChanges();
+
+            Assert.True(first.Notified && second.Notified);
+        }
+
+        private sealed class LeavingObserver : PrinoVel.ObserverView.IObserver
+        {
+            public bool Notified;
+
+            public void OnChanged(PrinoVel.ObserverView.IObservable model)
+            {
+                Notified = true;
+                model.RemoveObserver(this);
+            }
+        }
+
         [Fact]
         public void TheShopShowsEachPacksCountInEnglish()
         {

@@ -23,8 +23,9 @@ namespace PrinoVel.ObserverView
         
         public void SetChanges()
         {
-            // Notifies observers synchronously, in the order they were added.
-            _observers.ForEach(observer => observer.OnChanged(this));
+            // Notifies observers synchronously, in the order they were added. A copy is walked, so an
+            // observer may add or remove itself while it is notified.
+            new List<IObserver>(_observers).ForEach(observer => observer.OnChanged(this));
         }
     }
 }

@@ -37,13 +37,13 @@ namespace YTGameEffects.Demo
 			// Stopping the others first keeps only the effect at the chosen index running.
 			StopChildsAnimations();
 
-			_animations[_currentAnimIndex].PlayAnimation(RaiseOnCompleteCallback);
+			_animations[_currentAnimIndex].PlayAnimation(StopAnimation);
 		}
 
 		public override void StopAnimation()
 		{
-			// A child's stop forwards into this callback, so base.StopAnimation finds it cleared
-			// and does not fire it again.
+			// A child's stop forwards into this stop, so base.StopAnimation finds the container
+			// stopped and does not fire its callback again.
 			StopChildsAnimations();
 			base.StopAnimation();
 		}

@@ -50,8 +50,7 @@ namespace botTester.actions
 
         override protected void onComplete(Pack pack, RequestParameterList parameters)
         {
-            // Only result 2 counts as success. Any other result calls neither callback, so the
-            // caller is left waiting.
+            // Only result 2 counts as success; any other result calls the fail callback.
             int result = pack.getInt();
             if (result == 2)
             {
@@ -61,6 +60,10 @@ namespace botTester.actions
                 UnityEngine.Debug.Log("user registered:" + cKey);
                 
                 _onRegisteredCallback(cKey);
+            }
+            else
+            {
+                _onFailCallback();
             }
         }
     }

@@ -54,8 +54,10 @@ namespace core.assetbundle
             _bundleLoadingPolicy.Load(manifestBundleName,
                 (bundle, result) =>
                 {
+                    // A failed load completes with no manifest.
                     if (!result)
                     {
+                        ActionUtils.SafeRaise(onComplete, null);
                         return;
                     }
 
@@ -182,12 +184,13 @@ namespace core.assetbundle
         {
             Debug.Log($"LoadBundleFromCache Url: {bundleName} Hash: {bundleHash}");
 
-            var request = UnityWebRequestAssetBundle.GetAssetBundle(BundlesCachePath + "/" + bundleName,bundleHash);
+            using var request = UnityWebRequestAssetBundle.GetAssetBundle(BundlesCachePath + "/" + bundleName,bundleHash);
             yield return request.SendWebRequest();
 
-            // The result is stored under bundleName whether or not the request succeeded.
+            // Only a loaded bundle is stored under bundleName; a failed request hands on null.
             var bundle = DownloadHandlerAssetBundle.GetContent(request);
-            _assetBundles.Add(bundleName, bundle);
+            if (bundle != null)
+                _assetBundles.Add(bundleName, bundle);
 
             ActionUtils.SafeRaise(onCompleteCallback, bundle);
         }

@@ -44,7 +44,7 @@ namespace core.assetbundle
         public IEnumerator LoadRemoteByHash(string url, Hash128 bundleHash, Action<AssetBundle, bool> callback = null)
         {
             Debug.Log("LoadRemoteByHash Url: " + url);
-            var request = UnityWebRequestAssetBundle.GetAssetBundle(url, bundleHash);
+            using var request = UnityWebRequestAssetBundle.GetAssetBundle(url, bundleHash);
             yield return request.SendWebRequest();
 
             AssetBundle bundle = null;
@@ -77,7 +77,7 @@ namespace core.assetbundle
         private IEnumerator LoadRemote(string url, Action<AssetBundle, bool> callback = null)
         {
             Debug.Log("LoadRemote Url: " + url);
-            var request = UnityWebRequestAssetBundle.GetAssetBundle(url);
+            using var request = UnityWebRequestAssetBundle.GetAssetBundle(url);
             yield return request.SendWebRequest();
 
             AssetBundle bundle = null;

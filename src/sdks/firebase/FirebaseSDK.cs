@@ -15,7 +15,6 @@ namespace sdks.firebase
         public FirebaseSDK(ThirdPartySDKConfig config, ISDKInitListener initListener) : base(config)
         {
             Id = ThirdPartySDKId.FIREBASE;
-            _isSdkEnabled = config.isSdkEnabled();
             _initListener = initListener;
         }
 

@@ -95,6 +95,11 @@ namespace core.common.app.platform.userServices.sso
 
         protected virtual void setRealmUrlAndId(PlatformUserData platformPlayerData)
         {
+            // An older response ends after the key and has no realm; the saved URL and realm id
+            // stay unchanged.
+            if (platformPlayerData.realm == null)
+                return;
+
             string realmUrl = platformPlayerData.realm.url;
             int realmId = platformPlayerData.realm.realmId;
 

@@ -97,9 +97,12 @@ namespace core.common.app.platform.userServices.sso
 
         private void assignUserKey()
         {
-            // When saving is disabled, no key is loaded and key_loaded is not dispatched.
+            // When saving is disabled, no key is loaded, but key_loaded is still dispatched.
             if (!_allowSaveKey)
+            {
+                dispatchEvent(new VGEvent("key_loaded"));
                 return;
+            }
 
             if (_storeUserKeyByProfileId)
                 _userKey = _userKeyManager.getUserKey(getUserID());
