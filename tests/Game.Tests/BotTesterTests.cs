@@ -21,16 +21,7 @@ namespace GameTests
         [Fact]
         public void TwoBotsRegisterLogInPlayTheirBattleAndAreTallied()
         {
-            // A touch, so that the game's own reconnect dialog (after 120 s without input) stays shut.
-            _game.Do("tap");
-            var log = new List<string>();
-            Application.LogCallback collect = (message, stackTrace, type) => log.Add(message);
-            Application.logMessageReceived += collect;
-            // The bot tester's root as the bot tester scene holds it, with two bots.
-            var root = Authoring.Create("BotTester");
-            Authoring.Set(root.AddComponent<botTester.TMain>(), "_environmentsCount", 2);
-            root.SetActive(true);
-            try
+            RunBots(2, log =>
             {
                 Assert.True(_game.StepUntil(() => log.Exists(m => m.EndsWith(" 0 left")) || log.Contains("onFail!!!"), 120));
                 Assert.DoesNotContain("onFail!!!", log);
@@ -40,37 +31,50 @@ namespace GameTests
                 var tally = tallies.GetRange(tallies.Count - 3, 3);
                 Assert.Equal(new[] { "WIN", "LOSE", "DRAW" }, tally.Select(m => m.Split('=')[0]));
                 Assert.Equal(2, tally.Sum(m => int.Parse(m.Split('=')[1])));
-            }
-            finally
-            {
-                Application.logMessageReceived -= collect;
-                Object.Destroy(root);
-                App.instance().showErrors = true;
-            }
+            });
         }
 
         [Fact]
         public void ABotWhoseRegistrationIsNotAcceptedFailsAndIsRemoved()
         {
-            _game.Do("tap");
-            var log = new List<string>();
-            Application.LogCallback collect = (message, stackTrace, type) => log.Add(message);
-            Application.logMessageReceived += collect;
             // The server answers the registration with result 1 instead of 2 (a registered user).
             var actions = GameFixture.Field<Dictionary<string, System.Func<Server.GameServer.Request, com.galmetia.utils.serialization.Pack>>>(_game.Server, "_actions");
             var register = actions["dm_rdist"];
             actions["dm_rdist"] = request => new com.galmetia.utils.serialization.Pack().putInt(1);
-            var root = Authoring.Create("BotTester");
-            Authoring.Set(root.AddComponent<botTester.TMain>(), "_environmentsCount", 1);
-            root.SetActive(true);
             try
             {
-                Assert.True(_game.StepUntil(() => log.Contains("delted 1 environments, 0 left"), 10));
-                Assert.Contains("onFail!!!", log);
+                RunBots(1, log =>
+                {
+                    Assert.True(_game.StepUntil(() => log.Contains("delted 1 environments, 0 left"), 10));
+                    Assert.Contains("onFail!!!", log);
+                });
             }
             finally
             {
                 actions["dm_rdist"] = register;
+            }
+        }
+
+        /// <summary>
+        /// The bot tester's root as the bot tester scene holds it, with that many bots; the check
+        /// reads the log while they run.
+        /// </summary>
+        private void RunBots(int count, System.Action<List<string>> check)
+        {
+            // A touch, so that the game's own reconnect dialog (after 120 s without input) stays shut.
+            _game.Do("tap");
+            var log = new List<string>();
+            Application.LogCallback collect = (message, stackTrace, type) => log.Add(message);
+            Application.logMessageReceived += collect;
+            var root = Authoring.Create("BotTester");
+            Authoring.Set(root.AddComponent<botTester.TMain>(), "_environmentsCount", count);
+            root.SetActive(true);
+            try
+            {
+                check(log);
+            }
+            finally
+            {
                 Application.logMessageReceived -= collect;
                 Object.Destroy(root);
                 App.instance().showErrors = true;
