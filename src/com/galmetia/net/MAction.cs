@@ -99,10 +99,10 @@ namespace com.galmetia.net
 		public void onRequestError() {
 			int error;
 			if (!NetworkInfo.isInternetConnection()) {
-			  error = 6;
+			  error = ErrorCode.NETWORK_UNAVAILABLE;
 			}
 			else {
-			  error = 9;
+			  error = ErrorCode.CONNECTION_ERROR;
 			
 			}
 			
@@ -127,20 +127,20 @@ namespace com.galmetia.net
 			
 			switch (status) {
 				case ResponseCode.CUSTOM_MESSAGE:
-					mainError = 2;
+					mainError = ErrorCode.SERVER_MAINTANCE;
 					break;
 				// Sync errors report 4 with status OK, while the forced reload variant passes NO.
 				case ResponseCode.SYNC_ERROR:
-					mainError = 4;
+					mainError = ErrorCode.SYNC_ERROR;
 					status = MESSAGE_OK;
 					break;
 				case ResponseCode.SYNC_ERROR_FORCE_RELOAD:
-					mainError = 4;
+					mainError = ErrorCode.SYNC_ERROR;
 					status = MESSAGE_NO;
 					break;
 				case ResponseCode.NEED_TO_UPDATE_CLIENT:
 				case ResponseCode.NEED_TO_UPDATE_CLIENT_OLD:
-					mainError = 5;
+					mainError = ErrorCode.UPDATE_NEEDED;
 					break;
 				default:
 					statusProcessed = false;    
@@ -152,7 +152,7 @@ namespace com.galmetia.net
 			if (!statusProcessed) {
 				status = status2;
 				if (status != MESSAGE_OK) {
-					mainError = 1;
+					mainError = ErrorCode.SERVER_ERROR;
 				}
 			}
 			

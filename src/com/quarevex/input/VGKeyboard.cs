@@ -14,7 +14,7 @@ namespace com.quarevex.input
         {
             _handlers = new VGVector<VGKeyboardHandler>();
 
-            if (VGSystem.getOS() == 13)
+            if (VGSystem.getOS() == VGSystem.OS_MAC)
             {
                 _key = new MacKeyboardKey();
             }

@@ -129,7 +129,7 @@ namespace com.galmetia.app.client
 	    public static Boolean isFlash() 
         {
 		    // Platform id 0 counts as a browser build even when the flag is off.
-		    return isBrowserBuild || VGSystem.getPlatformID() == 0;
+		    return isBrowserBuild || VGSystem.getPlatformID() == PlatformID.NONE;
 	    }
 
 	    public String getDataFolder() 

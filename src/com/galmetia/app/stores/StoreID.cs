@@ -16,12 +16,12 @@ namespace com.galmetia.app.stores
 		{
 			switch(VGSystem.getPlatformID())
 			{
-			case 1:
-				if(VGSystem.getOS() == 14)
+			case PlatformID.APPLE:
+				if(VGSystem.getOS() == VGSystem.OS_IOS)
 				{
 					return APPLE_IOS_APP_STORE;
 				}
-				else if(VGSystem.getOS() == 13)
+				else if(VGSystem.getOS() == VGSystem.OS_MAC)
 				{
 					return APPLE_MAC_APP_STORE;
 				}
@@ -29,25 +29,25 @@ namespace com.galmetia.app.stores
 				{
 					return UNKNOWN_STORE;
 				}	
-			case 2:
+			case PlatformID.GOOGLE:
 				return GOOGLE_PLAY_STORE;
-			case 3:
+			case PlatformID.AMAZON:
 				return AMAZON_STORE;
-			case 4:
+			case PlatformID.WINDOWS_STORE:
 				return WINDOWS_STORE;
-			case 5:
+			case PlatformID.STEAM:
 				return STEAM_STORE;
-			case 20:
+			case PlatformID.VK:
 				return VK_STORE;
-			case 21:
+			case PlatformID.FACEBOOK:
 				return FACEBOOK_STORE;
-			case 22:
+			case PlatformID.ARMOR_GAMES:
 				return ARMOR_GAMES_STORE;
-			case 23:
+			case PlatformID.KONGREGATE:
 				return KONGREGATE_STORE;
-			case 24:			
+			case PlatformID.OK:			
 				return OK_STORE;
-			case 25:
+			case PlatformID.MOI_MIR:
 				return MOI_MIR_STORE;
 			default:
 				return UNKNOWN_STORE;

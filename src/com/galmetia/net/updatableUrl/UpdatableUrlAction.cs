@@ -39,12 +39,12 @@ namespace com.galmetia.net.updatableUrl
             
             // Status 8 carries a URL update: a replacement status byte, a count byte, then that
             // many key/URL pairs, then a realm id short, read in that order.
-            if (status == 8)
+            if (status == ResponseCode.UPDATE_USED_URL)
             {
                 status = pack.getByte();		//fake status
                 // A replacement status of 14 marks the new URLs as not to be persisted and sends
                 // the user to redirectUser instead of normal handling.
-                dontSave = status == 14;
+                dontSave = status == ResponseCode.PLAYER_REDIRECTED;
                 getSavedUrls().dontSave = dontSave;
             
                 // The count is one byte, so at most 255 URLs per response; a count of zero leaves
