@@ -1,4 +1,5 @@
 using com.quarevex;
+using com.galmetia.utils.math;
 
 namespace com.galmetia.geometry
 {
@@ -94,7 +95,7 @@ namespace com.galmetia.geometry
 		/// </summary>
 		public double angle ()
 		{
-			double angle = VGMath.atan2(y, x) / 0.017453292519943295;
+			double angle = VGMath.atan2(y, x) / MathUtils.PI_DIV_180;
 			
 			if (angle < 0) angle += 360;
 
@@ -106,7 +107,7 @@ namespace com.galmetia.geometry
 		/// </summary>
 		public Vector2 rotate (double angl)
 		{
-			double angl2 = angl * 0.017453292519943295;
+			double angl2 = angl * MathUtils.PI_DIV_180;
 			double cos = VGMath.cos(angl2);
 			double sin = VGMath.sin(angl2);
 			

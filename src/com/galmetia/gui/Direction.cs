@@ -1,7 +1,7 @@
 namespace com.galmetia.gui
 {
     /// <summary>
-    /// Integer codes. alignByX and alignByY in UIElement match on the raw values 0, 2 and 4.
+    /// Integer codes.
     /// </summary>
     public class Direction
     {

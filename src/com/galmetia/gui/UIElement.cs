@@ -36,37 +36,37 @@ namespace com.galmetia.gui
 
         public void center()
         {
-            alignByX(0);
-            alignByY(0);
+            alignByX(Align.CENTER);
+            alignByY(Align.CENTER);
         }
 
         /// <summary>
-        /// 2 right-aligns and 0 centres horizontally. Other values leave x unchanged.
+        /// RIGHT right-aligns and CENTER centres horizontally. Other values leave x unchanged.
         /// </summary>
         public void alignByX(int align)
         {
             switch (align)
             {
-                case 2:
+                case Align.RIGHT:
                     x = parent.width - width;
                     break;
-                case 0:
+                case Align.CENTER:
                     x = (parent.width - width) * 0.5;
                     break;
             }
         }
 
         /// <summary>
-        /// 4 bottom-aligns and 0 centres vertically. Other values leave y unchanged.
+        /// BOTTOM bottom-aligns and CENTER centres vertically. Other values leave y unchanged.
         /// </summary>
         public void alignByY(int align)
         {
             switch (align)
             {
-                case 4:
+                case Align.BOTTOM:
                     y = parent.height - height;
                     break;
-                case 0:
+                case Align.CENTER:
                     y = (parent.height - height) * 0.5;
                     break;
             }

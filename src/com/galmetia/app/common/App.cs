@@ -149,9 +149,9 @@ namespace com.galmetia.app.common
 		protected virtual void start()
 		{
 			_mainNavigator.go();
-			RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData5MainNavigatorGoAnalyticsEvent(), VGSystem.getTimer() / 1000);
+			RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData5MainNavigatorGoAnalyticsEvent(), VGSystem.getTimer() / VGSystem.MILLISECONDS_IN_SECOND);
 			loadAppData();
-			RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData6LoadAppDataAnalyticsEvent(), VGSystem.getTimer() / 1000);
+			RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData6LoadAppDataAnalyticsEvent(), VGSystem.getTimer() / VGSystem.MILLISECONDS_IN_SECOND);
 		}
 
         /// <summary>

@@ -80,7 +80,7 @@ namespace com.galmetia.app.common
 		private void repeatLogicStabilizationTick()
 		{			
 			// Converts milliseconds to a 60 Hz tick index. Example: 1500 ms gives 90.
-			int now = TICKS_PER_SECOND * (VGSystem.getTimer()) / 1000;
+			int now = TICKS_PER_SECOND * (VGSystem.getTimer()) / VGSystem.MILLISECONDS_IN_SECOND;
 
 			if(_tickCounter == 0)
 			{

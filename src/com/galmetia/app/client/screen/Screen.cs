@@ -114,8 +114,8 @@ namespace com.galmetia.app.client.screen
 		private int _topBarHeight;
         private int _cutterWidth;
         /// <summary>
-        /// -1 matches ScreenSet.NONE until screenSet is assigned.
+        /// ScreenSet.NONE until screenSet is assigned.
         /// </summary>
-        private int _screenSet = -1;
+        private int _screenSet = ScreenSet.NONE;
     }
 }
