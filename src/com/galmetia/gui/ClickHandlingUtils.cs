@@ -23,8 +23,7 @@ namespace com.galmetia.gui
             }
             double mouseX = App.input.lastTouchX;
             double mouseY = App.input.lastTouchY;
-            bool res = MathUtils.isPointInSimpleRectangle(mouseX, mouseY, rect.x, rect.y, rect.width, rect.height);
-            return res;
+            return MathUtils.isPointInSimpleRectangle(mouseX, mouseY, rect.x, rect.y, rect.width, rect.height);
         }
 
         public static bool isPointInSprite(VGDisplayObject sprite)
@@ -52,8 +51,7 @@ namespace com.galmetia.gui
             double newY = rect.y - dy;
             double newWidth = rect.width + dx * 2;
             double newHeight = rect.height + dy * 2;
-            bool res = MathUtils.isPointInSimpleRectangle(mouseX, mouseY, newX, newY, newWidth, newHeight);
-            return res;
+            return MathUtils.isPointInSimpleRectangle(mouseX, mouseY, newX, newY, newWidth, newHeight);
         }
 
         public static bool isPointInMultipliedSprite(VGSprite sprite, double multiplierX, double multiplierY)

@@ -189,7 +189,7 @@ namespace com.galmetia.gui
                 TouchItem ti = (TouchItem)child;
                 removeTouchItem(ti);
             }
-            return base.removeChild(child); ;
+            return base.removeChild(child);
         }
 
         public void addTouchItems(VGVector<TouchItem> touchItems, bool prior)
@@ -310,8 +310,7 @@ namespace com.galmetia.gui
 
         public TouchItem getTouchItemById(int id)
         {
-            TouchItem found = TouchItemFinder.find(id, this);
-            return found;
+            return TouchItemFinder.find(id, this);
         }
     }
 }

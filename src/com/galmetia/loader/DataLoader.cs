@@ -54,7 +54,7 @@ namespace com.galmetia.loader
                 
                 if (_parser != null)
                 {
-                    _parser.parse((Pack)_loader.data);
+                    _parser.parse(_loader.data);
                 }
 
                 onComplete();

@@ -210,7 +210,7 @@ namespace com.quarevex.data
 			}
 			else
 			{
-				return DEFAULT_INT;;
+				return DEFAULT_INT;
 			}
 
 			
@@ -241,7 +241,7 @@ namespace com.quarevex.data
 			}
 			else
 			{
-				return DEFAULT_INT;;
+				return DEFAULT_INT;
 			}
 		}
 		

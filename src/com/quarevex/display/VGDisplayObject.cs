@@ -80,9 +80,7 @@ namespace com.quarevex.display
         {
             get
             {
-                Sprite sprt = _gameObject.GetComponent<SpriteRenderer>().sprite;
-                Vector3 vvv = _gameObject.transform.position;
-                return sprt.bounds.size.x * _gameObject.transform.localScale.x;
+                return _gameObject.GetComponent<SpriteRenderer>().sprite.bounds.size.x * _gameObject.transform.localScale.x;
             }
             set{}
         }
@@ -91,9 +89,7 @@ namespace com.quarevex.display
         {
             get
             {
-                Sprite sprt = _gameObject.GetComponent<SpriteRenderer>().sprite;
-                Vector3 vvv = _gameObject.transform.position;
-                return sprt.bounds.size.y * _gameObject.transform.localScale.y;
+                return _gameObject.GetComponent<SpriteRenderer>().sprite.bounds.size.y * _gameObject.transform.localScale.y;
             }
             set{}
         }
@@ -123,8 +119,7 @@ namespace com.quarevex.display
             get { return  _gameObject.GetComponent<SpriteRenderer>().color.a;}
             set
             {
-                SpriteRenderer renederer = _gameObject.GetComponent<SpriteRenderer>();
-                var color = renederer.color;
+                var color = _gameObject.GetComponent<SpriteRenderer>().color;
                 color.a = (float)value;
                 _gameObject.GetComponent<SpriteRenderer>().color = color;
              }

@@ -4,8 +4,6 @@ using com.galmetia.utils.serialization;
 using com.quarevex;
 
 
-using System;
-using com.galmetia.utils.maps;
 using UnityEngine;
 using com.galmetia.app.common;
 
@@ -30,9 +28,9 @@ namespace com.galmetia.app.client
         {
             // The count and each key are one byte, so at most 255 entries with keys 0 to 255;
             // repeated keys keep the last value.
-            for (Int32 i = (Int32)pack.getByte(), t = 0; t < i; t++)
+            for (Int32 i = pack.getByte(), t = 0; t < i; t++)
             {
-                Int32 k = (Int32)pack.getByte();
+                Int32 k = pack.getByte();
                 Int32 v = pack.getInt();
                 _options.setValue(k, v);
             }

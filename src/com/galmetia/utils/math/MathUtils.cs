@@ -3,8 +3,6 @@ using com.quarevex.geom;
 using com.galmetia.geometry;
 using UnityEngine;
 using com.quarevex;
-using com.quarevex.geom;
-using com.galmetia.geometry;
 
 
 namespace com.galmetia.utils.math

@@ -382,8 +382,7 @@ namespace com.galmetia.utils.serialization
             {
                 return _reader.ReadInt64();
             }
-            Int64 result = ReadBigEndianBytes(8);
-            return result;
+            return ReadBigEndianBytes(8);
         }
 
 		public String toBytesString(String delimiter) {

@@ -48,7 +48,7 @@ namespace com.galmetia.utils.serialization
             for (int i = 0; i < _serializationLength; i++)
             {
                 // One signed byte per field type code.
-                _serializationTypes.push((int)pack.getByte());
+                _serializationTypes.push(pack.getByte());
             }
             pack.debug = true;
         }

@@ -64,7 +64,7 @@ namespace com.galmetia.app.client.screen
         public int getMinimumFingerPixelShift()
 		{
 			// Integer division, so screens narrower than 100 px return 0.
-			return (int)(_width/100);
+			return _width/100;
 		}
 
 		// dummy for other UI
