@@ -105,11 +105,11 @@ namespace com.galmetia.geometry
 		/// <summary>
 		/// Takes degrees. A positive angle rotates counter-clockwise in a y-up system.
 		/// </summary>
-		public Vector2 rotate (double angl)
+		public Vector2 rotate (double degrees)
 		{
-			double angl2 = angl * MathUtils.PI_DIV_180;
-			double cos = VGMath.cos(angl2);
-			double sin = VGMath.sin(angl2);
+			double radians = degrees * MathUtils.PI_DIV_180;
+			double cos = VGMath.cos(radians);
+			double sin = VGMath.sin(radians);
 			
 			double newX = x * cos - y * sin;
 			double newY = x * sin + y * cos;

@@ -9,7 +9,7 @@ namespace com.galmetia.net
     /// </summary>
     public class RequestPerformer : VGEventDispatcher {   
 		protected bool _wasError;
-		protected Request ir;
+		protected Request _request;
 		
 		/** Longitud total en Bytes de la respuesta a la petición enviada */
 		protected int _totalLen = 0;
@@ -19,7 +19,7 @@ namespace com.galmetia.net
         }
 
         public virtual void perform(Request request) {
-            ir = request;
+            _request = request;
             request.parameters.isSent = true;
             _wasError = false;
         }

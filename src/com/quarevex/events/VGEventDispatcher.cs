@@ -18,7 +18,7 @@ namespace com.quarevex.events
             
         }
 
-        public VGEventDispatcher getCurentTarget()
+        public VGEventDispatcher getCurrentTarget()
         {
             return null;
         }

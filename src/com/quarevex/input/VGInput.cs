@@ -4,7 +4,7 @@ namespace com.quarevex.input
     {
         private double _lastTouchX;
         private double _lastTouchY;
-        private int _currentTocuhId;
+        private int _currentTouchId;
         private bool _isMultitouchFriendly;
 
         public VGInput()
@@ -29,7 +29,7 @@ namespace com.quarevex.input
 
         public int currentTouchId
         {
-            get { return _currentTocuhId;}
+            get { return _currentTouchId;}
         }
 
         public double lastTouchX

@@ -12,7 +12,7 @@ namespace com.galmetia.gui.camera
     {
         public Camera(Map m)
         {
-            _speed2 = 3d;
+            _baseSpeed = 3d;
             _map = m;
             _accelerator = new Accelerator();
             updateZoom(2d);
@@ -185,7 +185,7 @@ namespace com.galmetia.gui.camera
         {
             get { 
                 // A zero acceleration multiplier gives speed 0 instead of dividing by zero.
-                return _speed2 * (_accelerator != null ? (_accelerator.accelerationMultiplier == 0 ? 0 : 1 / _accelerator.accelerationMultiplier) : 1);
+                return _baseSpeed * (_accelerator != null ? (_accelerator.accelerationMultiplier == 0 ? 0 : 1 / _accelerator.accelerationMultiplier) : 1);
             }
         }
 
@@ -212,7 +212,7 @@ namespace com.galmetia.gui.camera
         private double _endX;
         private double _endY;
         private Map _map;
-        private double _speed2;
+        private double _baseSpeed;
         private Accelerator _accelerator;
         private double _zoom;
         const double SNAP_DISTANCE = 1.5d;

@@ -168,8 +168,7 @@ namespace com.galmetia.utils.serialization
         /// </summary>
         public String getUTF()
         {
-            short lenght = getShort();
-            return getUTFBytes(lenght);
+            return getUTFBytes(getShort());
         }
 
         /// <summary>
@@ -225,24 +224,22 @@ namespace com.galmetia.utils.serialization
 
         private VGVector<int> getIntVector()
         {
-            int lenght = getShort();
+            int length = getShort();
             VGVector<int> v = new VGVector<int>();
-            for (int i = 0; i < lenght; i++)
+            for (int i = 0; i < length; i++)
             {
-                int value = getInt();
-                v.push(value);
+                v.push(getInt());
             }
             return v;
         }
 
         private VGVector<double> getFloatVector()
         {
-            int lenght = getShort();
+            int length = getShort();
             VGVector<double> v = new VGVector<double>();
-            for (int i = 0; i < lenght; i++)
+            for (int i = 0; i < length; i++)
             {
-                double value = getFloat();
-                v.push(value);
+                v.push(getFloat());
             }
             return v;
         }
@@ -313,9 +310,9 @@ namespace com.galmetia.utils.serialization
 		}
 		
 		public Pack putPack(Pack pack, Int32 offset, Int32 length) {
-			int avaliableBytes = pack.getLength() - offset;
-			if (length > avaliableBytes) {
-				length = avaliableBytes;
+			int availableBytes = pack.getLength() - offset;
+			if (length > availableBytes) {
+				length = availableBytes;
 			}
             // GetBuffer exposes the raw backing array. Offset and length are checked only against
             // the logical length.
@@ -324,18 +321,18 @@ namespace com.galmetia.utils.serialization
 		}
 		
 		private Pack putIntVector(VGVector<int> v) {
-			int lenght = v.getLength();
-			this.putShort(lenght);
-			for (int i = 0; i < lenght; i++) {
+			int length = v.getLength();
+			this.putShort(length);
+			for (int i = 0; i < length; i++) {
 				this.putInt(v.get(i));
 			}
 			return this;
 		}
 	
 		private Pack putFloatVector(VGVector<double> v) {
-			int lenght = v.getLength();
-			this.putShort(lenght);
-			for (int i = 0; i < lenght; i++) {
+			int length = v.getLength();
+			this.putShort(length);
+			for (int i = 0; i < length; i++) {
 				this.putFloat(v.get(i));
 			}
 			return this;

@@ -76,7 +76,7 @@ namespace com.galmetia.app.client.screen
 		{
 			get{ return _height;}
 		}
-		public double aspectRation
+		public double aspectRatio
 		{
 			get{ return _aspectRatio;}
 		}
