@@ -44,8 +44,7 @@ namespace com.galmetia.navigation
                 // Starts at 1 because index 0 of the root stack is skipped; only the root ticks
                 // the others.
                 for (var i = 1; i < _navigators.Length; i++) {
-                    var n = _navigators.get(i);
-                    n.tick();
+                    _navigators.get(i).tick();
                 }
             }
             foreach (Menu menu in _menus) {
@@ -112,14 +111,14 @@ namespace com.galmetia.navigation
         }
         
         private void popNavigator() {
-            var lNavigators = getRootNavigator()._navigators;
-            int lNLen = lNavigators.Length;
-            if (lNLen == 0) {
+            var rootNavigators = getRootNavigator()._navigators;
+            int count = rootNavigators.Length;
+            if (count == 0) {
                 return;
             }
             // Only the top of the root stack may pop; otherwise the stack is left unchanged and
             // only a log is written.
-            if (lNavigators.get(lNLen - 1) != this) {
+            if (rootNavigators.get(count - 1) != this) {
                 Debug.Log("ERROR: trying to pop invalid navigator!!!");
                 return;
             }
@@ -129,14 +128,14 @@ namespace com.galmetia.navigation
         }
         
         public virtual void closeCurrentMenu(bool closeNavigator) {
-            Menu cm = getCurrentMenu();
+            Menu currentMenu = getCurrentMenu();
             
-            if(cm == null) {
+            if(currentMenu == null) {
                 return;
             }
             // The menu is removed before close so getCurrentMenu already returns the one below it.
             _menus.splice(_menus.Length - 1, 1);
-            cm.close();
+            currentMenu.close();
             activateLatestMenu();
             // With no menus left, the navigator either stays active or closes, depending on the
             // flags.

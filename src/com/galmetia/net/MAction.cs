@@ -148,9 +148,9 @@ namespace com.galmetia.net
 			}
 			
 			// onFail runs for every failure, but its result is used only for unmapped codes.
-			var status2 = onFail (status, parameters, pack);			
+			var failStatus = onFail (status, parameters, pack);			
 			if (!statusProcessed) {
-				status = status2;
+				status = failStatus;
 				if (status != MESSAGE_OK) {
 					mainError = ErrorCode.SERVER_ERROR;
 				}

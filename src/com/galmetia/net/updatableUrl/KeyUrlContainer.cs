@@ -32,10 +32,10 @@ namespace com.galmetia.net.updatableUrl
             }
             
             foreach(var storageEntry in storage) {
-                var k = StringUtil.indexOf(storageEntry, ":");
-                var key = StringUtil.toInt(StringUtil.substr(storageEntry, 0, k));
+                var separatorIndex = StringUtil.indexOf(storageEntry, ":");
+                var key = StringUtil.toInt(StringUtil.substr(storageEntry, 0, separatorIndex));
                 _keys.Add(key);
-                _urls.Add( StringUtil.substr(storageEntry, k + 1, storageEntry.Length - k - 1));
+                _urls.Add( StringUtil.substr(storageEntry, separatorIndex + 1, storageEntry.Length - separatorIndex - 1));
             }
         }
 
@@ -50,22 +50,21 @@ namespace com.galmetia.net.updatableUrl
             if(_dontSave) {
                 return;
             }
-            var sv = VGStorage.loadVectorString(constructStorageKey());
+            var storage = VGStorage.loadVectorString(constructStorageKey());
             
-            if (sv == null) {
-                sv = new List<string>();
+            if (storage == null) {
+                storage = new List<string>();
             } else {
-                sv.Clear();
+                storage.Clear();
             }
             
 
             for (var i = 0; i < _keys.Count; i++) {
-                var ks = StringUtil.intToString(_keys[i]);
-                var cs = StringUtil.concatList(ks, ":", _urls[i]);
-                sv.Add(cs);
+                var key = StringUtil.intToString(_keys[i]);
+                storage.Add(StringUtil.concatList(key, ":", _urls[i]));
             }
 
-            VGStorage.saveVectorString(constructStorageKey(), sv);    
+            VGStorage.saveVectorString(constructStorageKey(), storage);    
             VGStorage.flush();
         }
         
