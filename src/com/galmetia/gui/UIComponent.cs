@@ -115,8 +115,7 @@ namespace com.galmetia.gui
                 {
                     _tickableComponents = new VGVector<ITickable>();
                 }
-                ITickable c = (ITickable)component;
-                _tickableComponents.push(c);
+                _tickableComponents.push((ITickable)component);
             }
         }
 
@@ -150,8 +149,7 @@ namespace com.galmetia.gui
             }
             else if (child is TouchItem)
             {
-                TouchItem ti = (TouchItem)child;
-                addTouchItem(ti);
+                addTouchItem((TouchItem)child);
             }
             return ch;
         }
@@ -186,8 +184,7 @@ namespace com.galmetia.gui
             }
             else if (child is TouchItem)
             {
-                TouchItem ti = (TouchItem)child;
-                removeTouchItem(ti);
+                removeTouchItem((TouchItem)child);
             }
             return base.removeChild(child);
         }

@@ -31,7 +31,7 @@ namespace com.galmetia.app.client.screen
 		{
 			_width = width;
 			_height = height;
-			_aspectRatio = (double) _width / (double) _height;
+			_aspectRatio = (double) _width / _height;
 			// Exact double equality only holds when width is exactly 1.5 times height, such as
 			// 960x640. Any other size takes one of the branches below.
 			if (_aspectRatio==1.5)
