@@ -51,9 +51,9 @@ namespace com.quarevex
 			switch (Application.platform)
 			{
 				case RuntimePlatform.IPhonePlayer:
-				case RuntimePlatform.OSXPlayer: return com.galmetia.PlatformID.APPLE;
-				case RuntimePlatform.Android: return com.galmetia.PlatformID.GOOGLE;
-				default: return com.galmetia.PlatformID.NONE;
+				case RuntimePlatform.OSXPlayer: return 1;
+				case RuntimePlatform.Android: return 2;
+				default: return 0;
 			}
 		}
 
