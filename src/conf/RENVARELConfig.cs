@@ -21,8 +21,8 @@ namespace conf
         public RENVARELConfig()
         {
             //Поддерживаемые магазины
-            supportStore(1, new AppleIOSStoreConfig());
-            supportStore(3, new GooglePlayStoreConfig());
+            supportStore(StoreID.APPLE_IOS_APP_STORE, new AppleIOSStoreConfig());
+            supportStore(StoreID.GOOGLE_PLAY_STORE, new GooglePlayStoreConfig());
         }
 
         public override void init()

@@ -1,5 +1,6 @@
 using com.galmetia.app.common;
 using com.galmetia.gui.menu;
+using com.galmetia.net;
 using com.galmetia.navigation;
 using core.common.app;
 using core.online.auth.actions;
@@ -39,18 +40,18 @@ namespace core.common.serverList
             // Always returns 1, the same value LoadPlayerLoginDataAction returns for statuses it
             // handles itself.
             goStatus(status);
-            return 1;
+            return MAction.processOK;
         }
 
         public void goStatus(int status)
         {
             switch (status)
             {
-                case 10:
+                case ResponseCode.PLAYER_NOT_FOUND:
                     // An empty name registers without the "u" parameter.
                     AuthenticationActionFactory.registerAction.registerUserByName(string.Empty);
                     break;
-                case 13:
+                case ResponseCode.PLAYER_DELETED:
                     AuthenticationActionFactory.registerAction.registerUserByName(string.Empty);
                     break;
                 default:

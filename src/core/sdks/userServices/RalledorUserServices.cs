@@ -12,7 +12,7 @@ namespace core.sdks.userServices
         public override int getServiceID()
         {
             // Fixed service identifier for this user service.
-            return 29;
+            return UserServicesID.RALLEDOR_SERVICES;
         }
     }
 }

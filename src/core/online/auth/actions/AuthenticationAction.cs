@@ -12,6 +12,7 @@ using core.common.serverList;
 using core.online.serverLinkedApp;
 using core.common.app;
 using game.data;
+using game.actions;
 
 namespace core.online.auth.actions
 {
@@ -65,17 +66,17 @@ namespace core.online.auth.actions
         {
             switch (status)
             {
-                case 9:
-					App.instance().showError(7);
-                    return 1;
-                case 13:
+                case ResponseCode.BANNED:
+					App.instance().showError(ErrorCode.BANNED);
+                    return processOK;
+                case ResponseCode.PLAYER_DELETED:
                     // Status 13 registers a new player with the same key that failed to load.
                     string userKey = parameters.getValue("uk");
                     AuthenticationActionFactory.registerAction.registerUserByKey(userKey);
-                    return 1;
-                case 108:
+                    return processOK;
+                case RENVARELResponseCode.PLAYER_LOGGED_OUT:
                     Game.Instance.OnPlayerLoggedOut();
-                    return 1;
+                    return processOK;
                 default:
                     return base.onFail(status, parameters, pack);
             }

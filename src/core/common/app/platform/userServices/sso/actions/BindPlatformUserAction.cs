@@ -87,7 +87,7 @@ namespace core.common.app.platform.userServices.sso.actions
         /// </summary>
         protected override int onFail(int status, RequestParameterList parameters, Pack pack)
         {
-            return 1;
+            return processOK;
         }
     }
 }

@@ -36,7 +36,7 @@ namespace core.common.app.platform.userServices.sso.actions
         protected override int onFail(int status, RequestParameterList parameters, Pack pack)
         {
             _navigator.onUserNotFound();
-            return 1;
+            return processOK;
         }
 
         //----------------------------------
