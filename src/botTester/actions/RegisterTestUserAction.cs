@@ -2,6 +2,7 @@ using core.online.auth.key;
 using com.galmetia.net.updatableUrl;
 using com.galmetia.net.requests;
 using com.galmetia.utils.serialization;
+using game.actions.player;
 
 namespace botTester.actions
 {
@@ -34,7 +35,7 @@ namespace botTester.actions
             parameterList.push("tz");
             parameterList.pushInt(com.quarevex.VGTimer.getTimeZone());
             parameterList.push("clv");
-            parameterList.pushInt(3230);
+            parameterList.pushInt(TMain.CLIENT_VERSION);
             perform(parameterList);
         }
 
@@ -52,7 +53,7 @@ namespace botTester.actions
         {
             // Only result 2 counts as success; any other result calls the fail callback.
             int result = pack.getInt();
-            if (result == 2)
+            if (result == ResponsePackType.USER_REGISTERED)
             {
                 // The key is read from the rest of the pack, after the result int has been
                 // consumed.

@@ -57,7 +57,7 @@ namespace botTester.battle
         {
             Player.playCard(card);
             _environment.actionFactory.sendPlayCard(card, Round);
-            processSkill(2, Player);
+            processSkill(SkillTrigger.REVEAL, Player);
         }
 
         override public void startNewRound(int newDeterminant, int roundStartTime)

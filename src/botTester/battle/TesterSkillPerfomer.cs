@@ -5,6 +5,7 @@ using game.battle;
 using game.data;
 using game.skill.effects.discardCard;
 using game.player;
+using game.skill;
 
 namespace botTester.battle
 {
@@ -34,40 +35,40 @@ namespace botTester.battle
 		{
 			switch (card.Info.skill)
 			{	
-				case 3:
-				case 1:
+				case Skills.DEAL_DAMAGE_OPPONENT_ON_WIN:
+				case Skills.DEAL_DAMAGE_OPPONENT_ON_PLAY_CARD:
 					DamageEnemySkill(owner);
 					break;
-				case 6:
-				case 5:
+				case Skills.DEAL_DAMAGE_ALL_PLAYERS_ON_LOSE:
+				case Skills.DEAL_DAMAGE_ALL_PLAYERS_ON_WIN:
 					DamageAllPlayersSkill();
 					break;
-				case 4:
-				case 2:
+				case Skills.HEAL_ON_WIN:
+				case Skills.HEAL_ON_PLAY_CARD:
 					HealPlayerSkill(owner);
 					break;
-				case 7:
+				case Skills.DRAW_CARD_AND_DISCARD_ONE_ON_ROUND_RESOLVE:
 					DrawAndDiscardCardSkill(owner);
 					break;
-				case 8:
+				case Skills.DRAW_EXTRA_CARD_ON_WIN:
 					DrawCardSkill(owner);
 					break;
-				case 9:
+				case Skills.EXTRA_DETERMINANT_STAT_ON_CARD:
 					PlayedCardGetPlusOneSkill(owner);
 					break;
                     
-				case 10:
+				case Skills.OPPONENT_DISCARD_CARD_ON_YOU_WIN:
 					DiscardCardSkill(owner, true);
 					break;
 
-                case 12:
-                    RandomCardGetPlusOneSkill(owner, 2);
+                case Skills.RANDOM_BLUE_CARD_GETS_BONUS_ON_PLAY_CARD:
+                    RandomCardGetPlusOneSkill(owner, DeterminantType.SUBSCRIBERS);
                     break;
-                case 13:
-                    RandomCardGetPlusOneSkill(owner, 1);
+                case Skills.RANDOM_GREEN_CARD_GETS_BONUS_ON_PLAY_CARD:
+                    RandomCardGetPlusOneSkill(owner, DeterminantType.GROWTH);
                     break;
-                case 11:
-                    RandomCardGetPlusOneSkill(owner, 0);
+                case Skills.RANDOM_RED_CARD_GETS_BONUS_ON_PLAY_CARD:
+                    RandomCardGetPlusOneSkill(owner, DeterminantType.VIDEOS);
                     break;
 			}	
 		}

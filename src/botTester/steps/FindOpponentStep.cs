@@ -78,11 +78,11 @@ namespace botTester.steps
         {
             if (isOpponentFinded)
             {
-                _connectionStatus = 2;
+                _connectionStatus = BattleConnectionStatus.WAITING_OPPONENT;
             }
             else
             {
-                _connectionStatus = 0;
+                _connectionStatus = BattleConnectionStatus.SEARCHING_OPPONENT;
                 _connectionTryNumber++;
             }
         }
@@ -95,12 +95,12 @@ namespace botTester.steps
             switch (status)
             {
                     //both of players are waiting for handshake
-                case 1:
-                    _connectionStatus = 1;
+                case BattleConnectionStatus.RETURNING_TO_SEARCH_OPPONENT:
+                    _connectionStatus = BattleConnectionStatus.RETURNING_TO_SEARCH_OPPONENT;
                     break;
                     //opponent sent his hand shake too!
-                case 2:
-                    _connectionStatus = 2;
+                case BattleConnectionStatus.WAITING_OPPONENT:
+                    _connectionStatus = BattleConnectionStatus.WAITING_OPPONENT;
                     break;
             }
         }
@@ -124,12 +124,12 @@ namespace botTester.steps
 			// per delay.
 			if(VGSystem.getTimer() - _lastSearchTime > SEARCH_CALL_DELAY_MS)
 			{
-				if(_connectionStatus == 0 || 
-					_connectionStatus == 1)
+				if(_connectionStatus == BattleConnectionStatus.SEARCHING_OPPONENT || 
+					_connectionStatus == BattleConnectionStatus.RETURNING_TO_SEARCH_OPPONENT)
 				{
 					findOpponent();
 				}
-				else if(_connectionStatus == 2)
+				else if(_connectionStatus == BattleConnectionStatus.WAITING_OPPONENT)
 				{
 					performHandshake();
 				}
@@ -156,7 +156,7 @@ namespace botTester.steps
 			BattlePlayer battleOpponent = new BattlePlayer();
 			// The opponent's hand is unknown, so it gets four cards from drawCard without
 			// arguments.
-			for (int i = 0; i < 4; i++)
+			for (int i = 0; i < BattlePlayer.HAND_CARDS_ON_START; i++)
 			{
 				battleOpponent.drawCard();	
 			}

@@ -36,23 +36,23 @@ namespace botTester.battle.response
         {
             switch (bEvent.type)
             {
-                case 3:
+                case BattleEvents.ROUND_START:
                     onRoundStartEvent(bEvent);
                     break;
-                case 2:
+                case BattleEvents.ROUND_END:
                     _battle.performRoundBattle();
                     break;
-                case 1:
+                case BattleEvents.DRAW_CARD:
                     onDrawCardEvent(bEvent);
                     break;
-                case 5:
+                case BattleEvents.SHOW_OPPONENT_CARD:
                     showOpponentCard(bEvent);
                     break;
-                case 10:
+                case BattleEvents.CARD_GET_BONUS_DETERMINANT:
                     onCardGetBonus(bEvent);
                     break;
-                case 9:
-                case 13:
+                case BattleEvents.CRITICAL_TIME_OUT:
+                case BattleEvents.RATING_UPDATE:
                     _battle.onBattleEnd();
                     break;
             }
