@@ -140,7 +140,7 @@ public class Game : ServerLinkedApp, ISDKInitListener
 
         var loadPlayerLoginDataAction = AuthenticationActionFactory.loadPlayerLoginDataAction;
         var handler = new RENVARELEnginePlayerLoginDataHandler();
-        loadPlayerLoginDataAction.lpldHandler = handler;
+        loadPlayerLoginDataAction.loginDataHandler = handler;
 
         VGMediaPlayer.setupSoundSources();
         ActionFactory.debugLogAction.log("Game", "SetupSoundSources initialized - 2");

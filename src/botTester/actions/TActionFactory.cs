@@ -41,7 +41,7 @@ namespace botTester.actions
         /// </summary>
         public void loginAction(IPlayerLoginDataHandler handler, string complexKey)
         {
-            _loginAction.lpldHandler = handler;
+            _loginAction.loginDataHandler = handler;
             _loginAction.load(complexKey);
         }
 

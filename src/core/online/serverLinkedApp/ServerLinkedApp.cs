@@ -141,7 +141,7 @@ namespace core.online.serverLinkedApp
 
         public void onSegmentsLoaded()
         {
-            AuthenticationActionFactory.loadPlayerLoginDataAction.lpldHandler.onAppReadyToPlay();
+            AuthenticationActionFactory.loadPlayerLoginDataAction.loginDataHandler.onAppReadyToPlay();
         }
 
         public void performRegularLogin(string key)

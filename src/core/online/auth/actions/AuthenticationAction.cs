@@ -18,11 +18,11 @@ namespace core.online.auth.actions
 {
     public class LoadPlayerLoginDataAction : MMOAction
     {
-        private IPlayerLoginDataHandler _lpldHandler;
+        private IPlayerLoginDataHandler _loginDataHandler;
 
         public LoadPlayerLoginDataAction(){}
 
-        public IPlayerLoginDataHandler lpldHandler { get { return _lpldHandler; } set { _lpldHandler = value; } }
+        public IPlayerLoginDataHandler loginDataHandler { get { return _loginDataHandler; } set { _loginDataHandler = value; } }
 
         /// <summary>
         /// Parameters are pushed as name and value pairs, so each push of a name must be followed
@@ -41,9 +41,9 @@ namespace core.online.auth.actions
             parameters.pushInt(VGTimer.getTimeZone());
 
             parameters.push("psid");
-            var dmApp = (App.instance() as ExtendedApp);
-            if(dmApp.platform.primaryUserServices != null)
-                parameters.pushInt(dmApp.platform.primaryUserServices.getServiceID());
+            var app = (App.instance() as ExtendedApp);
+            if(app.platform.primaryUserServices != null)
+                parameters.pushInt(app.platform.primaryUserServices.getServiceID());
             else
                 parameters.pushInt(UserServicesID.UNDEFINED);
 
@@ -59,7 +59,7 @@ namespace core.online.auth.actions
         protected override void onComplete(Pack pack, RequestParameterList parameters)
         {
             // The handler must be set before load completes, or this throws.
-            _lpldHandler.handleResponse(pack, parameters);
+            _loginDataHandler.handleResponse(pack, parameters);
         }
 
         protected override int onFail(int status, RequestParameterList parameters, Pack pack)
@@ -166,8 +166,8 @@ namespace core.online.auth.actions
 
         public RegisterAction()
         {
-            var pref = App.instance() as ExtendedApp;
-            _services = pref.platform.primaryUserServices;
+            var app = App.instance() as ExtendedApp;
+            _services = app.platform.primaryUserServices;
         }
 
         /// <summary>
