@@ -80,9 +80,9 @@ namespace YTGameEffects
             }
         }
 
-        protected void LogWarning(string messsage)
+        protected void LogWarning(string message)
         {
-            Debug.LogWarning(ConvertToLogMessage(messsage));
+            Debug.LogWarning(ConvertToLogMessage(message));
         }
 
         protected void Log(string message)

@@ -66,9 +66,9 @@ namespace botTester
             if(_environments.Count == 0)
             	return;
 
-            foreach (BotEnvironment enver in _environments)
+            foreach (BotEnvironment environment in _environments)
             {
-                enver.tick();
+                environment.tick();
             }
 
             addBattleResults();
@@ -91,16 +91,16 @@ namespace botTester
 
         private void addBattleResults()
         {
-            foreach (BotEnvironment enver in _environments)
+            foreach (BotEnvironment environment in _environments)
             {
                 // Bots that failed before a room was created are not tallied; a failed battle
                 // still counts by its current Winner.
-                if (enver.isCompleted && enver.room != null)
+                if (environment.isCompleted && environment.room != null)
                 {
                     // No winner counts as a draw; otherwise a win only if the winner is this bot's
                     // player.
-                    addBattleResult(enver.room.Battle.Winner == null ? BattleResult.DRAW :
-                        enver.room.Battle.Winner == enver.room.Battle.Player ? BattleResult.WIN : BattleResult.LOSE);
+                    addBattleResult(environment.room.Battle.Winner == null ? BattleResult.DRAW :
+                        environment.room.Battle.Winner == environment.room.Battle.Player ? BattleResult.WIN : BattleResult.LOSE);
                 }
             }
         }

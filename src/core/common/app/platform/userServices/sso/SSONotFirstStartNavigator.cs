@@ -57,11 +57,11 @@ namespace core.common.app.platform.userServices.sso
             {
                 if (!_ssoService.isUserBindedToSSOService(user))
                 {
-                    // Despite the name, this is true when the device has already chosen an
-                    // account; the account search runs only when it has not.
-                    bool accID = VGStorage.loadInt(ACCOUNT_SELECTED) == 0;
+                    // True when the device has already chosen an account; the account search runs
+                    // only when it has not.
+                    bool accountSelected = VGStorage.loadInt(ACCOUNT_SELECTED) == 0;
 
-                    if (!accID)
+                    if (!accountSelected)
                     {
                         UserServicesActionFactory.findUserAction.find(this);
                     }
