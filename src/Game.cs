@@ -138,9 +138,7 @@ public class Game : ServerLinkedApp, ISDKInitListener
         // ErrorDialogFactory.getInstance().
         ErrorDialogFactory.setInstance(new RENVARELErrorDialogFactory());
 
-        var loadPlayerLoginDataAction = AuthenticationActionFactory.loadPlayerLoginDataAction;
-        var handler = new RENVARELEnginePlayerLoginDataHandler();
-        loadPlayerLoginDataAction.loginDataHandler = handler;
+        AuthenticationActionFactory.loadPlayerLoginDataAction.loginDataHandler = new RENVARELEnginePlayerLoginDataHandler();
 
         VGMediaPlayer.setupSoundSources();
         ActionFactory.debugLogAction.log("Game", "SetupSoundSources initialized - 2");
@@ -243,8 +241,7 @@ public class Game : ServerLinkedApp, ISDKInitListener
 
     protected override Config generateConfig()
     {
-        var result = new conf.RENVARELConfig();
-        return result;
+        return new conf.RENVARELConfig();
     }
 
     public override void showError(int errorDialogID, int errorCode, bool critical)
@@ -277,8 +274,7 @@ public class Game : ServerLinkedApp, ISDKInitListener
 
     private void InitializeLocalization()
     {
-        var systemLanguage = Application.systemLanguage;
-        var currentLanguage = systemLanguage.ToString();
+        var currentLanguage = Application.systemLanguage.ToString();
         // Uses the SystemLanguage enum name. For example, SystemLanguage.German becomes "German".
         // If I2 Localization has no language by that name, English is used.
         LocalizationManager.CurrentLanguage = LocalizationManager.HasLanguage(currentLanguage) ? currentLanguage : "English";

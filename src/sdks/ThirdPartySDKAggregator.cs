@@ -77,8 +77,7 @@ namespace sdks
             // this pass instead of breaking a foreach.
             for (int i = 0; i < _listeners.Count; i++)
             {
-                var listener = _listeners[i];
-                listener.onSDKInitialized();
+                _listeners[i].onSDKInitialized();
             }
         }
 

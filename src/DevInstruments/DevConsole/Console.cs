@@ -213,9 +213,7 @@ namespace DevInstruments.DevConsole
 
             for (int i = 0; i < numLogsToPrint; i++)
             {
-                var logIndex = firstLogIndex + i;
-                var logData = _loggedMessages[logIndex];
-                PrintMessage(logData);
+                PrintMessage(_loggedMessages[firstLogIndex + i]);
             }
         }
 

@@ -85,8 +85,7 @@ namespace botTester.battle
 
             List<RENVARELCard> cardList = new List<RENVARELCard>(4);
             List<RENVARELCard> cards = owner.hand.getCards();
-            RENVARELEngineCOP cop = RENVARELEngineCOP.instance;
-            Dictionary<int, CardInfo> cardsInfo = cop.cardInfos;
+            Dictionary<int, CardInfo> cardsInfo = RENVARELEngineCOP.instance.cardInfos;
 			foreach (RENVARELCard card in cards)
 			{
 				// Cards whose type has no entry in cardInfos are never counted.
@@ -118,8 +117,7 @@ namespace botTester.battle
 		{
             if (owner == _battleManager.Opponent)
                 return;
-            RENVARELCard card = owner.playedCard;
-			card.determinantBonus += 1;
+			owner.playedCard.determinantBonus += 1;
 		}
 
 		/// <summary>

@@ -105,8 +105,7 @@ namespace core.assetbundle
             string appVersion = Application.version;
             Debug.Log(appVersion);
             assetBundlesUrl = "develop/";
-            string url = string.Format("{0}/v{1}/{2}", "https://cdn.example/content/DHeroes/AssetBundles", appVersion, assetBundlesUrl);
-            return url;
+            return string.Format("{0}/v{1}/{2}", "https://cdn.example/content/DHeroes/AssetBundles", appVersion, assetBundlesUrl);
         }
         #endregion
 

@@ -59,8 +59,7 @@ namespace YTGame_Effects.Scripts.Effects.Utils
             // An unknown name only warns, and callers skip that entry.
             if (!material.HasProperty(property))
             {
-                var message = $"Cannot find property {property} in {material.name} material";
-                Debug.LogWarning(message);
+                Debug.LogWarning($"Cannot find property {property} in {material.name} material");
                 return false;
             }
 

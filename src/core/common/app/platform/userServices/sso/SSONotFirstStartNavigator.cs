@@ -118,9 +118,8 @@ namespace core.common.app.platform.userServices.sso
             mainNavigator.closeAllDialogsUntilRoot();
             parent.setParent(mainNavigator.activeNavigator);
 
-            var gui = dialog as com.galmetia.gui.menu.Menu;
-            gui.navigator = this;
-            gui.go();
+            dialog.navigator = this;
+            dialog.go();
         }
 
         public void useCurrentAccount()
