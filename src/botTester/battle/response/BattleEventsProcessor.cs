@@ -69,13 +69,13 @@ namespace botTester.battle.response
         {
             // Only the matching card in the player's hand gets the bonus. If no card matches, the
             // event has no effect.
-            RandomCardGetsBonusDeterminantEvent drawEvent = bEvent as RandomCardGetsBonusDeterminantEvent;
+            RandomCardGetsBonusDeterminantEvent bonusEvent = bEvent as RandomCardGetsBonusDeterminantEvent;
             BattlePlayerHand hand = _battle.Player.hand;
             foreach (RENVARELCard card in hand.getCards())
             {
-                if (card.Equals(drawEvent.ServerCard))
+                if (card.Equals(bonusEvent.ServerCard))
                 {
-                    card.determinantBonus = drawEvent.ServerCard.determinantBonus;
+                    card.determinantBonus = bonusEvent.ServerCard.determinantBonus;
                     break;
                 }
             }
