@@ -196,8 +196,7 @@ namespace game.battle
                 _opponentDeck.PlayWinEffect();
             }
 
-            var soundEvent = determineSound(winner);
-            Game.Instance.onEvent(soundEvent);
+            Game.Instance.onEvent(determineSound(winner));
             UpdateHealth(_opponentInfo, Battle.Opponent, _opponentDeck);
             UpdateHealth(_playerInfo, Battle.Player, _playerDeck);
             StartCoroutine(WaitShowResult(onAnimEndedCallback));            

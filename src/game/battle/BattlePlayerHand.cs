@@ -108,9 +108,7 @@ namespace game.battle
 		
 		public bool isFull()
 		{
-			bool isFull = _cards.Count == MAX_CARDS_ON_HAND;
-			
-			return isFull;
+			return _cards.Count == MAX_CARDS_ON_HAND;
 		}
 	}
 }

@@ -63,8 +63,7 @@ namespace game.battle.mode
         /// </summary>
         public override void playCard(IBattleResponseReceiver receiver, RENVARELCard card, int round)
         {
-            RENVARELCard c = new RENVARELCard(card.Type, card.SerialNumber);
-            _action.playCard(receiver, c);
+            _action.playCard(receiver, new RENVARELCard(card.Type, card.SerialNumber));
         }
         
         public override void performConcede(IBattleResponseReceiver receiver)

@@ -41,8 +41,7 @@ namespace game.battle.mulligan
         {
             // Ends early once the controller allows it, rather than always waiting out the full
             // duration.
-            bool b = base.checkEndCondition() || _controller.canBeClosed;
-            return b;
+            return base.checkEndCondition() || _controller.canBeClosed;
         }
     }
 }

@@ -43,8 +43,7 @@ namespace game.battle.timer
 
         public void addTimeForPlayerTurn(BattlePlayer player, int timeForAction)
         {
-            PlayerTimeInfo time = _playersTime[player];
-            time.increaseTimeForTurn(timeForAction);
+            _playersTime[player].increaseTimeForTurn(timeForAction);
 
             debug();
         }
@@ -61,8 +60,7 @@ namespace game.battle.timer
 
         public void removeTimeFromPlayerTurn(BattlePlayer player, int timeToRemove)
         {
-            PlayerTimeInfo time = _playersTime[player];
-            time.decreaseTimeForTurn(timeToRemove);
+            _playersTime[player].decreaseTimeForTurn(timeToRemove);
             debug();
         }
 
@@ -78,7 +76,6 @@ namespace game.battle.timer
         public int getRoundTimeLeft()
         {
             int maxTimeForTurn = -1;
-            int startTime = _roundStartTime;
             int timeFromGameStart = VGSystem.getTimer();
 
             foreach (PlayerTimeInfo timeInfo in _playersTime.Values)
@@ -89,8 +86,7 @@ namespace game.battle.timer
                 }
             }
 
-            int result = maxTimeForTurn - (timeFromGameStart - startTime);
-            return result;
+            return maxTimeForTurn - (timeFromGameStart - _roundStartTime);
         }
 
         /// <summary>

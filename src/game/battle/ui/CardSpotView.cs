@@ -134,8 +134,7 @@ namespace game.battle.ui
         /// </summary>
         public void ShowYoutuberSprite(RENVARELCard cardModel, System.Action finishEvent = null)
         {
-            var sprite = YoutuberInfoFactory.GetIconSprite.Invoke(cardModel.Info.YoutuberId);
-            SetYoutuberSprite(sprite);
+            SetYoutuberSprite(YoutuberInfoFactory.GetIconSprite.Invoke(cardModel.Info.YoutuberId));
             _youtuberSprite.color = _settings.HidingColor;
             _youtuberSprite.DOColor(_settings.ShowingColor, _settings.AnimTime).OnComplete(() => {finishEvent.SafeRaise();});
         }
@@ -267,8 +266,7 @@ namespace game.battle.ui
 
         private void setInfoText(TextMeshProUGUI field, double value, string format = "{0:0.##}")
         {
-            var increaseEffect = TextEffectController.GetIncreasingEffect.Invoke(field);
-            increaseEffect.Play(value, _settings.AnimTime, _settings.AnimDelay, format);
+            TextEffectController.GetIncreasingEffect.Invoke(field).Play(value, _settings.AnimTime, _settings.AnimDelay, format);
         }
 
         private void SetDescriptionText(TextMeshProUGUI field, string description)

@@ -100,8 +100,7 @@ namespace game.battle.ui
         /// </summary>
         private void OnBattleDeckViewClicked()
         {
-            var totalCount = _cardsList.Count;
-            if(totalCount > 0)
+            if(_cardsList.Count > 0)
             {
                 _deckTooltip.Show(2f);
             }

@@ -54,8 +54,7 @@ namespace game.battle.ui
         {
             foreach (var determinant in _determinantItemViews.Keys)
             {
-                var item = _determinantItemViews[determinant];
-                item.SetMainDeterminantState(battleDeterminant == determinant);
+                _determinantItemViews[determinant].SetMainDeterminantState(battleDeterminant == determinant);
             }
         }
 

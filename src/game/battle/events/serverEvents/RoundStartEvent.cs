@@ -43,9 +43,7 @@ namespace game.battle.events.serverEvents
 		
 		public override void perform()
 		{
-			var roundStartEvent = new RoundStartQueuedEvent(_roundDeterminant, _roundStartTime);
-			
-			_battleNavigator.addQueuedEvent(roundStartEvent);
+			_battleNavigator.addQueuedEvent(new RoundStartQueuedEvent(_roundDeterminant, _roundStartTime));
 		}
 	}
 }

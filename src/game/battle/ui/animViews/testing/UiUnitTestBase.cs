@@ -46,8 +46,7 @@ namespace game.battle.ui.animViews.testing
 			// The count drops before the step runs, so the last step sees zero and completion
 			// fires once.
 			stepCount--;
-			var step = action;
-			step.Invoke();
+			action.Invoke();
 			if (stepCount == 0)
 			{
 				OnAllStepsCompleted();
