@@ -77,10 +77,10 @@ namespace game.battle.mode
         /// </summary>
         public static BattlePlayerMode Null() 
         {
-            return new NullablePlayerMode();
+            return new NullPlayerMode();
         }
 
-        private class NullablePlayerMode : BattlePlayerMode
+        private class NullPlayerMode : BattlePlayerMode
         {
             
         }

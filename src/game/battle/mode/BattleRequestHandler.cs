@@ -21,7 +21,7 @@ namespace game.battle.mode
         private BattlePlayerMode _singleMode;
         private BattlePlayerMode _multiMode;
         private BattlePlayerMode _tutorialMode;
-        private BattlePlayerMode _nullableMode;
+        private BattlePlayerMode _nullMode;
         private BattlePlayerMode _currentMode;
         private Game _game;
         private BattleNavigator _navigator;
@@ -33,8 +33,8 @@ namespace game.battle.mode
         public BattleRequestHandler() 
         {
             _game = App.instance() as Game;
-            _nullableMode = BattlePlayerMode.Null();
-            _currentMode = _nullableMode;
+            _nullMode = BattlePlayerMode.Null();
+            _currentMode = _nullMode;
         }
 
         public BattleNavigator Navigator
@@ -91,7 +91,7 @@ namespace game.battle.mode
         public void onMatchEnded()
         {
             _currentMode.onMatchEnded();
-            _currentMode = _nullableMode;
+            _currentMode = _nullMode;
         }
         
         /// <summary>
@@ -131,7 +131,7 @@ namespace game.battle.mode
         public void performConcede()
         {
             _currentMode.performConcede(this);
-            _currentMode = _nullableMode;
+            _currentMode = _nullMode;
         }
 
         public void discardCard(IDiscardCardSkillController controller)
@@ -151,37 +151,37 @@ namespace game.battle.mode
         /// </summary>
         public void onMatchStarted(int roomId, string opponentName, int determinant, List<RENVARELCard> cards, List<RENVARELCard> mulligan, int timeFromStart = 0)
         {
-            BattlePlayer p = _currentMode.initBattlePlayer();
+            BattlePlayer battlePlayer = _currentMode.initBattlePlayer();
             foreach (RENVARELCard card in cards)
             {
-                p.drawCard(card);
+                battlePlayer.drawCard(card);
             }
-            p.mulliganHand.AddCards(mulligan);
+            battlePlayer.mulliganHand.AddCards(mulligan);
             
-            p.player = _game.player;
-            Player o = new Player();
-            o.username = opponentName;
+            battlePlayer.player = _game.player;
+            Player opponentPlayer = new Player();
+            opponentPlayer.username = opponentName;
 
             // The opponent's hand is hidden, so four placeholder draws stand in for their cards.
-            BattlePlayer bo = _currentMode.initBattlePlayer();
+            BattlePlayer battleOpponent = _currentMode.initBattlePlayer();
             for (int i = 0; i < 4; ++i)
             {
-                bo.drawCard();
+                battleOpponent.drawCard();
             }
-            bo.player = o;
+            battleOpponent.player = opponentPlayer;
 
-            Room r = new Room();
-            r.id = roomId;
-            Battle battle = new Battle(p, bo);
-            r.Battle = battle;
+            Room room = new Room();
+            room.id = roomId;
+            Battle battle = new Battle(battlePlayer, battleOpponent);
+            room.Battle = battle;
             battle.Determinant = determinant;
-            int currentTimeFromStart = VGSystem.getTimer() - timeFromStart;
-            battle.timeController.onRoundStart(currentTimeFromStart);
-            r.battlePlayer = p;
-            r.battleOpponent = bo;
+            int roundStartTime = VGSystem.getTimer() - timeFromStart;
+            battle.timeController.onRoundStart(roundStartTime);
+            room.battlePlayer = battlePlayer;
+            room.battleOpponent = battleOpponent;
             
             // The room must be set before the battle scene loads, because the scene reads it.
-            _game.Room = r;
+            _game.Room = room;
 
             _game.onEvent(SoundEventType.OPPONENT_FOUND);
             SceneController.loadSceneAdditive("BattleScene");
@@ -220,7 +220,7 @@ namespace game.battle.mode
         /// </summary>
         public bool isMatchActive()
         {
-            return _currentMode != _nullableMode;
+            return _currentMode != _nullMode;
         }
     }
 }

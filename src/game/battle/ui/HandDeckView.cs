@@ -99,8 +99,8 @@ namespace game.battle.ui
             _previousCardsCount = actualCardsCount;
             // True for even counts, which add half a step so the fan centres between the two
             // middle cards.
-            bool isOdd = cards.Length % 2 == 0;
-            float centerOffset = isOdd ? 0.5f : 0f;
+            bool isEven = cards.Length % 2 == 0;
+            float centerOffset = isEven ? 0.5f : 0f;
             for (int i = 0; i < actualCardsCount; i++)
             {
                 int posForReverseOrder = cards.Length - 1 - i;

@@ -14,15 +14,15 @@ namespace game.battle.ui.animViews
         [SerializeField] private Image _imgCircle;
         [SerializeField] private float _animTime;
 
-        private int _maxDelays;
+        private int _maxDivisions;
         private float _anglePerDivision;
         private float _notUsedZoneAmount;
         
-        public bool IsInitialize => _maxDelays > 0;
+        public bool IsInitialize => _maxDivisions > 0;
 
         public void Initialize(int maxDivisions, int currentDivisionIndex)
         {
-            _maxDelays = maxDivisions;
+            _maxDivisions = maxDivisions;
             // Reads the image's current fill as the usable range, so the fill must be at its
             // maximum before Initialize. With a fill of 0.75 and 3 divisions, each division is
             // 0.25.
@@ -68,7 +68,7 @@ namespace game.battle.ui.animViews
         {
             if (!IsInitialize)
             {
-                Debug.LogWarning("Need initialize _maxDelays with no zero value");
+                Debug.LogWarning("Need initialize _maxDivisions with no zero value");
                 return false;
             }
 
