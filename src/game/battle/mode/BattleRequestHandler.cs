@@ -164,7 +164,7 @@ namespace game.battle.mode
 
             // The opponent's hand is hidden, so four placeholder draws stand in for their cards.
             BattlePlayer battleOpponent = _currentMode.initBattlePlayer();
-            for (int i = 0; i < 4; ++i)
+            for (int i = 0; i < BattlePlayer.HAND_CARDS_ON_START; ++i)
             {
                 battleOpponent.drawCard();
             }

@@ -1,6 +1,7 @@
 using System;
 using DG.Tweening;
 using game.battle.ui.cards;
+using game.battle.ui.events;
 using com.galmetia.app.common;
 using game.utils;
 
@@ -142,7 +143,7 @@ namespace game.battle.ui
                 // After a card is placed, dragging stays off until IsDragEnabled is set again.
                 IsDragEnabled = false;
 
-                App.eventProcessor.processEvent("on_self_card_placed");
+                App.eventProcessor.processEvent(BattleUIEvents.ON_SELF_CARD_PLACED);
             }
             else
             {
