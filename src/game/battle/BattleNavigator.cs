@@ -298,11 +298,11 @@ namespace game.battle
             {
                 bool playerWin = (Battle.Winner == Battle.Player);
                 _game.onEvent(playerWin ? SoundEventType.GAME_WIN : SoundEventType.GAME_LOSE);
-                isWin(_endBattleDialog);
+                showWinOrLoseDialog(_endBattleDialog);
             }
         }
         
-        private void isWin(EndBattleDialogController controller)     
+        private void showWinOrLoseDialog(EndBattleDialogController controller)     
         {
             bool isWinner = (Battle.Winner == Battle.Player);
 

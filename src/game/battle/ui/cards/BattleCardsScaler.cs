@@ -22,38 +22,38 @@ namespace game.battle.ui.cards
 
         public void Awake() {
 
-            Transform t = Instantiate(_cardPrefab, _cardHolder).transform;
+            Transform card = Instantiate(_cardPrefab, _cardHolder).transform;
 
             float handY = getPosY(_playerHand);
             // The panel's y is multiplied by CAMERA_COEFF before the gap is taken.
             float panelY = getPosY(_determinantPanel) * CAMERA_COEFF;
 
             float panelHeight = panelY - handY;
-            float cardHeight = t.GetComponent<RectTransform>().rect.height * t.lossyScale.y;
+            float cardHeight = card.GetComponent<RectTransform>().rect.height * card.lossyScale.y;
             
             if(cardHeight > panelHeight)
             {
                 // A 300-unit gap and a 400-unit card give a factor of 0.75.
                 float scaleCoeffByY = panelHeight / cardHeight;
-                Vector3 localScale = t.localScale;
+                Vector3 localScale = card.localScale;
                 localScale.x *= scaleCoeffByY;
                 localScale.y *= scaleCoeffByY;
                 _scale = localScale;
             }
             
             // Unparented first because Destroy only takes effect at the end of the frame.
-            t.SetParent(null);
-            Destroy(t.gameObject);
+            card.SetParent(null);
+            Destroy(card.gameObject);
             
 
         }
 
         private float getPosY(Transform t)
         {
-            Vector3[] v = new Vector3[4];
-            t.GetComponent<RectTransform>().GetWorldCorners(v);
+            Vector3[] corners = new Vector3[4];
+            t.GetComponent<RectTransform>().GetWorldCorners(corners);
             // Corner 0 is the bottom-left.
-            return v[0].y;
+            return corners[0].y;
         }
 
         public static Vector3 GetScreenScaleCoeff()
