@@ -80,8 +80,7 @@ namespace game.battle.ui
                     _cards[i].Card = hand.getCardAt(i);
                 else
                 {
-                    var uiCard = createUICard(hand.getCardAt(i));
-                    _cards.Add(uiCard);
+                    _cards.Add(createUICard(hand.getCardAt(i)));
                 }
             }
         }

@@ -27,10 +27,9 @@ namespace game.battle.events.serverEvents
 
 		public override void perform()
 		{
-			var hand = _battleNavigator.Battle.Player.hand;
 			// A card that is not in the hand is only logged, and the timeout notice still goes
 			// ahead.
-			hand.discardCard(_card);
+			_battleNavigator.Battle.Player.hand.discardCard(_card);
 			
 			QueuedBattleEvent currentEvent = _battleNavigator.getCurrentQueuedEvent();
 			if (currentEvent is DiscardCardQueuedEvent)

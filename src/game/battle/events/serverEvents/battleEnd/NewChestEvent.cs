@@ -23,8 +23,7 @@ namespace game.battle.events.serverEvents.battleEnd
 
 		public override void perform()
 		{
-			var player = _battleNavigator.GetLocalRENVARELPlayer();
-			player.addChest(chest);
+			_battleNavigator.GetLocalRENVARELPlayer().addChest(chest);
 		}
 
 	}
