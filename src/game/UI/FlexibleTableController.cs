@@ -38,10 +38,10 @@ public class FlexibleTableController : MonoBehaviour
     int _numColumns;
     int _numRows;
 
-    float _borderPadding = 2;
-    float _outterPaddingX = 2;
-    float _outterPaddingY = 2;
-    float _innerPadding = 4;
+    float _borderPadding = BORDER_PADDING;
+    float _outterPaddingX = OUTTER_PADDING;
+    float _outterPaddingY = OUTTER_PADDING;
+    float _innerPadding = INNER_PADDING;
     float _arrowWidth = 0;
 
     float _finalScale;

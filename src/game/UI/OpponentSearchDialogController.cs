@@ -72,8 +72,8 @@ namespace game.UI {
 		}
 
 		/// <summary>
-		/// Statuses 0 to 2 only change the title. Statuses 3 and 10 close the dialog, and other
-		/// values are ignored.
+		/// Searching, returning and waiting only change the title. A created room or an error
+		/// closes the dialog, and other values are ignored.
 		/// </summary>
 		public void onStatus(int status)
 		{
@@ -81,17 +81,17 @@ namespace game.UI {
 				
 			switch(status) 
 			{
-				case 0:
+				case BattleConnectionStatus.SEARCHING_OPPONENT:
 					_title.text = LocalizationManager.GetTranslation("Battle/FINDING_OPPONENT");
 					break;
-				case 1:
+				case BattleConnectionStatus.RETURNING_TO_SEARCH_OPPONENT:
 					_title.text = LocalizationManager.GetTranslation("Battle/RETURNING_OPPONENT");
 					break;
-				case 2:
+				case BattleConnectionStatus.WAITING_OPPONENT:
 					_title.text = LocalizationManager.GetTranslation("Battle/WAITING_OPPONENT");
 					break;
-				case 3:
-				case 10:
+				case BattleConnectionStatus.ROOM_CREATED:
+				case BattleConnectionStatus.ERROR_OCCURRED:
 					Close();
 					break;
 			}

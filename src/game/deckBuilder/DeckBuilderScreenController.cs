@@ -441,16 +441,15 @@ namespace game.deckBuilder
 
         private void updateDeckCardCountersText()
         {
-            // Caps shown here (20 total, 10 per type) repeat the numbers used in the tooltip
-            // texts; change them together.
-            updateLabelText(_cardsInDeckCount, _deck.Cards.Count, 20);
+            // The caps shown here are the deck's own limits, the same ones the tooltip texts use.
+            updateLabelText(_cardsInDeckCount, _deck.Cards.Count, CardDeck.MAX_CARDS);
         }
 
         private void updateDeckTypeCountersText()
         {
-            updateLabelText(_videosInDeckCount, _deck.numberOfVideosCards, 10);
-            updateLabelText(_subscribersInDeckCount, _deck.numberOfSubsCards, 10);
-            updateLabelText(_growthInDeckCount, _deck.numberOfGrowthCards, 10);
+            updateLabelText(_videosInDeckCount, _deck.numberOfVideosCards, CardDeck.MAX_VIDEOS_CARD_TYPE);
+            updateLabelText(_subscribersInDeckCount, _deck.numberOfSubsCards, CardDeck.MAX_SUBS_CARD_TYPE);
+            updateLabelText(_growthInDeckCount, _deck.numberOfGrowthCards, CardDeck.MAX_GROWTH_CARD_TYPE);
         }
 
         private void updateLabelText(TextMeshProUGUI label, int currentValue, int maxValue)

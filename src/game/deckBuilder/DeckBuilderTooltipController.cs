@@ -43,8 +43,8 @@ namespace game.deckBuilder
         }
 
         /// <summary>
-        /// Fills each localized limit text with its cap (20 cards, 10 per type, 3 with abilities, 2
-        /// per youtuber). An unknown code logs a warning and gives an empty string.
+        /// Fills each localized limit text with the deck's cap for it. An unknown code logs a
+        /// warning and gives an empty string.
         /// </summary>
         private string getTooltipLimitText(DeckResponseCode errorCode)
         {
@@ -52,16 +52,16 @@ namespace game.deckBuilder
             {
                 case DeckResponseCode.CARDS_IN_DECK_LIMIT:
                     string questCardsLimit = I2.Loc.LocalizationManager.GetTranslation("Deck/CARDS_IN_DECK_LIMIT");
-                    return string.Format(questCardsLimit, 20);
+                    return string.Format(questCardsLimit, CardDeck.MAX_CARDS);
                 case DeckResponseCode.DETERMINANT_IN_DECK_LIMIT:
                     string questSelectTypeLimit = I2.Loc.LocalizationManager.GetTranslation("Deck/DETERMINANT_IN_DECK_LIMIT");
-                    return string.Format(questSelectTypeLimit, 10);
+                    return string.Format(questSelectTypeLimit, CardDeck.MAX_DETERMINANT);
                 case DeckResponseCode.SKILL_IN_DECK_LIMIT:
                     string questSelectAbilityLimit = I2.Loc.LocalizationManager.GetTranslation("Deck/SKILL_IN_DECK_LIMIT");
-                    return string.Format(questSelectAbilityLimit, 3);
+                    return string.Format(questSelectAbilityLimit, CardDeck.MAX_SAME_SKILLS);
                 case DeckResponseCode.YOUTUBERS_IN_DECK_LIMIT:
                     string questSelectYoutuberLimit = I2.Loc.LocalizationManager.GetTranslation("Deck/YOUTUBERS_IN_DECK_LIMIT");
-                    return string.Format(questSelectYoutuberLimit, 2);
+                    return string.Format(questSelectYoutuberLimit, CardDeck.MAX_YOUTUBERS);
                 default:
                     Debug.LogWarning("Not implemented DeckResponseCode: " + errorCode);
                     return string.Empty;
