@@ -23,24 +23,22 @@ namespace game.OpenPacks
         public void SetFragment(CardFragment model)
         {
             Model = model;
-            YoutuberInfo youtuberInfo = model.Info;
-            YoutubeChannelStats youtubeChannelStats = model.YoutubeChannelStats;
 
-            _fragmentView.SetInfo(youtuberInfo, youtubeChannelStats);
+            _fragmentView.SetInfo(model.Info, model.YoutubeChannelStats);
 
             SetNumFragments(model.Amount);
         }
         public void SetNumFragments(int value)
         {
-            int _targetAmount = (int)RENVARELEngineCOP.instance.mergeFragmentsInfo.numFragments;
+            int targetAmount = RENVARELEngineCOP.instance.mergeFragmentsInfo.numFragments;
 
-            _progressText.text = value + "/" + _targetAmount;
-            _progressImage.fillAmount = ((float)value / _targetAmount);
+            _progressText.text = value + "/" + targetAmount;
+            _progressImage.fillAmount = ((float)value / targetAmount);
         }
 
         public override bool isDropAllowed()
         {
-            return Model.Amount >= (int)RENVARELEngineCOP.instance.mergeFragmentsInfo.numFragments;
+            return Model.Amount >= RENVARELEngineCOP.instance.mergeFragmentsInfo.numFragments;
         }
     }
 }

@@ -54,16 +54,13 @@ namespace game.UI
             string prefabPath;
             if (_bindedDialogPrefabs.TryGetValue(typeof(TController), out prefabPath))
             {
-                GameObject prefab = null;
-                
                 // The bound name itself is the asset key within the "dialogs" bundle.
-                prefab = Game.Instance.AssetBundleManager.GetAsset<GameObject>(prefabPath,
+                GameObject prefab = Game.Instance.AssetBundleManager.GetAsset<GameObject>(prefabPath,
                     "dialogs");
 
                 // If the prefab lacks a TController component, GetComponent yields null while the
                 // instance still exists in the scene.
-                TController controllerComponent = GameObject.Instantiate(prefab).GetComponent<TController>();
-                return controllerComponent;
+                return GameObject.Instantiate(prefab).GetComponent<TController>();
             }
             Debug.LogErrorFormat("Prefab of type {0} not binded in DialogsFactory. You must bind it before use.",
                 typeof (TController).Name);

@@ -39,7 +39,7 @@ namespace game.UI.common
             }
 
             // Fraction of max; for example, 30 of 120 gives 0.25.
-            var value = (float) target / (float) _maxValue;
+            var value = (float) target / _maxValue;
 
             if (withAnim)
             {

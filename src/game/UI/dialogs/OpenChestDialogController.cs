@@ -41,12 +41,10 @@ namespace game.UI.dialogs
     /// </summary>
     private void onLoaded(HashSet<CardFragment> diff, int numAddedCoins)
     {
-      RENVARELEngineCOP instance = RENVARELEngineCOP.instance;
       foreach (CardFragment cardFragment in diff)
       {
         OpenChestFragmentItemController openChestCard = Instantiate(_fragmentItemPrefab, _cardsParent);
-        OpenChestFragmentItemModel data = new OpenChestFragmentItemModel(cardFragment);
-        openChestCard.ApplyModel(data);
+        openChestCard.ApplyModel(new OpenChestFragmentItemModel(cardFragment));
       }
       if (numAddedCoins > 0)
       {

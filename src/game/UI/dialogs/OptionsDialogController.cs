@@ -178,7 +178,7 @@ namespace game.UI.dialogs
     {
       RENVARELAnalyticsTracker.Instance.OpenSettingsTracker("credits");
       // Opens on top of the options dialog, which stays open.
-      CreditDialogController controller = Game.Instance.UIManager.OpenDialog<CreditDialogController>();
+      Game.Instance.UIManager.OpenDialog<CreditDialogController>();
     }
 
     #endregion
