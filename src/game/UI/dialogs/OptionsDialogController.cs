@@ -2,6 +2,7 @@ using core.online.auth.key;
 using game.player;
 using game.scenes;
 using game.ui.lobby;
+using game.ui.policy;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -159,19 +160,19 @@ namespace game.UI.dialogs
     private void OnPrivacyPolicyClicked()
     {
       RENVARELAnalyticsTracker.Instance.OpenSettingsTracker("privacy_policy");
-      Net.Go("https://legal.example/assets/Privacy_Policy.pdf");
+      Net.Go(TermsAndPrivacyURL.PRIVACY);
     }
 
     private void OnSupportClicked()
     {
       RENVARELAnalyticsTracker.Instance.OpenSettingsTracker("support");
-      Net.sendMail("support@cardgame.example", "Game support", string.Empty);
+      Net.sendMail(TermsAndPrivacyURL.SUPPORT_EMAIL, TermsAndPrivacyURL.SUPPORT_SUBJECT, string.Empty);
     }
 
     private void OnTermsOfUseClicked()
     {
       RENVARELAnalyticsTracker.Instance.OpenSettingsTracker("terms_of_use");
-      Net.Go("https://legal.example/assets/Terms_Of_Use.pdf");
+      Net.Go(TermsAndPrivacyURL.TERMS);
     }
 
     private void OnCreditsClicked()
