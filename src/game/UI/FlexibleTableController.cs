@@ -119,8 +119,8 @@ public class FlexibleTableController : MonoBehaviour
         if (scaleWidth * _numRows * cardHeight > outHeight)
         {
             _finalScale = scaleHeight;
-            var newPAdding = calculatePadding(outWidth, _numColumns, cardWidth, _finalScale, _screenScaleX, _outterPaddingX);
-            _outterPaddingX = _outterPaddingX * newPAdding;
+            var newPadding = calculatePadding(outWidth, _numColumns, cardWidth, _finalScale, _screenScaleX, _outterPaddingX);
+            _outterPaddingX = _outterPaddingX * newPadding;
             return;
         }
 
@@ -144,12 +144,12 @@ public class FlexibleTableController : MonoBehaviour
         return (availableSpace - (nums - 1) * innerPadding * screenScale - outterPadding * 2 * screenScale) / (cardSize * nums);
     }
 
-    int Calculate(float awailableSpace, float cardSize, float screenScale)
+    int Calculate(float availableSpace, float cardSize, float screenScale)
     {
         // n cards and n-1 gaps fit when n*card + (n-1)*gap <= space, which gives
         // floor((space+gap)/(card+gap)). With 828 of space, a card of 150 and a gap of 6: 834/156
         // = 5.3, so 5, later capped to 4.
-        return Mathf.FloorToInt((awailableSpace + innerPadding * screenScale) / (cardSize + innerPadding * screenScale));
+        return Mathf.FloorToInt((availableSpace + innerPadding * screenScale) / (cardSize + innerPadding * screenScale));
     }
 
     RectTransform _canvas

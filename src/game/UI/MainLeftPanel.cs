@@ -17,7 +17,7 @@ namespace game.UI
         /// Indexes into _buttons, so the inspector order must match them.
         /// </summary>
         private const int LOBBY_BUTTON = 0;
-        private const int OPEN_PACkS_BUTTON = 1;
+        private const int OPEN_PACKS_BUTTON = 1;
         private const int DECK_BUILDER_BUTTON = 2;
         private const int COLLECTION_BUTTON = 2;
 
@@ -43,7 +43,7 @@ namespace game.UI
                   }
 
               case Screens.OpenPacks: {
-            _buttons[ OPEN_PACkS_BUTTON ].SetActive();
+            _buttons[ OPEN_PACKS_BUTTON ].SetActive();
                       break;
           }
               case Screens.DeckBuilder: {

@@ -96,7 +96,7 @@ namespace game.UI
             _game.onEvent(SoundEventType.OPPONENT_SEARCH);
         }
 
-        bool idDeckFull() {
+        bool isDeckFull() {
             return _game.player.currentDeck.isFull();
         }
 
@@ -105,7 +105,7 @@ namespace game.UI
         /// </summary>
         bool isBattleAllowed()
         {
-            if (!idDeckFull())
+            if (!isDeckFull())
             {
                 var dlg = _game.UIManager.OpenDialog<game.UI.dialogs.InfoDialogController>();
                 dlg.setText(I2.Loc.LocalizationManager.GetTranslation("Misc/PROBLEM"), I2.Loc.LocalizationManager.GetTranslation("Lobby/NOT_FULL_DECK_ERROR"));

@@ -104,10 +104,10 @@ namespace game.UI
             _screensController.ChangeScreen<lobby.LobbySceneController>( Screens.Shop );
             // false switches the shop to its coins tab and logs "currency"; true logs
             // "card_packs".
-            SwithTabOnShopScreen(false);
+            SwitchTabOnShopScreen(false);
         }
 
-        private void SwithTabOnShopScreen(bool value){
+        private void SwitchTabOnShopScreen(bool value){
             // Nothing happens when the screen change has left no current screen.
             if(_screensController.CurrentScreen == null ){
               return;

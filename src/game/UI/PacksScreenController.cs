@@ -255,10 +255,10 @@ namespace game.UI
             //апдейтим ленту с фрагментами
             int youtuberId = fragment.Model.YoutuberId;
             // Merges by youtuber id, not by item; the dialog and list rebuild run in the callback.
-            ActionFactory.mergeFragments.mergeFragments(player, youtuberId, OnMergeFragmentsPerformCompeted);
+            ActionFactory.mergeFragments.mergeFragments(player, youtuberId, OnMergeFragmentsPerformCompleted);
         }
 
-        private void OnMergeFragmentsPerformCompeted(VGVector<RENVARELCard> cards, player.RENVARELPlayer player)
+        private void OnMergeFragmentsPerformCompleted(VGVector<RENVARELCard> cards, player.RENVARELPlayer player)
         {
             MergeFragmentsDialogController mergeFragmentsDialogController =
                 Game.Instance.UIManager.OpenDialog<MergeFragmentsDialogController>();
@@ -277,11 +277,11 @@ namespace game.UI
             // Opens a processing dialog with no OK button; the reply's callbacks close it through
             // _waitDialog.
             showWaitDialog(false);
-            ActionFactory.openPackAction.performOpenPack(player, OnOpenCardPackPerformCompeted,OnOpenCardPackPerformFail);
+            ActionFactory.openPackAction.performOpenPack(player, OnOpenCardPackPerformCompleted,OnOpenCardPackPerformFail);
             Game.Instance.onEvent(SoundEventType.OPEN_PACK);
         }
 
-        private void OnOpenCardPackPerformCompeted(VGVector<RENVARELCard> cards, player.RENVARELPlayer player)
+        private void OnOpenCardPackPerformCompleted(VGVector<RENVARELCard> cards, player.RENVARELPlayer player)
         {
             _waitDialog.Close();
             OpenCardPackDialogController openCardPackDialogController =

@@ -479,7 +479,7 @@ namespace game.deckBuilder
             return item;
         }
 
-        private DeckItem FindDekcItemByCard(RENVARELCard card)
+        private DeckItem FindDeckItemByCard(RENVARELCard card)
         {
             foreach (DeckItem deckItem in _deckItems)
             {
@@ -501,7 +501,7 @@ namespace game.deckBuilder
         {
             if (item.inDeck)
             {
-                DeckItem deckItem = FindDekcItemByCard(item.card);
+                DeckItem deckItem = FindDeckItemByCard(item.card);
                 if (deckItem != null)
                 {
                     onDeckItemClicked(deckItem);

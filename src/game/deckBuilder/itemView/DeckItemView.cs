@@ -26,7 +26,7 @@ namespace game.deckBuilder.itemView
         /// </summary>
         public void SetModel(DeckItemModel model)
         {
-            SetBackgroundByDeterminantTyep((DeterminantTypes) model.DeterminantType);
+            SetBackgroundByDeterminantType((DeterminantTypes) model.DeterminantType);
             _youtuberName.text = model.YoutuberName;
             _paramText.text = string.Format("+{0}", model.DeterminantValue.ToString());
             _abilityIcon.SetActive(false);
@@ -36,7 +36,7 @@ namespace game.deckBuilder.itemView
         /// Only enables the matching pair and never disables others, so it relies on the prefab
         /// starting with all backgrounds off. Unknown types show no background.
         /// </summary>
-        private void SetBackgroundByDeterminantTyep(DeterminantTypes determinantType)
+        private void SetBackgroundByDeterminantType(DeterminantTypes determinantType)
         {
             switch (determinantType)
             {
