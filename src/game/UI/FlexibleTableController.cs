@@ -65,9 +65,9 @@ public class FlexibleTableController : MonoBehaviour
     /// the canvas reference resolution. For example, 1920x1080 against 1280x720 gives 1.5 on both
     /// axes.
     /// </summary>
-    public void Init(GameObject cardPrefab, Button _prevBtn, Button _nextBtn)
+    public void Init(GameObject cardPrefab, Button prevBtn, Button nextBtn)
     {
-        var prevArrowRect = (RectTransform)_prevBtn.transform;
+        var prevArrowRect = (RectTransform)prevBtn.transform;
         _arrowWidth = prevArrowRect.rect.width;
 
         var maxSize = canvas.GetComponent<CanvasScaler>().referenceResolution;

@@ -51,17 +51,17 @@ namespace game.deckBuilder
             switch (errorCode)
             {
                 case DeckResponseCode.CARDS_IN_DECK_LIMIT:
-                    string questCardsLimit = I2.Loc.LocalizationManager.GetTranslation("Deck/CARDS_IN_DECK_LIMIT");
-                    return string.Format(questCardsLimit, CardDeck.MAX_CARDS);
+                    string cardsLimitFormat = I2.Loc.LocalizationManager.GetTranslation("Deck/CARDS_IN_DECK_LIMIT");
+                    return string.Format(cardsLimitFormat, CardDeck.MAX_CARDS);
                 case DeckResponseCode.DETERMINANT_IN_DECK_LIMIT:
-                    string questSelectTypeLimit = I2.Loc.LocalizationManager.GetTranslation("Deck/DETERMINANT_IN_DECK_LIMIT");
-                    return string.Format(questSelectTypeLimit, CardDeck.MAX_DETERMINANT);
+                    string typeLimitFormat = I2.Loc.LocalizationManager.GetTranslation("Deck/DETERMINANT_IN_DECK_LIMIT");
+                    return string.Format(typeLimitFormat, CardDeck.MAX_DETERMINANT);
                 case DeckResponseCode.SKILL_IN_DECK_LIMIT:
-                    string questSelectAbilityLimit = I2.Loc.LocalizationManager.GetTranslation("Deck/SKILL_IN_DECK_LIMIT");
-                    return string.Format(questSelectAbilityLimit, CardDeck.MAX_SAME_SKILLS);
+                    string abilityLimitFormat = I2.Loc.LocalizationManager.GetTranslation("Deck/SKILL_IN_DECK_LIMIT");
+                    return string.Format(abilityLimitFormat, CardDeck.MAX_SAME_SKILLS);
                 case DeckResponseCode.YOUTUBERS_IN_DECK_LIMIT:
-                    string questSelectYoutuberLimit = I2.Loc.LocalizationManager.GetTranslation("Deck/YOUTUBERS_IN_DECK_LIMIT");
-                    return string.Format(questSelectYoutuberLimit, CardDeck.MAX_YOUTUBERS);
+                    string youtuberLimitFormat = I2.Loc.LocalizationManager.GetTranslation("Deck/YOUTUBERS_IN_DECK_LIMIT");
+                    return string.Format(youtuberLimitFormat, CardDeck.MAX_YOUTUBERS);
                 default:
                     Debug.LogWarning("Not implemented DeckResponseCode: " + errorCode);
                     return string.Empty;

@@ -49,8 +49,8 @@ namespace game.UI.dialogs
             // Compare with the text from the previous show before it is overwritten. Earned stars
             // stay lit only when the same rank is shown again after a win. A new rank or a loss
             // clears them first.
-            var isLikeNewRating = !_rating.text.Equals(strRating);
-            if (isLikeNewRating || !model.IsWin)
+            var isNewRating = !_rating.text.Equals(strRating);
+            if (isNewRating || !model.IsWin)
             {
                 resetStars();
             }

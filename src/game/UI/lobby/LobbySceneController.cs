@@ -32,7 +32,7 @@ namespace game.UI.lobby {
 
         public void Start() {
             // The panel needs its SceneController set before ChangeScreen highlights its buttons.
-            CreateLeftPanel();
+            AttachLeftPanel();
             ChangeScreen( Screens.Lobby );
             // Called only after the first screen has been requested.
             global::Game.Instance.OnLobbyInitialized();
@@ -51,7 +51,7 @@ namespace game.UI.lobby {
             _screensController.ChangeScreen<LobbySceneController>( screenType );
         }
 
-        void CreateLeftPanel() {
+        void AttachLeftPanel() {
             _mainLeftPanel.SceneController = this;
         }
     }

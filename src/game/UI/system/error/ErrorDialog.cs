@@ -18,7 +18,7 @@ namespace game.UI.system.error
         public ErrorDialog()
 		{
 			_controller = Game.Instance.UIManager.OpenDialog<ErrorDialogController>();
-			_controller.Closed += _controller => { onClose(); };
+			_controller.Closed += closedDialog => { onClose(); };
 		}
 	
 		/// <summary>
