@@ -27,13 +27,13 @@ namespace game.OpenPacks
             if (IsPointerInArea != inArea)
             {
                 IsPointerInArea = inArea;
-                foreach (ParticleSystem snap in _particleSystems)
+                foreach (ParticleSystem particles in _particleSystems)
                 {
-                    ParticleSystem.MainModule psMain = snap.main;
+                    ParticleSystem.MainModule psMain = particles.main;
                     psMain.loop = IsPointerInArea;
                     if (IsPointerInArea)
                     {
-                        snap.Play();
+                        particles.Play();
                     }
                 }
                 IsDroping = IsPointerInArea && _target.isDropAllowed();

@@ -47,7 +47,7 @@ namespace game.UI
             UIUtil.AddListener( _guestButton, OnGuestButtonClick );
             UIUtil.AddListener( _registerButton, OnRegisterButtonClick );
             UIUtil.AddListener( _passwordRecoveryButton, OnPasswordRecoveryButtonClick );
-            UIUtil.AddListener( _closeButton, OnCloseButttonClick );
+            UIUtil.AddListener( _closeButton, OnCloseButtonClick );
         }
 
         private void OnDisable() {
@@ -57,10 +57,10 @@ namespace game.UI
             UIUtil.RemoveListener( _guestButton, OnGuestButtonClick );
             UIUtil.RemoveListener( _registerButton, OnRegisterButtonClick );
             UIUtil.RemoveListener( _passwordRecoveryButton, OnPasswordRecoveryButtonClick );
-            UIUtil.RemoveListener( _closeButton, OnCloseButttonClick );
+            UIUtil.RemoveListener( _closeButton, OnCloseButtonClick );
         }
 
-        void OnCloseButttonClick() {
+        void OnCloseButtonClick() {
             ActionUtils.SafeRaise( CloseButtonButtonClicked );
         }
 

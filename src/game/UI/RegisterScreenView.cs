@@ -42,7 +42,7 @@ namespace game.UI
             _passwordField.onEndEdit.AddListener( OnPasswordEnter );
             UIUtil.AddListener( _loginButton, OnLoginButtonClick );
             UIUtil.AddListener( _registerButton, OnRegisterButtonClick );
-            UIUtil.AddListener( _closeButton, OnCloseButttonClick );
+            UIUtil.AddListener( _closeButton, OnCloseButtonClick );
         }
 
         private void OnDisable() {
@@ -50,7 +50,7 @@ namespace game.UI
             _passwordField.onEndEdit.RemoveListener( OnPasswordEnter );
             UIUtil.RemoveListener( _registerButton, OnRegisterButtonClick );
             UIUtil.RemoveListener( _loginButton, OnLoginButtonClick );
-            UIUtil.RemoveListener( _closeButton, OnCloseButttonClick );
+            UIUtil.RemoveListener( _closeButton, OnCloseButtonClick );
         }
 
         void OnEmailEnter( string value ) {
@@ -69,7 +69,7 @@ namespace game.UI
             ActionUtils.SafeRaise( LoginButtonClicked );
         }
 
-        void OnCloseButttonClick() {
+        void OnCloseButtonClick() {
             ActionUtils.SafeRaise( CloseButtonButtonClicked );
         }
     }
