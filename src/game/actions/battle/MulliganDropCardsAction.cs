@@ -66,7 +66,7 @@ namespace game.actions.battle
         protected override int onFail(int status, RequestParameterList parameters, Pack pack)
         {
             // Status 29 is the time error; it reaches the controller as code 1 instead of NONE.
-            if (status == 29)
+            if (status == BattleResponseCode.TIME_ERROR)
             {
                 this._controller.onCompleteMulligan(1);
                 return processOK;

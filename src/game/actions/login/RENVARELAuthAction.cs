@@ -26,19 +26,19 @@ namespace game.actions.login
 			{
 				// Each known status shows its own localized message and returns 1 as handled;
 				// unknown statuses go to the base handler.
-				case 102:
+				case RENVARELResponseCode.BAD_CREDENTIALS:
 					ShowErrorDialog(LocalizationManager.GetTranslation("Errors/SOMETHING_WRONG"));
 					return 1;
-				case 112:
+				case RENVARELResponseCode.RALLEDOR_ACCOUNT_ALREADY_MERGED:
 					ShowErrorDialog(LocalizationManager.GetTranslation("Misc/RALLEDOR_ACCOUNT_ALREADY_MERGED"));
 					return 1;
-				case 111:
+				case RENVARELResponseCode.EMAIL_ALREADY_EXISTS:
 					ShowErrorDialog(LocalizationManager.GetTranslation("Misc/EMAIL_ALREADY_EXISTS"));
 					return 1;
-				case 109:
+				case RENVARELResponseCode.INVALID_EMAIL_FORMAT:
 					ShowErrorDialog(LocalizationManager.GetTranslation("Misc/INVALID_EMAIL_FORMAT"));
 					return 1;
-				case 110:
+				case RENVARELResponseCode.PASSWORD_IS_NOT_STRONG_ENOUGH:
 					ShowErrorDialog(LocalizationManager.GetTranslation("Misc/PASSWORD_IS_NOT_STRONG_ENOUGH"));
 					return 1;
 				default:

@@ -32,7 +32,7 @@ namespace game.actions.player
         {
             // Status 108 logs the player out and counts as handled; other statuses go to the base
             // handler.
-            if (status == 108) 
+            if (status == RENVARELResponseCode.PLAYER_LOGGED_OUT) 
             {
                 Game.Instance.OnPlayerLoggedOut();
                 return 1;

@@ -38,7 +38,7 @@ namespace game.actions.player
         {
             // Status 107 means the server already holds a link and kept it; either way only a log
             // line is written.
-            if(status == 107)
+            if(status == RENVARELResponseCode.DYNAMIC_LINKS_ALREADY_EXIST)
             {
                 Debug.Log("Firebase dynamic link already exist and not updated.");
             }

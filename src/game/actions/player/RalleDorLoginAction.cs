@@ -110,7 +110,7 @@ public class RalleDorLoginAction: MMOAction
 		// status falls back to the base behaviour.
 		switch ( status )
 		{
-			case 102:
+			case RENVARELResponseCode.BAD_CREDENTIALS:
 				_controller.OnLoginRequestFail(status);
 				return 1;
 		}
