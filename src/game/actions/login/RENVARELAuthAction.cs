@@ -24,23 +24,23 @@ namespace game.actions.login
 			_controller.DeactivateSpinner();
 			switch (status)
 			{
-				// Each known status shows its own localized message and returns 1 as handled;
+				// Each known status shows its own localized message and returns processOK as handled;
 				// unknown statuses go to the base handler.
 				case RENVARELResponseCode.BAD_CREDENTIALS:
 					ShowErrorDialog(LocalizationManager.GetTranslation("Errors/SOMETHING_WRONG"));
-					return 1;
+					return processOK;
 				case RENVARELResponseCode.RALLEDOR_ACCOUNT_ALREADY_MERGED:
 					ShowErrorDialog(LocalizationManager.GetTranslation("Misc/RALLEDOR_ACCOUNT_ALREADY_MERGED"));
-					return 1;
+					return processOK;
 				case RENVARELResponseCode.EMAIL_ALREADY_EXISTS:
 					ShowErrorDialog(LocalizationManager.GetTranslation("Misc/EMAIL_ALREADY_EXISTS"));
-					return 1;
+					return processOK;
 				case RENVARELResponseCode.INVALID_EMAIL_FORMAT:
 					ShowErrorDialog(LocalizationManager.GetTranslation("Misc/INVALID_EMAIL_FORMAT"));
-					return 1;
+					return processOK;
 				case RENVARELResponseCode.PASSWORD_IS_NOT_STRONG_ENOUGH:
 					ShowErrorDialog(LocalizationManager.GetTranslation("Misc/PASSWORD_IS_NOT_STRONG_ENOUGH"));
-					return 1;
+					return processOK;
 				default:
 					return base.onFail(status, parameters, pack);
 			}

@@ -65,10 +65,10 @@ namespace game.actions.pack {
         //////////////////////////////////////////////////////////////////////
 
         protected override int onFail(int status, RequestParameterList parameters, Pack pack) {
-            // A base result of 1 means the failure was already handled elsewhere, so no dialog is
+            // A base result of processOK means the failure was already handled elsewhere, so no dialog is
             // shown and no pack is returned.
             int statusCode = base.onFail(status, parameters, pack);
-            if (statusCode != 1) {
+            if (statusCode != processOK) {
                 Game game = App.instance() as Game;
                 RENVARELPlayer player = (RENVARELPlayer)_player;
                 ErrorDialogController errorDialog = game.UIManager.OpenDialog<ErrorDialogController>();
@@ -77,8 +77,8 @@ namespace game.actions.pack {
                 player.AmountOfCardPacks = player.AmountOfCardPacks + 1;
                 ActionUtils.SafeRaise(_onFailCallback, player);
             }
-            // Always 1, so callers treat every failure as handled.
-            return 1;
+            // Always processOK, so callers treat every failure as handled.
+            return processOK;
         }
 
         /// <summary>

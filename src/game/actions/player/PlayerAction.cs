@@ -35,7 +35,7 @@ namespace game.actions.player
             if (status == RENVARELResponseCode.PLAYER_LOGGED_OUT) 
             {
                 Game.Instance.OnPlayerLoggedOut();
-                return 1;
+                return processOK;
             }
             return base.onFail(status, parameters, pack);
         }

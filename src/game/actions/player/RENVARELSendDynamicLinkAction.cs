@@ -46,8 +46,8 @@ namespace game.actions.player
             {
                 Debug.Log("RENVARELSendDynamicLinkAction failed.");
             }
-            // Returning 1 keeps link failures from reaching the shared player failure handling.
-            return 1;
+            // Returning processOK keeps link failures from reaching the shared player failure handling.
+            return processOK;
         }
     }
 }

@@ -106,13 +106,13 @@ public class RalleDorLoginAction: MMOAction
 
 	protected override int onFail( int status, RequestParameterList parameters, Pack pack )
 	{
-		// Only status 102 goes to the controller; returning 1 marks it as handled, and every other
+		// Only status 102 goes to the controller; returning processOK marks it as handled, and every other
 		// status falls back to the base behaviour.
 		switch ( status )
 		{
 			case RENVARELResponseCode.BAD_CREDENTIALS:
 				_controller.OnLoginRequestFail(status);
-				return 1;
+				return processOK;
 		}
 
 		return base.onFail( status, parameters, pack );
