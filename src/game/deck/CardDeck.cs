@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using com.galmetia.utils.serialization;
+using game.battle;
 using game.card;
 using UnityEngine;
 
@@ -139,18 +140,18 @@ namespace game.deck
         public int numberOfSubsCards{
             get
             {
-                return numberOfDeterminantCards(2);
+                return numberOfDeterminantCards(DeterminantType.SUBSCRIBERS);
             }
         }
 
         public int numberOfVideosCards
         {
-            get { return numberOfDeterminantCards(0); }
+            get { return numberOfDeterminantCards(DeterminantType.VIDEOS); }
         }
 
         public int numberOfGrowthCards
         {
-            get { return numberOfDeterminantCards(1); }
+            get { return numberOfDeterminantCards(DeterminantType.GROWTH); }
         }
 
         public int numberOfYoutuberCards(string name)
@@ -189,9 +190,9 @@ namespace game.deck
         {
             switch (determinant)
             {
-                case 0: return MAX_DETERMINANT;
-                case 1: return MAX_DETERMINANT;
-                case 2: return MAX_DETERMINANT;
+                case DeterminantType.VIDEOS: return MAX_DETERMINANT;
+                case DeterminantType.GROWTH: return MAX_DETERMINANT;
+                case DeterminantType.SUBSCRIBERS: return MAX_DETERMINANT;
                 // Any other determinant gets a limit of 0, so such cards are never allowed.
                 default: return 0;
             }

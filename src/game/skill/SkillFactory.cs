@@ -1,3 +1,4 @@
+using game.battle;
 using game.skill.skills;
 using UnityEngine;
 
@@ -57,15 +58,15 @@ namespace game.skill {
                 // cards' Info.determinantType values.
                 case Skills.RANDOM_GREEN_CARD_GETS_BONUS_ON_PLAY_CARD: 
                 {
-                    return new RandomCardGetPlusOneSkill(Trigger.ON_PLAY_CARD, 1);
+                    return new RandomCardGetPlusOneSkill(Trigger.ON_PLAY_CARD, DeterminantType.GROWTH);
                 }
                 case Skills.RANDOM_BLUE_CARD_GETS_BONUS_ON_PLAY_CARD: 
                 {
-                    return new RandomCardGetPlusOneSkill(Trigger.ON_PLAY_CARD, 2);
+                    return new RandomCardGetPlusOneSkill(Trigger.ON_PLAY_CARD, DeterminantType.SUBSCRIBERS);
                 }
                 case Skills.RANDOM_RED_CARD_GETS_BONUS_ON_PLAY_CARD:
                 {
-                    return new RandomCardGetPlusOneSkill(Trigger.ON_PLAY_CARD, 0);
+                    return new RandomCardGetPlusOneSkill(Trigger.ON_PLAY_CARD, DeterminantType.VIDEOS);
                 }
                 // NONE also lands here.
                 default: {

@@ -1,3 +1,4 @@
+using game.battle;
 using game.card;
 using game.practice.battle;
 using game.UI;
@@ -21,7 +22,7 @@ namespace game.tutorial.battle {
             _deckCards = 6;
         }
         public override void drawHandCards() {
-            _handCardCounter = 4;
+            _handCardCounter = BattlePlayer.HAND_CARDS_ON_START;
             _deckCards -= _handCardCounter;
         }
 
