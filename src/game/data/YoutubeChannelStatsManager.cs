@@ -39,9 +39,9 @@ namespace game.data
             
             for (int i = 0; i < n; ++i)
             {
-                var cardInfo = new YoutubeChannelStats();
-                cardInfo.deserialize(pack);
-                statsMap.Add(cardInfo.YoutuberId, cardInfo);
+                var stats = new YoutubeChannelStats();
+                stats.deserialize(pack);
+                statsMap.Add(stats.YoutuberId, stats);
             }
         }
 

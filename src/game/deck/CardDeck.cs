@@ -201,17 +201,17 @@ namespace game.deck
         bool isCardAllowedByYoutuberLimit(RENVARELCard card)
         {
             string name = card.YoutuberInfo.YoutuberName;
-            int max = numberOfYoutuberCards(name);
+            int count = numberOfYoutuberCards(name);
 
-            return max < MAX_YOUTUBERS;
+            return count < MAX_YOUTUBERS;
         }
 
         bool isCardAllowedByDeteminantLimit(RENVARELCard card)
         {
             int determinant = card.Info.determinantType;
-            int max = numberOfDeterminantCards(determinant);
+            int count = numberOfDeterminantCards(determinant);
 
-            return max < limitByDeterminant(determinant);
+            return count < limitByDeterminant(determinant);
         }
 
         bool isCardAllowedBySkilsLimit(RENVARELCard card)
@@ -223,9 +223,9 @@ namespace game.deck
                 return true;
             }
 
-            int max = numberOfCardsWithSkill(type);
+            int count = numberOfCardsWithSkill(type);
 
-            return max < MAX_SAME_SKILLS;
+            return count < MAX_SAME_SKILLS;
         }
 
         bool isCardAllowedByCounterLimit()

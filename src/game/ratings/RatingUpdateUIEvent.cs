@@ -15,8 +15,8 @@ namespace game.ratings {
         private EndBattleDialogController _controller;
         private RatingManager _ratingManager;
 
-        public RatingUpdateUIEvent(RatingManager ratingManaer) : base(RATING_RESULT_SHOWING_TIME_MS) {
-            _ratingManager = ratingManaer;
+        public RatingUpdateUIEvent(RatingManager ratingManager) : base(RATING_RESULT_SHOWING_TIME_MS) {
+            _ratingManager = ratingManager;
         }
 
         public override void onEnd() {

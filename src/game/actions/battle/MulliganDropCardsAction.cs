@@ -38,7 +38,7 @@ namespace game.actions.battle
             // Replacement count comes first as a short, then that many serialized cards.
             short len = pack.getShort();
 
-            List<RENVARELCard> prevCards = new List<RENVARELCard>(len);
+            List<RENVARELCard> newCards = new List<RENVARELCard>(len);
 
             BattlePlayer battlePlayer = this._receiver.room.battlePlayer;
 
@@ -51,12 +51,12 @@ namespace game.actions.battle
 
             for (int i = 0; i < len; ++i)
             {
-                RENVARELCard prevCard = new RENVARELCard();
-                prevCard.deserialize(pack);
-                prevCards.Add(prevCard);
+                RENVARELCard newCard = new RENVARELCard();
+                newCard.deserialize(pack);
+                newCards.Add(newCard);
             }
 
-            battlePlayer.mulliganHand.AddCards(prevCards);
+            battlePlayer.mulliganHand.AddCards(newCards);
 
             this._controller.onCompleteMulligan(BattleResponseCode.NONE);
 

@@ -32,7 +32,7 @@ public class RalleDorLoginAction: MMOAction
 	public void login(string email, string password, LoginSceneController controller)
 	{
 		var app = App.instance() as ExtendedApp;
-		var psus = app.platform.primaryUserServices;
+		var userServices = app.platform.primaryUserServices;
 
 		var params_ = new RequestParameterList();
 
@@ -52,16 +52,16 @@ public class RalleDorLoginAction: MMOAction
 		params_.pushInt( VGTimer.getTimeZone() );
 
 		params_.push( "psid" );
-		params_.pushInt( psus == null ? -1 : psus.getServiceID() );
+		params_.pushInt( userServices == null ? -1 : userServices.getServiceID() );
 
 		// Platform id and name are added only when an SSO service exists; the email doubles as the
 		// platform id.
-		if(psus != null && psus.ssoService!=null)
+		if(userServices != null && userServices.ssoService!=null)
 		{
 			params_.push("psplid");
 			params_.push(email); 
 			params_.push("pspln");
-			params_.push(psus.ssoService.getUsername());
+			params_.push(userServices.ssoService.getUsername());
 		}
 
 		perform( params_ );
@@ -79,20 +79,20 @@ public class RalleDorLoginAction: MMOAction
 			case (int)ResponsePackType.PLATFORM_USER_FOUND:
 				// The data is read straight after the type int, so its layout must match the
 				// server's.
-				var pdat = new PlatformUserData();
-				pdat.deserialize( pack );
-				Game.Instance.loginNavigator.firstStartNavigator.onUserFound(pdat);
+				var userData = new PlatformUserData();
+				userData.deserialize( pack );
+				Game.Instance.loginNavigator.firstStartNavigator.onUserFound(userData);
 				break;
 			case (int)ResponsePackType.USER_REGISTERED:
 				var key = ComplexKey.generateFromBytes( pack );
 
 				var app = App.instance() as ExtendedApp;
-				var psus = app.platform.primaryUserServices;
+				var userServices = app.platform.primaryUserServices;
 
 				// With no SSO service the key is not stored, and the player must sign in again
 				// next launch.
-				if ( psus != null && psus.ssoService != null ) {
-					psus.ssoService.saveUserKey( key );
+				if ( userServices != null && userServices.ssoService != null ) {
+					userServices.ssoService.saveUserKey( key );
 				}
 						
 				Game.Instance.loginByKey( key );

@@ -24,7 +24,7 @@ public class RalledorGuestLoginAction: MMOAction
 	public void registerUser()
 	{
 		var app = App.instance() as ExtendedApp;
-		var psus = app.platform.primaryUserServices;
+		var userServices = app.platform.primaryUserServices;
 		var params_ = new RequestParameterList();
 
 		// Each name is pushed right before its value, so the list stays in name/value pairs.
@@ -33,7 +33,7 @@ public class RalledorGuestLoginAction: MMOAction
 
 		params_.push( "psid" );
 		// -1 stands for "no platform user service" when the platform provides none.
-		params_.pushInt( psus == null ? -1 : psus.getServiceID() );
+		params_.pushInt( userServices == null ? -1 : userServices.getServiceID() );
 
 		params_.push( "tz" );
 		params_.pushInt( VGTimer.getTimeZone() );
@@ -61,12 +61,12 @@ public class RalledorGuestLoginAction: MMOAction
 				var key = ComplexKey.generateFromBytes( pack );
 
 				var app = App.instance() as ExtendedApp;
-				var psus = app.platform.primaryUserServices;
+				var userServices = app.platform.primaryUserServices;
 
 				// The key is saved only when an SSO service exists, but login by key goes ahead
 				// either way.
-				if ( psus != null && psus.ssoService != null ) {
-					psus.ssoService.saveUserKey( key );
+				if ( userServices != null && userServices.ssoService != null ) {
+					userServices.ssoService.saveUserKey( key );
 				}
 					
 				Game.Instance.loginByKey(key);

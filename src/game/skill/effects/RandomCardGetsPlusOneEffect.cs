@@ -19,20 +19,20 @@ namespace game.skill.effects {
                 return;
             }
             
-            List<RENVARELCard> redCards = new List<RENVARELCard>();
+            List<RENVARELCard> matchingCards = new List<RENVARELCard>();
             
             var cards = owner.hand.getCards();
             foreach (var card in cards) {
                 if (card.Info.determinantType == _determinantType) {
-                    redCards.Add(card);
+                    matchingCards.Add(card);
                 }
             }
 
             // No matching card in hand: nothing changes.
-            if (redCards.Count == 0) return;
+            if (matchingCards.Count == 0) return;
             
             // One of the matching cards, at random, gets the bonus.
-            ++redCards[UnityEngine.Random.Range(0, redCards.Count)].determinantBonus;
+            ++matchingCards[UnityEngine.Random.Range(0, matchingCards.Count)].determinantBonus;
         }
     }
 }

@@ -6,8 +6,8 @@ namespace game.skill.skills {
         /// <summary>
         /// The trigger is chosen by the caller; the owner regains one hp each time.
         /// </summary>
-        public HealPlayerSkill(int trigersOn) {
-            _trigger = trigersOn;
+        public HealPlayerSkill(int triggersOn) {
+            _trigger = triggersOn;
             _effect = new HealPlayerEffect();
         }
         

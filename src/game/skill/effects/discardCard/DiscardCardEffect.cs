@@ -25,12 +25,12 @@ namespace game.skill.effects.discardCard {
             var player = battle.Player;
             var opponent = battle.Opponent;
 
-            var ad = owner == player ? opponent : player;
-            var dp = _isOpponent ? ad : owner;
+            var ownerOpponent = owner == player ? opponent : player;
+            var discardingPlayer = _isOpponent ? ownerOpponent : owner;
 
-            bool needToDiscardLocal = dp == player;
+            bool needToDiscardLocal = discardingPlayer == player;
 
-            var hand = dp.hand;
+            var hand = discardingPlayer.hand;
 
             // Empty hand: nothing happens and no time is added.
             if (hand.isEmpty()) return;
@@ -47,12 +47,12 @@ namespace game.skill.effects.discardCard {
                     battleNavigator.addQueuedEvent(e1);
                 }
                 else {
-                    dp.hand.discardCard();
+                    discardingPlayer.hand.discardCard();
                 }
 
                 // The discarding player's turn gets 30000 extra on the timer, and the timer UI is
                 // refreshed.
-                addTimerTime(dp, battleNavigator);
+                addTimerTime(discardingPlayer, battleNavigator);
             }
         }
     }
