@@ -48,8 +48,7 @@ namespace game.card
 		protected void updateWithType(int value)
         {
             _type = value;
-            RENVARELEngineCOP cop = RENVARELEngineCOP.instance;
-            _info = cop.getCardInfo(_type);
+            _info = RENVARELEngineCOP.instance.getCardInfo(_type);
 
             // A skill id of 0 means no skill; the existing Skill is then left as it was.
             if(_info.skill != 0)

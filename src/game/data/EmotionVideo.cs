@@ -24,8 +24,7 @@ namespace game.data
 
         private void updateEmotionVideoInfo(int type)
         {
-            RENVARELEngineCOP cop = RENVARELEngineCOP.instance;
-            _videoInfo = cop.getEmotionVideoInfo(type);
+            _videoInfo = RENVARELEngineCOP.instance.getEmotionVideoInfo(type);
         }
 
         public string GetTitle()

@@ -132,8 +132,7 @@ namespace game.login
 
         private void OnLoginButtonClick()
         {
-            bool check = checkEmailNPassword();
-            if (!check)
+            if (!checkEmailNPassword())
             {
                 return;
             }
@@ -211,8 +210,7 @@ namespace game.login
 
         private void OnRegisterAccountClicked()
         {
-            bool check = checkEmailNPassword();
-            if (!check)
+            if (!checkEmailNPassword())
             {
                 return;
             }

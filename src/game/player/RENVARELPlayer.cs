@@ -61,9 +61,7 @@ namespace game.player{
         // Cards
         //
         private void addStarterCards() {
-            var engine = RENVARELEngineCOP.instance;
-            List<int> starterCards = engine.starterCardInfos;
-            foreach (int infoId in starterCards) {
+            foreach (int infoId in RENVARELEngineCOP.instance.starterCardInfos) {
                 var card = new RENVARELCard(infoId, 0L);
                 _cards.Add(card);
                 _starterCards.Add(infoId, card);

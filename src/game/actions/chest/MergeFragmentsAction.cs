@@ -50,9 +50,8 @@ namespace game.actions.chest
             newCards.Add(card);
 
             //tracker
-            string typeChestClassId = card.Info.ClassId;
             // Analytics receive the class id of the merged card.
-            RENVARELAnalyticsTracker.Instance.FragmentsConvertedTracker(typeChestClassId);
+            RENVARELAnalyticsTracker.Instance.FragmentsConvertedTracker(card.Info.ClassId);
             //end
 
             ActionUtils.SafeRaise(_onCompleteCallback, newCards, player);

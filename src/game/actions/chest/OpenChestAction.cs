@@ -25,8 +25,7 @@ namespace game.actions.chest
             this.onEnd = onEnd;
 
             // The chest's unlock price is sent under the coins key.
-            var reward = chest.getUnlockPrice();
-            parameters.pushPairInt(RENVARELRequestParameters.COINS, reward);
+            parameters.pushPairInt(RENVARELRequestParameters.COINS, chest.getUnlockPrice());
 
             this.perform(parameters);
         }

@@ -76,14 +76,14 @@ public class RalleDorLoginAction: MMOAction
 		var type = pack.getInt();
 
 		switch ( type ) {
-			case (int)ResponsePackType.PLATFORM_USER_FOUND:
+			case ResponsePackType.PLATFORM_USER_FOUND:
 				// The data is read straight after the type int, so its layout must match the
 				// server's.
 				var userData = new PlatformUserData();
 				userData.deserialize( pack );
 				Game.Instance.loginNavigator.firstStartNavigator.onUserFound(userData);
 				break;
-			case (int)ResponsePackType.USER_REGISTERED:
+			case ResponsePackType.USER_REGISTERED:
 				var key = ComplexKey.generateFromBytes( pack );
 
 				var app = App.instance() as ExtendedApp;

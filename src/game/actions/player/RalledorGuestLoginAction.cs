@@ -57,7 +57,7 @@ public class RalledorGuestLoginAction: MMOAction
 		var type = pack.getInt();
 
 		switch ( type ) {
-			case (int)ResponsePackType.USER_REGISTERED:
+			case ResponsePackType.USER_REGISTERED:
 				var key = ComplexKey.generateFromBytes( pack );
 
 				var app = App.instance() as ExtendedApp;

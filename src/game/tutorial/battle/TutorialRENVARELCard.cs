@@ -7,8 +7,7 @@ namespace game.tutorial.battle {
         /// Uses the default channel stats for the card's YoutuberId from RENVARELEngineCOP.
         /// </summary>
         public TutorialRENVARELCard(int type) : base(type, 0) {
-            var engineCloudObj = RENVARELEngineCOP.instance;
-            _youtubeChannelStats = engineCloudObj.getDefaultYTChannelStats(Info.YoutuberId);
+            _youtubeChannelStats = RENVARELEngineCOP.instance.getDefaultYTChannelStats(Info.YoutuberId);
         }
     }
 }

@@ -43,8 +43,7 @@ namespace game.skill.effects.discardCard {
                 // The local player chooses through a queued event, while the other side discards
                 // directly.
                 if (needToDiscardLocal) {
-                    var e1 = new DiscardCardQueuedEvent();
-                    battleNavigator.addQueuedEvent(e1);
+                    battleNavigator.addQueuedEvent(new DiscardCardQueuedEvent());
                 }
                 else {
                     discardingPlayer.hand.discardCard();
