@@ -21,7 +21,7 @@ namespace GameTests
         {
             Assert.IsType<Game>(App.instance());
             Assert.Equal(24, RENVARELEngineCOP.instance.cardInfos.Count);
-            Assert.Equal("Pixel Pete", RENVARELEngineCOP.instance.getYotuberInfo(1).YoutuberName);
+            Assert.Equal("Pixel Pete", RENVARELEngineCOP.instance.getYoutuberInfo(1).YoutuberName);
         }
 
         [Fact]

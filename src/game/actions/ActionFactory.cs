@@ -56,6 +56,6 @@ namespace game.actions
 
         public static RENVARELSendDynamicLinkAction renvarelSendDynamicLinkAction = new RENVARELSendDynamicLinkAction();
 
-        public static CrashServerWithMessageAction crashWithMassageAction = new CrashServerWithMessageAction();
+        public static CrashServerWithMessageAction crashWithMessageAction = new CrashServerWithMessageAction();
     }
 }

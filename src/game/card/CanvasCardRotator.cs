@@ -35,7 +35,7 @@ namespace game.card
 			// Each 180-degree band flips the side, shifted by 90 so the switch happens edge-on:
 			// y=0 gives floor(0.5)=0 (false), y=100 gives floor(1.06)=1 (true).
 			bool newValue = Convert.ToBoolean(
-				Mathf.FloorToInt((_transform.eulerAngles.y + Y_ROTATION_OFFSET) / Y_DEGRESS_BY_SIDE) % 2);
+				Mathf.FloorToInt((_transform.eulerAngles.y + Y_ROTATION_OFFSET) / Y_DEGREES_BY_SIDE) % 2);
 			// Objects are toggled only when the side changes, not every frame.
 			if (newValue != _isFaceCardSide)
 			{
@@ -56,7 +56,7 @@ namespace game.card
 
 		const float
 			Y_ROTATION_OFFSET = 90f,
-			Y_DEGRESS_BY_SIDE = 180f;
+			Y_DEGREES_BY_SIDE = 180f;
 
 		#endregion
 	}

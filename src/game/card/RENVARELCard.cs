@@ -52,7 +52,7 @@ namespace game.card
 		{
 			RENVARELEngineCOP cop = RENVARELEngineCOP.instance;
 			// Lookups use Info.YoutuberId; the passed value is not read.
-			_youtuberInfo = cop.getYotuberInfo(Info.YoutuberId);
+			_youtuberInfo = cop.getYoutuberInfo(Info.YoutuberId);
 			_youtubeChannelStats = cop.getYoutubeChannelStats(Info.YoutuberId);
 		}
 

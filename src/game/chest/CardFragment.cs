@@ -14,7 +14,7 @@ namespace game.chest
 
 		public YoutuberInfo Info {
 			get {
-                return RENVARELEngineCOP.instance.getYotuberInfo(youtuberId);
+                return RENVARELEngineCOP.instance.getYoutuberInfo(youtuberId);
 			}
 		}
 

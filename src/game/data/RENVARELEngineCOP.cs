@@ -45,7 +45,7 @@ namespace game.data
             return cardInfos[type];
         }
 
-        public YoutuberInfo getYotuberInfo(int youtuberId)
+        public YoutuberInfo getYoutuberInfo(int youtuberId)
         {
             return youtuberInfos[youtuberId];
         }

@@ -26,7 +26,7 @@ namespace game.data
             _cop.debugDeckCardInfos = parseCardInfoTypes( pack );
             _cop.tutorialDeckInfos = parseCardInfoTypes( pack );
             _cop.tutorialBotDeckInfos = parseCardInfoTypes( pack );
-            parceUnlockPriceElements( pack );
+            parseUnlockPriceElements( pack );
             parseCardsPacksInfo( pack );
             parseCoinsPacksInfo( pack );
             // Merge fragments have no count prefix; they are a single int read in place.
@@ -109,7 +109,7 @@ namespace game.data
         /// <summary>
         /// Each element also feeds the chest price histogram, keyed by time.
         /// </summary>
-        private void parceUnlockPriceElements( Pack pack )
+        private void parseUnlockPriceElements( Pack pack )
         {
             int n = pack.getShort();
             for ( int i = 0; i < n; ++i )

@@ -206,7 +206,7 @@ namespace game.deck
             return count < MAX_YOUTUBERS;
         }
 
-        bool isCardAllowedByDeteminantLimit(RENVARELCard card)
+        bool isCardAllowedByDeterminantLimit(RENVARELCard card)
         {
             int determinant = card.Info.determinantType;
             int count = numberOfDeterminantCards(determinant);
@@ -214,7 +214,7 @@ namespace game.deck
             return count < limitByDeterminant(determinant);
         }
 
-        bool isCardAllowedBySkilsLimit(RENVARELCard card)
+        bool isCardAllowedBySkillsLimit(RENVARELCard card)
         {
             int type = card.Info.skill;
             // Skill 0 is never limited.
@@ -248,7 +248,7 @@ namespace game.deck
                 return DeckResponseCode.CARDS_IN_DECK_LIMIT;
             }
 
-            if (!isCardAllowedByDeteminantLimit(card))
+            if (!isCardAllowedByDeterminantLimit(card))
             {
                 return DeckResponseCode.DETERMINANT_IN_DECK_LIMIT;
             }
@@ -258,7 +258,7 @@ namespace game.deck
                 return DeckResponseCode.YOUTUBERS_IN_DECK_LIMIT;
             }
 
-            if (!isCardAllowedBySkilsLimit(card))
+            if (!isCardAllowedBySkillsLimit(card))
             {
                 return DeckResponseCode.SKILL_IN_DECK_LIMIT;
             }
