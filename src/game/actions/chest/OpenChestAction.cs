@@ -34,12 +34,12 @@ namespace game.actions.chest
         {
             // The response begins with two ints in this order: the amount to subtract, then the
             // coins to add.
-            int youtuber_reward = pack.getInt();
-            int coins_reward = pack.getInt();
+            int pricePaid = pack.getInt();
+            int coinsReward = pack.getInt();
 
             RENVARELPlayer player = (RENVARELPlayer)this._player;
-            player.subCoins(youtuber_reward);
-            player.addCoins(coins_reward);
+            player.subCoins(pricePaid);
+            player.addCoins(coinsReward);
 
             
 
@@ -50,9 +50,9 @@ namespace game.actions.chest
 
             //tracker
             string paramTime = DateTime.Now.ToString(System.Globalization.CultureInfo.GetCultureInfo("en-US"));
-            RENVARELAnalyticsTracker.Instance.OpenFragmentChestTracker(paramTime, _openType, stringReward, coins_reward);
+            RENVARELAnalyticsTracker.Instance.OpenFragmentChestTracker(paramTime, _openType, stringReward, coinsReward);
             //end
-            this.onEnd(fragmentsDiff, coins_reward);
+            this.onEnd(fragmentsDiff, coinsReward);
         }
 
         /// <summary>

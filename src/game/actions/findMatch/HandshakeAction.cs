@@ -67,33 +67,33 @@ namespace game.actions.findMatch
         {
             int battleId = pack.getInt();
             string opponentName = pack.getUTF();
-            int opponentRating = pack.getInt();
+            int determinant = pack.getInt();
             RENVARELEngineCOP.instance.readStats(pack);
 
             // Card counts are shorts, so each list holds at most 32767 cards; a count of zero
             // gives an empty list.
-            short firstCardsAmount = pack.getShort();
-            List<RENVARELCard> firstCards = new List<RENVARELCard>(firstCardsAmount);
-            for (int i = 0; i < firstCardsAmount; i++)
+            short mulliganCardsAmount = pack.getShort();
+            List<RENVARELCard> mulliganCards = new List<RENVARELCard>(mulliganCardsAmount);
+            for (int i = 0; i < mulliganCardsAmount; i++)
             {
                 RENVARELCard card = new RENVARELCard();
                 card.deserialize(pack);
-                firstCards.Add(card);
+                mulliganCards.Add(card);
             }
 
-            short secondCardsAmount = pack.getShort();
-            List<RENVARELCard> secondCards = new List<RENVARELCard>(secondCardsAmount);
-            for (int i = 0; i < secondCardsAmount; i++)
+            short handCardsAmount = pack.getShort();
+            List<RENVARELCard> handCards = new List<RENVARELCard>(handCardsAmount);
+            for (int i = 0; i < handCardsAmount; i++)
             {
                 RENVARELCard card = new RENVARELCard();
                 card.deserialize(pack);
-                secondCards.Add(card);
+                handCards.Add(card);
             }
 
-            int startTurn = pack.getInt();
-            // The second list is passed before the first, matching the order onBattleStarted takes
+            int timeFromStart = pack.getInt();
+            // The hand is passed before the mulligan cards, matching the order onBattleStarted takes
             // them.
-            _controller.onBattleStarted(battleId, opponentName, opponentRating, secondCards, firstCards, startTurn);
+            _controller.onBattleStarted(battleId, opponentName, determinant, handCards, mulliganCards, timeFromStart);
         }
     }
 }
