@@ -46,7 +46,7 @@ namespace game.actions.player
         {
             Game.Instance.Reconnection.Activate();
             RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData9LoginPlayerAnalyticsEvent(), VGSystem.getTimer() / 1000);
-            // The timer is divided by 1000 in double, so 1500 gives 1.5.
+            // The int timer is divided by 1000 before it becomes a double, so 1500 gives 1.
             double loadDataFinishedTimer = VGSystem.getTimer() / 1000;
             RENVARELAnalyticsTracker.Instance.LoadDataFinishedTutorialTracker(loadDataFinishedTimer);
             ActionFactory.debugLogAction.log("RENVARELEnginePlayerLoginDataHandler", "AppReadyToPlay - 8");
