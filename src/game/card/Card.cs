@@ -51,7 +51,7 @@ namespace game.card
             _info = RENVARELEngineCOP.instance.getCardInfo(_type);
 
             // A skill id of 0 means no skill; the existing Skill is then left as it was.
-            if(_info.skill != 0)
+            if(_info.skill != Skills.NONE)
             {
                 _skill = SkillFactory.getSkillByType(_info.skill);
             }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using com.galmetia.utils.serialization;
 using game.battle;
 using game.card;
+using game.skill;
 using UnityEngine;
 
 namespace game.deck
@@ -218,7 +219,7 @@ namespace game.deck
         {
             int type = card.Info.skill;
             // Skill 0 is never limited.
-            if (type == 0)
+            if (type == Skills.NONE)
             {
                 return true;
             }
