@@ -96,8 +96,8 @@ namespace game.collection
         
         private CardItem initCardItem(Transform parent , RENVARELCard card)
         {
-            GameObject prefab = Instantiate(_cardPrefab , parent) ;
-            CardItem item = new CardItem(prefab, card) ;
+            GameObject cardObject = Instantiate(_cardPrefab , parent) ;
+            CardItem item = new CardItem(cardObject, card) ;
             // The closure captures this item so each button reports its own card.
             item.button.AddListener(() => onCardItemClicked(item)) ;
             _cardItems.Add(item) ;

@@ -64,19 +64,19 @@ namespace game.data
             result = new KeyValuePair<float, float>();
             // Negative infinity marks "none found"; a real key of negative infinity would also
             // read as none.
-            float minDiff = float.NegativeInfinity;
+            float nearestKey = float.NegativeInfinity;
             // A linear scan over all keys, so each lookup costs O(n).
             foreach (var pair in values)
             {
-                float diff = pair.Key;
-                if (diff > minDiff && diff <= x)
+                float key = pair.Key;
+                if (key > nearestKey && key <= x)
                 {
-                    minDiff = diff;
+                    nearestKey = key;
                     result = pair;
                 }
             }
 
-            return !float.IsInfinity(minDiff);
+            return !float.IsInfinity(nearestKey);
         }
         
         /**
@@ -86,19 +86,19 @@ namespace game.data
         private bool ceiling (float x, out KeyValuePair<float,float> result)
         {
             result = new KeyValuePair<float, float>();
-            float minDiff = float.PositiveInfinity;
+            float nearestKey = float.PositiveInfinity;
                 
             foreach (var pair in values)
             {
-                float diff = pair.Key;
-                if (diff < minDiff && diff >= x)
+                float key = pair.Key;
+                if (key < nearestKey && key >= x)
                 {
-                    minDiff = diff;
+                    nearestKey = key;
                     result = pair;
                 }
             }
             
-            return !float.IsInfinity(minDiff);
+            return !float.IsInfinity(nearestKey);
         }
     }
 }
