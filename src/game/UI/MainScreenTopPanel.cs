@@ -107,13 +107,13 @@ namespace game.UI
             SwitchTabOnShopScreen(false);
         }
 
-        private void SwitchTabOnShopScreen(bool value){
+        private void SwitchTabOnShopScreen(bool isCardPacks){
             // Nothing happens when the screen change has left no current screen.
             if(_screensController.CurrentScreen == null ){
               return;
             }
             
-            if(value)
+            if(isCardPacks)
             {
                 RENVARELAnalyticsTracker.Instance.ShopTracker("card_packs");
             }else {
@@ -124,7 +124,7 @@ namespace game.UI
             // skipped.
             var shopController = _screensController.CurrentScreen.GetComponent<ShopScreenController>();
             if(shopController != null){
-              shopController.SwitchToCoinsTab(value);
+              shopController.SwitchTab(isCardPacks);
             }
         }
 

@@ -37,16 +37,16 @@ namespace game.UI
 
         private MainLeftPanel _leftPanel;
 
-        public void SwitchToCoinsTab(bool value)
+        public void SwitchTab(bool isCardPacks)
         {
-            SetToogleValues(value);
-            SwitchShopTab(value);
+            SetToggleValues(isCardPacks);
+            SwitchShopTab(isCardPacks);
         }
 
-        private void SetToogleValues(bool value)
+        private void SetToggleValues(bool isCardPacks)
         {
-            _cardPacksToggle.isOn = value;
-            _coinPacksToggle.isOn = !value;
+            _cardPacksToggle.isOn = isCardPacks;
+            _coinPacksToggle.isOn = !isCardPacks;
         }
 
         /// <summary>
