@@ -165,21 +165,20 @@ namespace game.login
         private bool checkEmailNPassword()
         {
             bool emptyEmail = string.IsNullOrEmpty(_model.Email);
-            bool res = true;
             if (emptyEmail)
             {
                 ShowErrorDialog(LocalizationManager.GetTranslation("Errors/EMPTY_EMAIL"));
-                return !res;
+                return false;
             }
 
             bool emptyPassword = string.IsNullOrEmpty(_model.Password);
             if (emptyPassword)
             {
                 ShowErrorDialog(LocalizationManager.GetTranslation("Errors/EMPTY_PASSWORD"));
-                return !res;
+                return false;
             }
 
-            return res;
+            return true;
         }
 
         public void DeactivateSpinner()
