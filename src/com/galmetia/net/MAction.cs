@@ -64,7 +64,7 @@ namespace com.galmetia.net
                 }
             } 
             
-			proccessRespond (status, pack, request);
+			processRespond (status, pack, request);
         }
 
 		private void traceSerialization(SerializationDebug debug) {
@@ -76,7 +76,7 @@ namespace com.galmetia.net
         protected virtual void onCustomMessage(string text, RequestParameterList parameters) {
         }
 		
-		protected virtual void proccessRespond(int status, Pack pack, Request request) {
+		protected virtual void processRespond(int status, Pack pack, Request request) {
 			if (status == MAction.MESSAGE_OK)
 			{
 				onComplete(pack, request.parameters);

@@ -33,7 +33,7 @@ namespace com.galmetia.net.updatableUrl
             return _savedUrls;
         }
         
-        protected override void proccessRespond(int status, Pack pack, Request request)
+        protected override void processRespond(int status, Pack pack, Request request)
         {
             bool dontSave = false;
             
@@ -67,7 +67,7 @@ namespace com.galmetia.net.updatableUrl
             }
 
             // The replacement status read from the pack, not 8, is what the base class sees.
-            base.proccessRespond(status, pack, request);
+            base.processRespond(status, pack, request);
         }
 
         protected virtual void redirectUser()
