@@ -29,7 +29,7 @@ namespace com.galmetia.app.events
 			processEvent(e, null);
 		}
 
-		public void addEventProcessor(IEventListener listener)
+		public void addEventListener(IEventListener listener)
 		{
 			if (_eventListeners.indexOf(listener) < 0)
 			{
@@ -37,7 +37,7 @@ namespace com.galmetia.app.events
 			}
 		}
 
-		public void removeEventProcessor(IEventListener listener)
+		public void removeEventListener(IEventListener listener)
 		{
 			int id = _eventListeners.indexOf(listener);
 

@@ -26,13 +26,13 @@ namespace game.tutorial.scenario.battle
         {
             // Registers before base.Start so events raised by the first step are already routed to
             // the script.
-            App.eventProcessor.addEventProcessor(this);
+            App.eventProcessor.addEventListener(this);
             base.Start();
         }
 
         public override void Finish()
         {
-            App.eventProcessor.removeEventProcessor(this);
+            App.eventProcessor.removeEventListener(this);
             base.Finish();
         }
 

@@ -19,13 +19,13 @@ namespace game.tutorial.scenario.lobby
         public override void Start()
         {
             // Registers before base.Start so the first tooltip step can already receive events.
-            App.eventProcessor.addEventProcessor(this);
+            App.eventProcessor.addEventListener(this);
             base.Start();
         }
 
         public override void Finish()
         {
-            App.eventProcessor.removeEventProcessor(this);
+            App.eventProcessor.removeEventListener(this);
             base.Finish();
         }
 
