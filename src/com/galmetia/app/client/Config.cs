@@ -25,7 +25,7 @@ namespace com.galmetia.app.client
         public String defaultFont;
         public Boolean showTouches;
         public Boolean HUDvisibility;
-        public Boolean isMultyTouchEnabled;
+        public Boolean isMultiTouchEnabled;
         public Int32 fontsProtocolVersion;
         public Int32 maxAtlasSizeInBytes;
         public VGVector<String> parameters;
@@ -67,7 +67,7 @@ namespace com.galmetia.app.client
             defaultFont = "NO_DEFAULT_FONT_DEFINED";
             showTouches = false;
             HUDvisibility = true;
-            isMultyTouchEnabled = true;
+            isMultiTouchEnabled = true;
             fontsProtocolVersion = 9;
             parameters = new VGVector<String>();
             localesUpdaters = new VGVector<ILocaleUpdater>();

@@ -52,8 +52,8 @@ namespace com.galmetia.gui.camera
                 {
                     // Moves 1/8 of the remaining distance per tick. Example: a gap of 80 shrinks
                     // to 70.
-                    double dX = (_endX - _x) / INERTION_DIVIDER;
-                    double dY = (_endY - _y) / INERTION_DIVIDER;
+                    double dX = (_endX - _x) / INERTIA_DIVIDER;
+                    double dY = (_endY - _y) / INERTIA_DIVIDER;
                     _x += dX;
                     _y += dY;
                 }
@@ -65,7 +65,7 @@ namespace com.galmetia.gui.camera
         /// -1 for a map size means use the map's own size. Targets closer to an edge than half a
         /// screen are clamped so the view stays inside the map.
         /// </summary>
-        public void moveToPoint(double endX, double endY, double mapWidth, double mapHeight, bool immediatly)
+        public void moveToPoint(double endX, double endY, double mapWidth, double mapHeight, bool immediately)
         {
             if (mapWidth == -1)
                 mapWidth = _map.width;
@@ -85,7 +85,7 @@ namespace com.galmetia.gui.camera
             else
                 _endY = endY;
 
-            if (immediatly)
+            if (immediately)
             {
                 _x = _endX;
                 _y = _endY;
@@ -207,7 +207,7 @@ namespace com.galmetia.gui.camera
         private double _y;
         protected bool _underControl;
         const double HALF_SIZE = 11d;
-        const double INERTION_DIVIDER = 8d;
+        const double INERTIA_DIVIDER = 8d;
         private bool _inMove = false;
         private double _endX;
         private double _endY;

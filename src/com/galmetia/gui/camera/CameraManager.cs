@@ -41,9 +41,9 @@ namespace com.galmetia.gui.camera
         private double _touch1Y = 0;
         private double _touch2X = 0;
         private double _touch2Y = 0;
-        private bool _isTickMultyTouch = false;
+        private bool _isTickMultiTouch = false;
 
-        private const double INNERTION_MULTIPLIER = 1.1;
+        private const double INERTIA_MULTIPLIER = 1.1;
         private const double DRAG_DISTANCE_MULTIPLIER = 1.25;
 
         private ZoomHolder _zoomHolder;
@@ -83,7 +83,7 @@ namespace com.galmetia.gui.camera
 
         /// <summary>
         /// Inertia: any distance still left to the current target is stretched by
-        /// INNERTION_MULTIPLIER. For example, a remaining offset of 10 becomes a new target 11 past
+        /// INERTIA_MULTIPLIER. For example, a remaining offset of 10 becomes a new target 11 past
         /// the current position.
         /// </summary>
         public void stopCameraMove()
@@ -94,7 +94,7 @@ namespace com.galmetia.gui.camera
             double diffY = camera.endY - camera.y;
             if (diffX != 0 || diffY != 0)
             {
-                camera.moveToPoint(camera.x + diffX * INNERTION_MULTIPLIER, camera.y + diffY * INNERTION_MULTIPLIER);
+                camera.moveToPoint(camera.x + diffX * INERTIA_MULTIPLIER, camera.y + diffY * INERTIA_MULTIPLIER);
             }
         }
 
@@ -145,7 +145,7 @@ namespace com.galmetia.gui.camera
                 _lastMouseX = newMouseX;
                 _lastMouseY = newMouseY;
             }
-            if (enabled && _isTickMultyTouch)
+            if (enabled && _isTickMultiTouch)
             {
                 // The first tick of a pinch records the baseline finger distance and zoom.
                 // stopMultiTouch resets the distance to 0 so the next pinch takes a fresh
@@ -233,13 +233,13 @@ namespace com.galmetia.gui.camera
             _touch1Y = y1;
             _touch2X = x2;
             _touch2Y = y2;
-            _isTickMultyTouch = true;
+            _isTickMultiTouch = true;
         }
 
         public void stopMultiTouch()
         {
             _firstDistance = 0;
-            _isTickMultyTouch = false;
+            _isTickMultiTouch = false;
         }
 
         /// <summary>
