@@ -1,5 +1,6 @@
 using System;
 using com.galmetia.app.client.resources;
+using com.galmetia.app.client.screen;
 using com.galmetia.app.common;
 using com.quarevex;
 using com.quarevex.util;
@@ -62,32 +63,32 @@ namespace com.galmetia.app.client
             }
             // The shorter screen side decides, so orientation does not matter: 720x1280 gives 720,
             // MEDIUM.
-            Int32 resourceLength = VGMath.minAB(App.screenHeight, App.screenWidth);
+            Int32 shorterSide = VGMath.minAB(App.screenHeight, App.screenWidth);
 
-            Int32 value = -1;
+            Int32 screenSet = ScreenSet.NONE;
             if (Config.isBrowserBuild)
             {
-                value = EScreenSet.WEB;
+                screenSet = EScreenSet.WEB;
             }
-            else if (resourceLength <= 320)
+            else if (shorterSide <= 320)
             {
-                value = EScreenSet.EXTRA_SMALL;
+                screenSet = EScreenSet.EXTRA_SMALL;
             }
-            else if (resourceLength <= 600)
+            else if (shorterSide <= 600)
             {
-                value = EScreenSet.SMALL;
+                screenSet = EScreenSet.SMALL;
             }
-            else if (resourceLength < 1080)
+            else if (shorterSide < 1080)
             {
-                value = EScreenSet.MEDIUM;
+                screenSet = EScreenSet.MEDIUM;
             }
             else
             {
                 // 1080 and up is EXTRA_LARGE; exactly 600 is still SMALL.
-                value = EScreenSet.EXTRA_LARGE;
+                screenSet = EScreenSet.EXTRA_LARGE;
             }
 
-            App.screen.screenSet = value;
+            App.screen.screenSet = screenSet;
         }
 
         public virtual Boolean isNeedToDownloadResources()
