@@ -130,8 +130,8 @@ namespace com.galmetia.gui
             if (component is ITickable)
             {
                 ITickable c = (ITickable)component;
-                int index2 = _tickableComponents.indexOf(c);
-                _tickableComponents.splice(index2, 1);
+                int tickableIndex = _tickableComponents.indexOf(c);
+                _tickableComponents.splice(tickableIndex, 1);
             }
         }
 

@@ -105,9 +105,9 @@ namespace com.quarevex.input
         
         public void changeFocus(UIElement newFocus)
         {
-            foreach (var focus in _handlers)
+            foreach (var handler in _handlers)
             {
-                var element = focus as UIElement;
+                var element = handler as UIElement;
                 if (element != null && element != newFocus)
                     element.setUnfocused();
             }

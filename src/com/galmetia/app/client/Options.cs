@@ -28,7 +28,7 @@ namespace com.galmetia.app.client
         {
             // The count and each key are one byte, so at most 255 entries with keys 0 to 255;
             // repeated keys keep the last value.
-            for (Int32 i = pack.getByte(), t = 0; t < i; t++)
+            for (Int32 count = pack.getByte(), i = 0; i < count; i++)
             {
                 Int32 k = pack.getByte();
                 Int32 v = pack.getInt();

@@ -74,7 +74,7 @@ namespace com.galmetia.gui.menu
             VGRectangle rect = new VGRectangle();
             if (_components == null || _components.Length == 0) return rect;
             // The flag is true once the rectangle has been seeded from the first element.
-            bool firstElement = false;
+            bool seeded = false;
             foreach (ISubUIComponent sub in _components)
             {
                 if (sub is UIComponent)
@@ -82,14 +82,14 @@ namespace com.galmetia.gui.menu
                     UIComponent el = (UIComponent)sub;
                     VGRectangle r = el.getBounds(App.stage);
                     VGRectangle totalRect = null;
-                    if (firstElement)
+                    if (seeded)
                     {
                         totalRect = MathUtils.unionRectangles(rect, r);
                         MathUtils.copyRectangle(rect, totalRect);
                     }
                     else
                     {
-                        firstElement = true;
+                        seeded = true;
                         MathUtils.copyRectangle(rect, r);
                     }
                 }

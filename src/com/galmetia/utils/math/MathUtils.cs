@@ -43,9 +43,9 @@ namespace com.galmetia.utils.math
         {
             // The z difference is added to the squared planar distance before one square root.
             // From (0,0,0) to (2,3,6) gives sqrt(4+9+36) = 7.
-            double dx = objectZ - targetZ;
+            double dz = objectZ - targetZ;
 
-            return VGMath.sqrt(distance2(objectX, objectY, targetX, targetY) + dx * dx);
+            return VGMath.sqrt(distance2(objectX, objectY, targetX, targetY) + dz * dz);
         }
 
         public static double distanceWR(double objectX, double objectY, double objectR, double targetX, double targetY, double targetR)
@@ -94,8 +94,8 @@ namespace com.galmetia.utils.math
             double qz = circlePosZ - startZ;
             double a = dotProductXYZ(vx, vy, vz, vx, vy, vz);
             double b = -dotProductXYZ(qx, qy, qz, vx, vy, vz) * 2;
-            double tempCalc = dotProductXYZ(qx, qy, qz, qx, qy, qz) - sqr(radius);
-            double d = sqr(b) - 4 * a * tempCalc;
+            double c = dotProductXYZ(qx, qy, qz, qx, qy, qz) - sqr(radius);
+            double d = sqr(b) - 4 * a * c;
 
             if (d >= 0)
             {

@@ -177,10 +177,10 @@ namespace com.galmetia.utils.serialization
         /// </summary>
         public String getUTFBytes(int size)
         {
-            int endPosition = getPosition();
+            int startPosition = getPosition();
             string result = string.Empty;
 
-            while (getPosition() < endPosition + size)
+            while (getPosition() < startPosition + size)
             {
                 result += _reader.ReadChar();
             }
