@@ -207,7 +207,7 @@ namespace com.galmetia.utils.math
         /// Absolute shortest angular difference in degrees, always within [0, 180]. Example: 350
         /// and 10 give 20.
         /// </summary>
-        public static double getAngleOdds(double targetAngle, double currentAngle)
+        public static double getAngleDifference(double targetAngle, double currentAngle)
         {
             targetAngle += 360;
             currentAngle += 360;
