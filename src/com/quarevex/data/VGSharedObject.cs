@@ -55,7 +55,7 @@ namespace com.quarevex.data
 			_dataFileName = name;
 		}
 		
-		private void checkedAndLoadData()
+		private void checkAndLoadData()
 		{
 			if (_sharedObject != null)
 				return;
@@ -91,19 +91,19 @@ namespace com.quarevex.data
 		
 		public void clear()
 		{
-			checkedAndLoadData();
+			checkAndLoadData();
 			_sharedObject.clear();
 		}
 		
 		public bool hasKey(string key)
 		{
-			checkedAndLoadData();
+			checkAndLoadData();
 			return _sharedObject.hasKey(key);
 		}
 		
 		public void saveInt( string key, int value)
 		{
-			checkedAndLoadData();
+			checkAndLoadData();
 			DataUnit unit = _sharedObject.get(key);
 			if (unit != null && unit is DataUnitInt)
 			{
@@ -117,7 +117,7 @@ namespace com.quarevex.data
 		
 		public void saveFloat( string key, float value)
 		{
-			checkedAndLoadData();
+			checkAndLoadData();
 			DataUnit unit = _sharedObject.get(key);
 			if (unit != null && unit is DataUnitFloat)
 			{
@@ -131,7 +131,7 @@ namespace com.quarevex.data
 		
 		public void saveString( string key, string value)
 		{
-			checkedAndLoadData();
+			checkAndLoadData();
 			DataUnit unit = _sharedObject.get(key);
 			if (unit != null && unit is DataUnitString)
 			{
@@ -145,7 +145,7 @@ namespace com.quarevex.data
 		
 		public void saveLong( string key, long value)
 		{
-			checkedAndLoadData();
+			checkAndLoadData();
 			DataUnit unit = _sharedObject.get(key);
 			if (unit != null && unit is DataUnitLong)
 			{
@@ -159,7 +159,7 @@ namespace com.quarevex.data
 		
 		public void saveVectorString(string key, List<string> value)
 		{
-			checkedAndLoadData();
+			checkAndLoadData();
 			DataUnit unit = _sharedObject.get(key);
 			if (unit != null && unit is DataUnitStringVector)
 			{
@@ -173,7 +173,7 @@ namespace com.quarevex.data
 		
 		public void saveVectorInt( string key, List<int> value)
 		{
-			checkedAndLoadData();
+			checkAndLoadData();
 			DataUnit unit = _sharedObject.get(key);
 			if (unit != null && unit is DataUnitIntVector)
 			{
@@ -187,7 +187,7 @@ namespace com.quarevex.data
 
 		public string loadString(string key)
 		{
-			checkedAndLoadData();
+			checkAndLoadData();
 			DataUnit unit = _sharedObject.get(key);
 			if (unit != null && unit is DataUnitString)
 			{
@@ -202,7 +202,7 @@ namespace com.quarevex.data
 		
 		public int loadInt(string key)
 		{
-			checkedAndLoadData();
+			checkAndLoadData();
 			DataUnit unit = _sharedObject.get(key);
 			if (unit != null && unit is DataUnitInt)
 			{
@@ -218,7 +218,7 @@ namespace com.quarevex.data
 		
 		public float loadFloat(string key)
 		{
-			checkedAndLoadData();
+			checkAndLoadData();
 			DataUnit unit = _sharedObject.get(key);
 			if (unit != null && unit is DataUnitFloat)
 			{
@@ -233,7 +233,7 @@ namespace com.quarevex.data
 		
 		public long loadLong(string key)
 		{
-			checkedAndLoadData();
+			checkAndLoadData();
 			DataUnit unit = _sharedObject.get(key);
 			if (unit != null && unit is DataUnitLong)
 			{
@@ -247,7 +247,7 @@ namespace com.quarevex.data
 		
 		public List<string> loadVectorString(string key)
 		{
-			checkedAndLoadData();
+			checkAndLoadData();
 			DataUnit unit = _sharedObject.get(key);
 			if (unit != null && unit is DataUnitStringVector)
 			{
@@ -261,7 +261,7 @@ namespace com.quarevex.data
 		
 		public List<int> loadVectorInt(string key)
 		{
-			checkedAndLoadData();
+			checkAndLoadData();
 			DataUnit unit = _sharedObject.get(key);
 			if (unit != null && unit is DataUnitIntVector)
 			{
@@ -275,7 +275,7 @@ namespace com.quarevex.data
 		
 		public TValue loadValue<TValue>(string key, TValue defaultValue)
 		{
-			checkedAndLoadData();
+			checkAndLoadData();
 			DataUnit unit = _sharedObject.get(key);
 			var customUnit = unit as DataUnit<TValue>;
 			if (customUnit != null)
@@ -287,7 +287,7 @@ namespace com.quarevex.data
 		
 		public void saveValue<TValue>(string key, TValue value)
 		{
-			checkedAndLoadData();
+			checkAndLoadData();
 			DataUnit unit = _sharedObject.get(key);
 			var customUnit = unit as DataUnit<TValue>;
 			if (customUnit != null)
