@@ -30,8 +30,7 @@ namespace com.galmetia.ui.input
         /// </summary>
         public void init()
         {
-            VGKeyboard keyboard = App.keyboard;
-            if (keyboard != null)
+            if (App.keyboard != null)
             {
                 App.keyboard.addKeyboardHandler(this);
             }
@@ -51,8 +50,7 @@ namespace com.galmetia.ui.input
         /// </summary>
         public void De()
         {
-            VGKeyboard keyboard = App.keyboard;
-            if (keyboard != null)
+            if (App.keyboard != null)
             {
                 App.keyboard.removeKeyboardHandler(this);
             }
