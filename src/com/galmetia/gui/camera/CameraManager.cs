@@ -162,12 +162,12 @@ namespace com.galmetia.gui.camera
                 double zoom = _firstCameraZoom * _firstDistance / distance;
                 setZoomFromInput(zoom);
 
-                double tempScaleX = _map.scaleX;
-                double tempScaleY = _map.scaleY;
+                double newScaleX = _map.scaleX;
+                double newScaleY = _map.scaleY;
                 // Shifts the camera so the point under the pointer stays in place while the scale
                 // changes. The shift is zero when the scale did not change.
-                double shiftX = (App.screenWidth * 0.5 - App.stage.mouseX) * (oldScaleX - tempScaleX) / (oldScaleX * tempScaleX);
-                double shiftY = (App.screenHeight * 0.5 - App.stage.mouseY) * (oldScaleY - tempScaleY) / (oldScaleY * tempScaleY);
+                double shiftX = (App.screenWidth * 0.5 - App.stage.mouseX) * (oldScaleX - newScaleX) / (oldScaleX * newScaleX);
+                double shiftY = (App.screenHeight * 0.5 - App.stage.mouseY) * (oldScaleY - newScaleY) / (oldScaleY * newScaleY);
                 camera.moveToPoint(camera.endX + shiftX, camera.endY + shiftY, _map.width, _map.height, true);
             }
             camera.tick();

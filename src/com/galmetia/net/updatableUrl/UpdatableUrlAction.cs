@@ -49,8 +49,8 @@ namespace com.galmetia.net.updatableUrl
             
                 // The count is one byte, so at most 255 URLs per response; a count of zero leaves
                 // the saved URLs unchanged.
-                int newLength = pack.getByte();
-                for(int i = 0; i < newLength; i++)
+                int urlCount = pack.getByte();
+                for(int i = 0; i < urlCount; i++)
                 {
                     int key = pack.getByte();
                     string newURL = pack.getUTF();
