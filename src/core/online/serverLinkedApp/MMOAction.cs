@@ -27,7 +27,7 @@ namespace core.online.serverLinkedApp
         public override int getUrlKey()
         {
             // Selects which updatable URL entry these requests use.
-            return 1;
+            return ActionUrlKey.REALM;
         }
 
         protected override void onCustomMessage(string text, RequestParameterList parameters)

@@ -107,7 +107,7 @@ namespace core.common.app.platform.userServices.sso
             // unchanged, so an empty URL never overwrites slot 1.
             if (realmUrl.Length > 3)
             {
-                UpdatableUrlAction.getSavedUrls().put(1, realmUrl);
+                UpdatableUrlAction.getSavedUrls().put(ActionUrlKey.REALM, realmUrl);
                 UpdatableUrlAction.getSavedUrls().save();
 
                 // A realm id of -1 is the RealmServer default, meaning none was read, so the

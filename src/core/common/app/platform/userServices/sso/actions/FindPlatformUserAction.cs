@@ -78,7 +78,7 @@ namespace core.common.app.platform.userServices.sso.actions
 
         public override int getUrlKey()
         {
-            return 2;
+            return ActionUrlKey.DISTRIBUTION;
         }
     }
 }
