@@ -124,7 +124,7 @@ namespace core.online.serverLinkedApp
         {
             base.onAppDataLoaded(e);
 
-            this.onBaseDilogSegmentLoaded();
+            this.onBaseDialogSegmentLoaded();
         }
 
         public void loginByKey(string key)
@@ -232,7 +232,7 @@ namespace core.online.serverLinkedApp
             }
         }
 
-        public void onBaseDilogSegmentLoaded()
+        public void onBaseDialogSegmentLoaded()
         {
             this._loginNavigator = this.generateLoginNavigator();
         }
