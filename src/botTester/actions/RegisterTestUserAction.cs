@@ -3,6 +3,7 @@ using com.galmetia.net.updatableUrl;
 using com.galmetia.net.requests;
 using com.galmetia.utils.serialization;
 using game.actions.player;
+using core.common.app.platform.userServices;
 
 namespace botTester.actions
 {
@@ -31,7 +32,7 @@ namespace botTester.actions
             parameterList.push("a");
             parameterList.push(TestActions.RALLEDOR_REGISTER_ON_DISTRIB);
             parameterList.push("psid");
-            parameterList.pushInt(-1);
+            parameterList.pushInt(UserServicesID.UNDEFINED);
             parameterList.push("tz");
             parameterList.pushInt(com.quarevex.VGTimer.getTimeZone());
             parameterList.push("clv");
