@@ -10,12 +10,12 @@ namespace YTGame_Effects.Scripts.Effects.Utils
     /// </summary>
     public static class EffectsUtil
     {
-        public static Tween AnimChangeColorValue(this Material target, Color value, string propertyValue,
+        public static Tween AnimChangeColorValue(this Material target, Color value, string propertyName,
             float animTime, float delay, Ease easeType)
         {
             // The getter runs when the tween starts after its delay, so the tween begins from the
             // property's value at that moment.
-            var tween = DOTween.To(() => target.GetColor(propertyValue), x => target.SetColor(propertyValue, x),
+            var tween = DOTween.To(() => target.GetColor(propertyName), x => target.SetColor(propertyName, x),
                 value, animTime);
             tween.SetDelay(delay);
             tween.SetEase(easeType);
@@ -23,10 +23,10 @@ namespace YTGame_Effects.Scripts.Effects.Utils
             return tween;
         }
 
-        public static Tween AnimChangeFloatValue(this Material target, float targetValue, string propertyValue,
+        public static Tween AnimChangeFloatValue(this Material target, float targetValue, string propertyName,
             float animTime, float delay, Ease easeType)
         {
-            var tween = DOTween.To(() => target.GetFloat(propertyValue), x => target.SetFloat(propertyValue, x),
+            var tween = DOTween.To(() => target.GetFloat(propertyName), x => target.SetFloat(propertyName, x),
                 targetValue, animTime);
             tween.SetDelay(delay);
             tween.SetEase(easeType);
@@ -34,11 +34,11 @@ namespace YTGame_Effects.Scripts.Effects.Utils
             return tween;
         }
 
-        public static bool CheckCorrectData(this Material material, List<string> property, List<float> values, int currentPropertyIndex)
+        public static bool CheckCorrectData(this Material material, List<string> propertyNames, List<float> values, int currentPropertyIndex)
         {
             // The name is indexed before the value count is checked, so the index must be valid
             // for the property list.
-            return material.CheckCorrectProperty(property[currentPropertyIndex]) &&
+            return material.CheckCorrectProperty(propertyNames[currentPropertyIndex]) &&
                    material.CheckCorrectTargetValues(values, currentPropertyIndex);
         }
 
