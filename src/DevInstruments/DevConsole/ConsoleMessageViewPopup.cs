@@ -28,13 +28,13 @@ namespace DevInstruments.DevConsole
         protected override void OnEnable()
         {
             base.OnEnable();
-            _closeButton.onClick.AddListener(OnClosedClicked);
+            _closeButton.onClick.AddListener(OnCloseClicked);
         }
 
         protected override void OnDisable()
         {
             base.OnDisable();
-            _closeButton.onClick.RemoveListener(OnClosedClicked);
+            _closeButton.onClick.RemoveListener(OnCloseClicked);
         }
         
         protected override void OnModelChanged()
@@ -47,7 +47,7 @@ namespace DevInstruments.DevConsole
             _stackTraceInputField.text = $"{data.Message}\n{data.StackTrace}";
         }
 
-        private void OnClosedClicked()
+        private void OnCloseClicked()
         {
             Hide();
         }
