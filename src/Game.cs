@@ -121,7 +121,7 @@ public class Game : ServerLinkedApp, ISDKInitListener
         // subscription exists.
         onSoundEvent += SoundFactory.onSoundEvent;
         ActionFactory.debugLogAction.log("Game", "Resources initialized - 4");
-        RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData4InitResourcesAnalyticsEvent(), VGSystem.getTimer() / 1000);
+        RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData4InitResourcesAnalyticsEvent(), VGSystem.getTimer() / VGSystem.MILLISECONDS_IN_SECOND);
     }
 
     public override void init()
@@ -142,7 +142,7 @@ public class Game : ServerLinkedApp, ISDKInitListener
 
         VGMediaPlayer.setupSoundSources();
         ActionFactory.debugLogAction.log("Game", "SetupSoundSources initialized - 2");
-        RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData2SoundsSetupedAnalyticsEvent(), VGSystem.getTimer() / 1000);
+        RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData2SoundsSetupedAnalyticsEvent(), VGSystem.getTimer() / VGSystem.MILLISECONDS_IN_SECOND);
 
         _reconnection = new Reconnection();
         // Reconnection starts deactivated, although tick still calls it every frame.
@@ -153,13 +153,13 @@ public class Game : ServerLinkedApp, ISDKInitListener
 
         InitializeLocalization();
         ActionFactory.debugLogAction.log("Game", "Localization initialized - 3");
-        RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData3InitLocalizationAnalyticsEvent(), VGSystem.getTimer() / 1000);
+        RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData3InitLocalizationAnalyticsEvent(), VGSystem.getTimer() / VGSystem.MILLISECONDS_IN_SECOND);
 
     }
     
     public void onSDKInitialized()
     {
-        RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData1FireBaseIsReadyAnalyticeEvent(), VGSystem.getTimer() / 1000);
+        RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData1FireBaseIsReadyAnalyticeEvent(), VGSystem.getTimer() / VGSystem.MILLISECONDS_IN_SECOND);
     }
 
     internal void OnPlayerLoggedOut()
@@ -207,7 +207,7 @@ public class Game : ServerLinkedApp, ISDKInitListener
 
         _battleRequestHandler.initialize();
         ActionFactory.debugLogAction.log("Game", "BattleRequestHandler initialized - 6");
-        RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData7BattleRequestHandlerInitAnalyticsEvent(), VGSystem.getTimer() / 1000);
+        RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData7BattleRequestHandlerInitAnalyticsEvent(), VGSystem.getTimer() / VGSystem.MILLISECONDS_IN_SECOND);
 
         login();
     }
@@ -218,7 +218,7 @@ public class Game : ServerLinkedApp, ISDKInitListener
         // setup.
         gameObject.AddComponent<UnityPurchaser>().InitializePurchasing();
         ActionFactory.debugLogAction.log("UnityPurchaser", "IAP UnityPurchaser init called - 7");
-        RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData8UnityPurchaserInitAnalyticsEvent(), VGSystem.getTimer() / 1000);
+        RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData8UnityPurchaserInitAnalyticsEvent(), VGSystem.getTimer() / VGSystem.MILLISECONDS_IN_SECOND);
     }
     
     public Room Room
