@@ -116,7 +116,7 @@ public class Game : ServerLinkedApp, ISDKInitListener
         base.initResources();
         // SoundFactory comes from GetComponent in Awake. A Game without a GameSoundFactory
         // component fails here.
-        SoundFactory.onRecourcesInit();
+        SoundFactory.onResourcesInit();
         // onEvent invokes onSoundEvent without a null check, so it throws if called before this
         // subscription exists.
         onSoundEvent += SoundFactory.onSoundEvent;

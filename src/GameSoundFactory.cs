@@ -6,7 +6,7 @@ using com.galmetia.app.common;
 using I2.Loc;
 
 /// <summary>
-/// Binds clips to sound ids and picks music or effects for each game sound event. onRecourcesInit
+/// Binds clips to sound ids and picks music or effects for each game sound event. onResourcesInit
 /// must run before events play, because all binding happens there.
 /// </summary>
 public class GameSoundFactory : MonoBehaviour {
@@ -103,7 +103,7 @@ public class GameSoundFactory : MonoBehaviour {
         return t == SoundEventType.GAME_WIN || t == SoundEventType.GAME_LOSE || t == SoundEventType.GAME_DRAW;
     }
 
-    public void onRecourcesInit() {
+    public void onResourcesInit() {
         soundManager = App.resourceManager.SoundManager;
         // Music is bound under its own ids, not SoundEventType values.
         soundManager.addSound(MENU_MUSIC, menuMusic);
