@@ -83,7 +83,7 @@ namespace botTester.battle
             if (owner == _battleManager.Opponent || owner.hand.isEmpty())
                 return;
 
-            List<RENVARELCard> cardList = new List<RENVARELCard>(4);
+            List<RENVARELCard> matchingCards = new List<RENVARELCard>(4);
             List<RENVARELCard> cards = owner.hand.getCards();
             Dictionary<int, CardInfo> cardsInfo = RENVARELEngineCOP.instance.cardInfos;
 			foreach (RENVARELCard card in cards)
@@ -93,15 +93,15 @@ namespace botTester.battle
 				{	
 					int cardDeterminantType = cardsInfo[card.Type].determinantType;
 					if (cardDeterminantType == determinant)
-                        cardList.Add(card);
+                        matchingCards.Add(card);
 				}
 			}
-			if (cardList.Count == 0)
+			if (matchingCards.Count == 0)
 				return;
 		
-			if (cardList.Count == 1)
+			if (matchingCards.Count == 1)
 			{
-                addDeterminantBonus(cardList[0]);
+                addDeterminantBonus(matchingCards[0]);
 			}
         }
 

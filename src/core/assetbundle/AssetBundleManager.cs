@@ -139,15 +139,15 @@ namespace core.assetbundle
                 return null;
             }
 
-            TAsset[] asset = bundle.LoadAllAssets<TAsset>();
+            TAsset[] assets = bundle.LoadAllAssets<TAsset>();
             // Both null and an empty array return null, so callers need only a null check.
-            if (asset == null || asset.Length == 0)
+            if (assets == null || assets.Length == 0)
             {
                 Debug.Log(string.Format("Can't find any [{0}] assets in asset bundle [{1}].", typeof (TAsset).Name, bundleName));
                 return null;
             }
 
-            return asset;
+            return assets;
         }
 
         public void Unload(string bundleName)
