@@ -74,9 +74,9 @@ namespace botTester.steps
         /// <summary>
         /// A failed search raises the try number sent with the next request.
         /// </summary>
-        public void onCompleteFindOpponent(bool isOpponentFinded)
+        public void onCompleteFindOpponent(bool isOpponentFound)
         {
-            if (isOpponentFinded)
+            if (isOpponentFound)
             {
                 _connectionStatus = BattleConnectionStatus.WAITING_OPPONENT;
             }

@@ -10,7 +10,7 @@ namespace game.battle.connection
     public interface IBattleConnectionController
     {
         RENVARELPlayer getPlayer();
-        void onCompleteFindOpponent(bool isOpponentFinded);
+        void onCompleteFindOpponent(bool isOpponentFound);
         void onHandshakeStatus(int status);
         void onError();
         void onBattleStarted(int roomId, string opponentName, int determinant, List<RENVARELCard> cards, List<RENVARELCard> mulligan, int timeFromStart = 0);

@@ -61,9 +61,9 @@ namespace game.battle.connection
 		/// A failed search leaves the status on SEARCHING_OPPONENT, so tick retries after the delay
 		/// with a higher try number.
 		/// </summary>
-		public void onCompleteFindOpponent(bool isOpponentFinded)
+		public void onCompleteFindOpponent(bool isOpponentFound)
 		{
-			if (isOpponentFinded)
+			if (isOpponentFound)
 			{
 				_connectionStatus = BattleConnectionStatus.WAITING_OPPONENT;
 			}

@@ -54,10 +54,10 @@ namespace game.battle.mulligan
             {
                 case 0:
                     _view.UpdateCards(_player.mulliganHand.getCards());
-                    NotificateAboutConfirmedCardsUI();
+                    NotifyAboutConfirmedCardsUI();
                     break;
                 case 1:
-                    NotificateAboutConfirmedCardsUI();
+                    NotifyAboutConfirmedCardsUI();
                     _view.Close();
                     _view.SetNoCardsText("Mulligan timedOut");
                     _view.DisableConfirm();
@@ -68,7 +68,7 @@ namespace game.battle.mulligan
             _swapTime = VGSystem.getTimer();
         }
 
-        private void NotificateAboutConfirmedCardsUI()
+        private void NotifyAboutConfirmedCardsUI()
         {
             ActionUtils.SafeRaise(MulliganConfirmedCardsViews, _view.GetCurrentCardsViews());
         }
@@ -90,7 +90,7 @@ namespace game.battle.mulligan
             _navigator.updateTimer();
            
             _view.UpdateCards(_player.mulliganHand.getCards());
-            NotificateAboutConfirmedCardsUI();
+            NotifyAboutConfirmedCardsUI();
             
             base.show();
         }

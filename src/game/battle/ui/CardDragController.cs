@@ -228,14 +228,14 @@ namespace game.battle.ui
 
             // With reference 1080x1920 on a 1080x2340 screen and match 0, y is scaled by about
             // 0.5625 / 0.4615 = 1.22.
-            var baseHeightMultipler = multiplier * (1f - logWidthMatch);
+            var baseHeightMultiplier = multiplier * (1f - logWidthMatch);
 
             var fingerPos = Camera.main.ScreenToViewportPoint(Input.mousePosition);
 
             fingerPos.x = fingerPos.x * referenceResolution.x - (referenceResolution.x / 2);
             fingerPos.y = fingerPos.y * referenceResolution.y - (referenceResolution.y / 2);
 
-            fingerPos.y *= baseHeightMultipler;
+            fingerPos.y *= baseHeightMultiplier;
 
             fingerPos.z = 0;
 

@@ -48,12 +48,12 @@ namespace game.battle.ui
         /// </summary>
         private void UpdateVisualDeck(int targetCardCount)
         {
-            var prewCardCount = _cardsList.Count;
-            for(int i = prewCardCount; i < targetCardCount; ++i)
+            var prevCardCount = _cardsList.Count;
+            for(int i = prevCardCount; i < targetCardCount; ++i)
             {
                 CreateCard();
             }
-            for(int i = targetCardCount; i < prewCardCount; ++i)
+            for(int i = targetCardCount; i < prevCardCount; ++i)
             {
                 RemoveCard();
             }

@@ -33,19 +33,19 @@ namespace game.battle.events.serverEvents
 		public override void perform()
 		{
 			var hand = _battleNavigator.Battle.Player.hand;
-			bool isFind = false;
+			bool isFound = false;
 
 			foreach (var handCard in hand.getCards())
 			{
 				if (handCard.Equals(_serverCard))
 				{
 					handCard.determinantBonus = _serverCard.determinantBonus;
-					isFind = true;
+					isFound = true;
 					break;
 				}
 			}
 
-			if (!isFind)
+			if (!isFound)
 			{
 				Debug.LogError($"Random card isn't finded:{_serverCard.Type}");
 			}

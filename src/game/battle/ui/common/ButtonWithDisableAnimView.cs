@@ -15,7 +15,7 @@ namespace game.battle.ui.common
 		/// Alphas are in bytes: 255 is opaque, 128 is about 0.5.
 		/// </summary>
 		private const byte _enableColorAlpha = 255;
-		private const byte _dissableColorAlpha = 128;
+		private const byte _disableColorAlpha = 128;
 	
 		[SerializeField] private Button _button;
 		[SerializeField] private List<Graphic> _graphics;
@@ -27,7 +27,7 @@ namespace game.battle.ui.common
 		{
 			set
 			{
-				var targetAlpha = value ? _enableColorAlpha : _dissableColorAlpha;
+				var targetAlpha = value ? _enableColorAlpha : _disableColorAlpha;
 				foreach (var graphic in _graphics)
 				{
 					graphic.color = GetAlphaColor(graphic.color, targetAlpha);
