@@ -170,33 +170,33 @@ namespace game.battle
 
         private void PlayWinAndHealthAnim(Action onAnimEndedCallback)
         {
-            RoundResult winner;   
+            RoundResult roundResult;   
 
             if (Battle.RoundWinner == Battle.Player)
             {
-                winner = RoundResult.PlayerWin;
+                roundResult = RoundResult.PlayerWin;
             }
             else if (Battle.RoundWinner == Battle.Opponent)
             {
-                winner = RoundResult.OpponentWin;
+                roundResult = RoundResult.OpponentWin;
             }
             else
             {
-                winner = RoundResult.Draw;
+                roundResult = RoundResult.Draw;
             }
             
             
             // Определяет дальнешую судьбу карты по результатам раунда     >>>>>>>>>
-            if (winner == RoundResult.PlayerWin)
+            if (roundResult == RoundResult.PlayerWin)
             {
                 _playerDeck.PlayWinEffect();
             }
-            else if (winner == RoundResult.OpponentWin)
+            else if (roundResult == RoundResult.OpponentWin)
             {
                 _opponentDeck.PlayWinEffect();
             }
 
-            Game.Instance.onEvent(determineSound(winner));
+            Game.Instance.onEvent(determineSound(roundResult));
             UpdateHealth(_opponentInfo, Battle.Opponent, _opponentDeck);
             UpdateHealth(_playerInfo, Battle.Player, _playerDeck);
             StartCoroutine(WaitShowResult(onAnimEndedCallback));            

@@ -221,9 +221,9 @@ namespace game.battle.ui
             // 1080 reference width gives 0.75 * 1080 - 540 = 270.
             var referenceResolution = _targetCanvas.referenceResolution;
 
-            var aspectRatio = referenceResolution.x / referenceResolution.y;
-            var referenceAspectRatio = (float) Screen.width / Screen.height;
-            var multiplier = aspectRatio / referenceAspectRatio;
+            var referenceAspectRatio = referenceResolution.x / referenceResolution.y;
+            var screenAspectRatio = (float) Screen.width / Screen.height;
+            var multiplier = referenceAspectRatio / screenAspectRatio;
             var logWidthMatch = _targetCanvas.matchWidthOrHeight;
 
             // With reference 1080x1920 on a 1080x2340 screen and match 0, y is scaled by about

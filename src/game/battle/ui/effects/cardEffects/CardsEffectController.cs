@@ -64,7 +64,7 @@ namespace game.battle.ui.effects.cardEffects
                 {
                     ActionUtils.SafeRaise(onFinishEvent);
                 }
-                PushEffect(targetEffect);
+                RemoveEffect(targetEffect);
             });
         }
 
@@ -99,7 +99,7 @@ namespace game.battle.ui.effects.cardEffects
             return currentEffect;
         }
 
-        private void PushEffect(CardEffectBase effect)
+        private void RemoveEffect(CardEffectBase effect)
         {
             _currentEffects.Remove(effect);
             effect.DestroyEffect();
