@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using com.quarevex;
 using game.actions;
+using game.actions.battle;
 using game.battle.ui.cards;
 using game.battle.ui.dropCards;
 using game.card;
@@ -52,7 +53,7 @@ namespace game.battle.mulligan
             
             switch (result)
             {
-                case 0:
+                case BattleResponseCode.NONE:
                     _view.UpdateCards(_player.mulliganHand.getCards());
                     NotifyAboutConfirmedCardsUI();
                     break;

@@ -75,9 +75,9 @@ namespace game.battle.ui {
             base.Start();
             _parent = transform.parent;
             
-            // The limit counts shown are fixed at 2 and 3 here.
-            _deckLimitCount.text = 2.ToString();
-            _abilityLimitCount.text = 3.ToString();
+            // The limit counts shown are the deck's creator and same-skill limits.
+            _deckLimitCount.text = CardDeck.MAX_YOUTUBERS.ToString();
+            _abilityLimitCount.text = CardDeck.MAX_SAME_SKILLS.ToString();
         }
 
 
