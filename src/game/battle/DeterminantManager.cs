@@ -57,8 +57,7 @@ namespace game.battle
 
 		public void changeProgress(RENVARELCard card)
 		{
-			var data = card.Info;
-			changeStat(data.determinantType, getDeterminantFullValue(card));
+			changeStat(card.Info.determinantType, getDeterminantFullValue(card));
 		}
 		
 		/// <summary>

@@ -104,8 +104,7 @@ namespace game.battle.mulligan
         {
             base.close();
 
-            List<RENVARELCard> cards = _player.mulliganHand.getCards();
-            foreach (var card in cards)
+            foreach (var card in _player.mulliganHand.getCards())
             {
                 _player.drawCard(card);
             }

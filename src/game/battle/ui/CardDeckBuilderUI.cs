@@ -42,9 +42,7 @@ namespace game.battle.ui {
         public void ScaleCard() {
             // A FlexibleTableController must exist in the scene, or FinalScale is read through
             // null and throws.
-            var tableController = FindObjectOfType<FlexibleTableController>();
-            
-            _scale *= tableController.FinalScale;
+            _scale *= FindObjectOfType<FlexibleTableController>().FinalScale;
         }
         
         /// <summary>
@@ -52,8 +50,7 @@ namespace game.battle.ui {
         /// example, 0.8 * 1.25 gives 1.0.
         /// </summary>
         protected override Vector3 GetTargetScale() {
-            Vector3 scaleBeforeAll = transform.localScale;
-            _scale = scaleBeforeAll.x;
+            _scale = transform.localScale.x;
             
             
             ScaleCard();

@@ -38,8 +38,7 @@ namespace game.battle.events.serverEvents
 
 		public override void perform()
 		{
-			RENVARELCard card = new RENVARELCard(_cardType, _serialNumber);
-			_battleNavigator.addQueuedEvent(new DrawCardQueuedEvent(card));
+			_battleNavigator.addQueuedEvent(new DrawCardQueuedEvent(new RENVARELCard(_cardType, _serialNumber)));
 		}
 	}
 }

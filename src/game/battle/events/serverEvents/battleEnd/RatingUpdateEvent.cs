@@ -21,9 +21,8 @@ namespace game.battle.events.serverEvents.battleEnd {
         }
 
 	    public override void perform() {
-            var localPlayer = _battleNavigator.GetLocalRENVARELPlayer();
             // This only hands the change over; the rating changes later, in RatingUpdateUIEvent.
-            _battleNavigator.onDistributeRating(new RatingManager(localPlayer, _ratingDataDifference));
+            _battleNavigator.onDistributeRating(new RatingManager(_battleNavigator.GetLocalRENVARELPlayer(), _ratingDataDifference));
         }
     }
 }
