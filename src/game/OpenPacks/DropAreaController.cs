@@ -6,7 +6,7 @@ namespace game.OpenPacks
 {
     public sealed class DropAreaController : UIController
     {
-        public bool IsDroping { get; private set; }
+        public bool IsDropping { get; private set; }
         public bool IsPointerInArea { get; private set; }
         [SerializeField]
         private List<ParticleSystem> _particleSystems;
@@ -36,7 +36,7 @@ namespace game.OpenPacks
                         particles.Play();
                     }
                 }
-                IsDroping = IsPointerInArea && _target.isDropAllowed();
+                IsDropping = IsPointerInArea && _target.isDropAllowed();
             }
         }
 

@@ -52,8 +52,8 @@ namespace game.UI
 		{
 			return new Vector3
 			{
-				x = _tableController.borderPadding + _tableController.ArrowWidth + _tableController.OutterPaddingX,
-				y = -_tableController.borderPadding - _tableController.OutterPaddingY
+				x = _tableController.borderPadding + _tableController.ArrowWidth + _tableController.OuterPaddingX,
+				y = -_tableController.borderPadding - _tableController.OuterPaddingY
 			};
 		}
 

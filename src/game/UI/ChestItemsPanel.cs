@@ -39,9 +39,9 @@ namespace game.UI
             _chestItemsList[slot].SetOpening();
         }
 
-        public void onUnlockingConfirmend(sbyte slot)
+        public void onUnlockingConfirmed(sbyte slot)
         {
-            _chestItemsList[slot].OnUnlockingConfirmend();
+            _chestItemsList[slot].OnUnlockingConfirmed();
         }
 
         protected override void OnEnable()

@@ -39,8 +39,8 @@ public class FlexibleTableController : MonoBehaviour
     int _numRows;
 
     float _borderPadding = BORDER_PADDING;
-    float _outterPaddingX = OUTTER_PADDING;
-    float _outterPaddingY = OUTTER_PADDING;
+    float _outerPaddingX = OUTER_PADDING;
+    float _outerPaddingY = OUTER_PADDING;
     float _innerPadding = INNER_PADDING;
     float _arrowWidth = 0;
 
@@ -54,7 +54,7 @@ public class FlexibleTableController : MonoBehaviour
     const int MAX_ROWS = 3;
 
     const int BORDER_PADDING = 2;
-    const int OUTTER_PADDING = 2;
+    const int OUTER_PADDING = 2;
     const int INNER_PADDING = 4;
     const int ARROW_WIDTH = 22;
 
@@ -110,8 +110,8 @@ public class FlexibleTableController : MonoBehaviour
         {
             _numRows = MAX_ROWS;
         }
-        var scaleWidth = calculateScale(outWidth, _numColumns, cardWidth, _screenScaleX, _outterPaddingX);
-        var scaleHeight = calculateScale(outHeight, _numRows, cardHeight, _screenScaleY, _outterPaddingY);
+        var scaleWidth = calculateScale(outWidth, _numColumns, cardWidth, _screenScaleX, _outerPaddingX);
+        var scaleHeight = calculateScale(outHeight, _numRows, cardHeight, _screenScaleY, _outerPaddingY);
 
         // If the width-based scale would make the rows overflow, the height scale is used and the
         // horizontal padding absorbs the spare width. Otherwise the vertical padding absorbs the
@@ -119,29 +119,29 @@ public class FlexibleTableController : MonoBehaviour
         if (scaleWidth * _numRows * cardHeight > outHeight)
         {
             _finalScale = scaleHeight;
-            var newPadding = calculatePadding(outWidth, _numColumns, cardWidth, _finalScale, _screenScaleX, _outterPaddingX);
-            _outterPaddingX = _outterPaddingX * newPadding;
+            var newPadding = calculatePadding(outWidth, _numColumns, cardWidth, _finalScale, _screenScaleX, _outerPaddingX);
+            _outerPaddingX = _outerPaddingX * newPadding;
             return;
         }
 
 
         _finalScale = scaleWidth;
-        var padding = calculatePadding(outHeight, _numRows, cardHeight, _finalScale, _screenScaleY, _outterPaddingY);
-        _outterPaddingY = _outterPaddingY * padding;
+        var padding = calculatePadding(outHeight, _numRows, cardHeight, _finalScale, _screenScaleY, _outerPaddingY);
+        _outerPaddingY = _outerPaddingY * padding;
     }
 
-    float calculatePadding(float availableSpace, int nums, float cardSize, float scale, float screenScale, float outterPadding)
+    float calculatePadding(float availableSpace, int nums, float cardSize, float scale, float screenScale, float outerPadding)
     {
         // Returns the spare space divided by the current outer padding on both sides. Multiplying
         // the padding by this factor makes it fill the remainder.
-        return (availableSpace - cardSize * scale * nums - (nums - 1) * innerPadding * screenScale) / (outterPadding * 2 * screenScale);
+        return (availableSpace - cardSize * scale * nums - (nums - 1) * innerPadding * screenScale) / (outerPadding * 2 * screenScale);
     }
 
-    float calculateScale(float availableSpace, int nums, float cardSize, float screenScale, float outterPadding)
+    float calculateScale(float availableSpace, int nums, float cardSize, float screenScale, float outerPadding)
     {
         // This scale makes nums cards fill the space left after the inner gaps and the outer
         // padding on both sides.
-        return (availableSpace - (nums - 1) * innerPadding * screenScale - outterPadding * 2 * screenScale) / (cardSize * nums);
+        return (availableSpace - (nums - 1) * innerPadding * screenScale - outerPadding * 2 * screenScale) / (cardSize * nums);
     }
 
     int Calculate(float availableSpace, float cardSize, float screenScale)
@@ -246,29 +246,29 @@ public class FlexibleTableController : MonoBehaviour
         }
     }
 
-    public float OutterPaddingX
+    public float OuterPaddingX
     {
         get
         {
-            return _outterPaddingX;
+            return _outerPaddingX;
         }
 
         set
         {
-            _outterPaddingX = value;
+            _outerPaddingX = value;
         }
     }
 
-    public float OutterPaddingY
+    public float OuterPaddingY
     {
         get
         {
-            return _outterPaddingY;
+            return _outerPaddingY;
         }
 
         set
         {
-            _outterPaddingY = value;
+            _outerPaddingY = value;
         }
     }
 }

@@ -49,7 +49,7 @@ namespace game.UI
             gameObject.SetActive(true);
         }
 
-        public void DestoryScreen()
+        public void DestroyScreen()
         {
             Destroy(gameObject);
         }
@@ -114,7 +114,7 @@ namespace game.UI
             return true;
         }
 
-        private void ShowRateUpDialog()
+        private void ShowRateUsDialog()
         {
             Game.Instance.UIManager.OpenDialog<RateUsDialogController>();
         }

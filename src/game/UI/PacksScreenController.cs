@@ -207,7 +207,7 @@ namespace game.UI
 
         private void OnItemEndDrag(DragItemBase dragItem)
         {
-            if (_dropArea.IsDroping)
+            if (_dropArea.IsDropping)
             {
                 _dropArea.SetTarget(null);
                 // Set before the server call so no new drag starts while the request and effect

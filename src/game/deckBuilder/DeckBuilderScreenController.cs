@@ -260,7 +260,7 @@ namespace game.deckBuilder
             // Must run after both UIs exist, since it marks card items by matching them to deck
             // cards.
             disableDeckCards();
-            _slideSwiper.updateArrowsInteractibility();
+            _slideSwiper.updateArrowsInteractability();
         }
         
         private void OnBackButtonClick()

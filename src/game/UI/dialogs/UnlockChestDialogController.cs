@@ -51,9 +51,9 @@ namespace game.UI.dialogs
 			if (!player.hasUnlockingChest())
 			{
 				// The panel is told the slot has started before the action is issued. Its
-				// onUnlockingConfirmend is passed as the completion callback.
+				// onUnlockingConfirmed is passed as the completion callback.
 				_panel.onChestUnlockingStarted(_chest.Slot);
-                ActionFactory.unlockChest.unlockChest(_chest, player, _panel.onUnlockingConfirmend);
+                ActionFactory.unlockChest.unlockChest(_chest, player, _panel.onUnlockingConfirmed);
 				Close();
 			}
 		}

@@ -94,14 +94,14 @@ namespace game.UI.lobby
         public void SetOpening()
         {
             SetActiveState(ChestProgressState.WaitingUnlock);
-            UpdateRemainingtimeText();
+            UpdateRemainingTimeText();
         }
 
         /// <summary>
         /// The null check keeps a second tick coroutine from starting when UpdateUI runs again
         /// during an unlock.
         /// </summary>
-        public void OnUnlockingConfirmend()
+        public void OnUnlockingConfirmed()
         {
             if (timeTickCoroutine == null)
             {
@@ -131,7 +131,7 @@ namespace game.UI.lobby
             }
             else if (Model.ChestInfo.isUnlocking())
             {
-                OnUnlockingConfirmend();
+                OnUnlockingConfirmed();
             }
             else
             {
@@ -147,7 +147,7 @@ namespace game.UI.lobby
             {
                 if (!Model.IsEmpty)
                 {
-                    UpdateRemainingtimeText();
+                    UpdateRemainingTimeText();
 
                     // When the countdown finishes, UpdateUI switches to Opened, which hides the
                     // countdown and ends this loop on its next check.
@@ -160,7 +160,7 @@ namespace game.UI.lobby
                 yield return new WaitForSeconds(1f);
             }
 
-            // Reset so OnUnlockingConfirmend can start a fresh coroutine on the next unlock.
+            // Reset so OnUnlockingConfirmed can start a fresh coroutine on the next unlock.
             timeTickCoroutine = null;
         }
 
@@ -180,7 +180,7 @@ namespace game.UI.lobby
             ActionUtils.SafeRaise(Clicked, this);
         }
 
-        private void UpdateRemainingtimeText()
+        private void UpdateRemainingTimeText()
         {
             _remainingTimeText.text = GetUnlockingTimeString(Model.ChestInfo.getTimeToUnlock());
         }

@@ -110,7 +110,7 @@ namespace game.UI.swipe
             }
 
             _selectedIndex++;
-            updateArrowsInteractibility();
+            updateArrowsInteractability();
             move();
         }
 
@@ -122,11 +122,11 @@ namespace game.UI.swipe
             }
 
             _selectedIndex--;
-            updateArrowsInteractibility();
+            updateArrowsInteractability();
             move();
         }
 
-		public void updateArrowsInteractibility()
+		public void updateArrowsInteractability()
 		{
             setBtnInter(_prevBtn, !(_selectedIndex == 0));
             setBtnInter(_nextBtn, !(_selectedIndex == _contentT.childCount - 1));
