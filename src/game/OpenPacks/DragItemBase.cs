@@ -74,8 +74,8 @@ namespace game.OpenPacks
         public void MoveToTarget(Vector2 target, Action onCompleted)
         {
             _onCompleteMoveCallback = onCompleted;
-            Vector3 cardSlotPosition = new Vector3(target.x, target.y, transform.position.z);
-            _currentTween = transform.DOMove(cardSlotPosition, _moveToStartDragTime).SetEase(Ease.OutExpo).OnComplete(OnCardMoveComplete);
+            Vector3 targetPosition = new Vector3(target.x, target.y, transform.position.z);
+            _currentTween = transform.DOMove(targetPosition, _moveToStartDragTime).SetEase(Ease.OutExpo).OnComplete(OnCardMoveComplete);
         }
 
         public void MoveToBeginDragPosition(Action onCompleted = null)

@@ -98,14 +98,14 @@ public class FlexibleTableController : MonoBehaviour
         // Removes an arrow and a border padding on each side. Viewport 900, arrow 22, border 2 and
         // scale 1.5 give 900 - (33 + 3) * 2 = 828.
         var outWidth = viewPortWidth - (ArrowWidth * ScaleWidth + borderPadding * ScaleWidth) * 2;
-        _numColumns = Calculate(outWidth, cardWidth, _screenScaleX);
+        _numColumns = CalculateCount(outWidth, cardWidth, _screenScaleX);
         if(_numColumns > MAX_COLUMNS)
         {
             _numColumns = MAX_COLUMNS;
         }
 
         var outHeight = (viewPortHeight) - borderPadding * ScaleHeight * 2;
-        _numRows = Calculate(outHeight, cardHeight, _screenScaleY);
+        _numRows = CalculateCount(outHeight, cardHeight, _screenScaleY);
         if (_numRows > MAX_ROWS)
         {
             _numRows = MAX_ROWS;
@@ -144,7 +144,7 @@ public class FlexibleTableController : MonoBehaviour
         return (availableSpace - (nums - 1) * innerPadding * screenScale - outerPadding * 2 * screenScale) / (cardSize * nums);
     }
 
-    int Calculate(float availableSpace, float cardSize, float screenScale)
+    int CalculateCount(float availableSpace, float cardSize, float screenScale)
     {
         // n cards and n-1 gaps fit when n*card + (n-1)*gap <= space, which gives
         // floor((space+gap)/(card+gap)). With 828 of space, a card of 150 and a gap of 6: 834/156

@@ -18,7 +18,7 @@ namespace game.UI
         public Action GuestButtonClicked;
         public Action RegisterButtonClicked;
         public Action PasswordRecoveryButtonClicked;
-        public Action CloseButtonButtonClicked;
+        public Action CloseButtonClicked;
         [SerializeField]
         Button _closeButton;
         [SerializeField]
@@ -61,7 +61,7 @@ namespace game.UI
         }
 
         void OnCloseButtonClick() {
-            ActionUtils.SafeRaise( CloseButtonButtonClicked );
+            ActionUtils.SafeRaise( CloseButtonClicked );
         }
 
         void OnEmailEnter( string value ) {

@@ -16,7 +16,7 @@ namespace game.UI
         public Action<string> PasswordEntered;
         public Action RegisterButtonClicked;
         public Action LoginButtonClicked;
-        public Action CloseButtonButtonClicked;
+        public Action CloseButtonClicked;
         [SerializeField]
         Button _closeButton;
         [SerializeField]
@@ -70,7 +70,7 @@ namespace game.UI
         }
 
         void OnCloseButtonClick() {
-            ActionUtils.SafeRaise( CloseButtonButtonClicked );
+            ActionUtils.SafeRaise( CloseButtonClicked );
         }
     }
 }

@@ -66,7 +66,7 @@ namespace game.login
             _loginScreen.PasswordRecoveryButtonClicked += OnRecoveryClicked;
             _loginScreen.EmailEntered += SetEmail;
             _loginScreen.PasswordEntered += SetPassword;
-            _loginScreen.CloseButtonButtonClicked += OnCloseClick;
+            _loginScreen.CloseButtonClicked += OnCloseClick;
             _loginScreen.CloseButton.gameObject.SetActive(_isCloseButtonActive);
         }
 
@@ -77,7 +77,7 @@ namespace game.login
             _registerScreen.EmailEntered += SetEmail;
             _registerScreen.PasswordEntered += SetPassword;
             _registerScreen.RegisterButtonClicked += OnRegisterAccountClicked;
-            _registerScreen.CloseButtonButtonClicked += OnCloseClick;
+            _registerScreen.CloseButtonClicked += OnCloseClick;
             _registerScreen.CloseButton.gameObject.SetActive(_isCloseButtonActive);
         }
 
@@ -91,7 +91,7 @@ namespace game.login
                 _loginScreen.PasswordRecoveryButtonClicked -= OnRecoveryClicked;
                 _loginScreen.EmailEntered -= SetEmail;
                 _loginScreen.PasswordEntered -= SetPassword;
-                _loginScreen.CloseButtonButtonClicked -= OnCloseClick;
+                _loginScreen.CloseButtonClicked -= OnCloseClick;
                 _loginScreen = null;
             }
         }
@@ -104,7 +104,7 @@ namespace game.login
                 _registerScreen.EmailEntered -= SetEmail;
                 _registerScreen.PasswordEntered -= SetPassword;
                 _registerScreen.RegisterButtonClicked -= OnRegisterAccountClicked;
-                _registerScreen.CloseButtonButtonClicked -= OnCloseClick;
+                _registerScreen.CloseButtonClicked -= OnCloseClick;
                 _registerScreen = null;
             }
         }

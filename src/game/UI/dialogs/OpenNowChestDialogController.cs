@@ -116,8 +116,8 @@ namespace game.UI.dialogs
       // amount is enough.
       if (_chest.getUnlockPrice() > game.player.Coins)
       {
-        InfoDialogController fillPersonalInfoController = game.UIManager.OpenDialog<InfoDialogController>();
-        fillPersonalInfoController.setText(
+        InfoDialogController notEnoughCoinsDialog = game.UIManager.OpenDialog<InfoDialogController>();
+        notEnoughCoinsDialog.setText(
                 LocalizationManager.GetTranslation("Chests/ENOUGH_MONEY_TITLE"),
                 LocalizationManager.GetTranslation("Chests/ENOUGH_MONEY_BODY")
                 );

@@ -30,7 +30,7 @@ namespace game.UI.lobby
         private bool isSliding = false;
         private bool isDragging = false;
         private int _currentBannerId = 0;
-        private Vector3 _offset = Vector3.zero;
+        private Vector3 _pressPosition = Vector3.zero;
 
         private RectTransform _bannerRect;
 
@@ -171,7 +171,7 @@ namespace game.UI.lobby
             {
                 isDragging = true;
                 // Records the pointer's screen position from Input rather than from eventData.
-                _offset = Input.mousePosition;
+                _pressPosition = Input.mousePosition;
             }
         }
 
@@ -184,11 +184,11 @@ namespace game.UI.lobby
         {
             if (isDragging)
             {
-                var currentPos = _offset - Input.mousePosition;
+                var dragDelta = _pressPosition - Input.mousePosition;
 
-                if (currentPos.x != 0)
+                if (dragDelta.x != 0)
                 {
-                    DoSlide(currentPos.x);
+                    DoSlide(dragDelta.x);
                 }
             }else
             {

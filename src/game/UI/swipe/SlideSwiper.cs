@@ -23,14 +23,14 @@ namespace game.UI.swipe
         private Button _nextBtn;
 
         private Coroutine snapper;
-        private bool _isMoved;
+        private bool _isMoving;
 
 		public float axisSlideDuration = 0.3f;
 
         /// <summary>
         /// This is the last valid child index, not the number of children.
         /// </summary>
-        private int _countItems
+        private int _lastItemIndex
         {
             get { return _contentT.childCount - 1; }
         }
@@ -51,7 +51,7 @@ namespace game.UI.swipe
                 _prevBtn.gameObject.SetActive(true);
             }
 
-            if (_selectedIndex >= _countItems)
+            if (_selectedIndex >= _lastItemIndex)
             {
                 _nextBtn.gameObject.SetActive(false);
             }
@@ -62,13 +62,13 @@ namespace game.UI.swipe
         }
 
         /// <summary>
-        /// Buttons are locked and _isMoved is set until the tween ends, so next and previous are
+        /// Buttons are locked and _isMoving is set until the tween ends, so next and previous are
         /// ignored while the content is moving.
         /// </summary>
         private void move()
         {
             LockButtons();
-            _isMoved = true;
+            _isMoving = true;
             CheckButtonsShow();
             _selectedItem = _contentT.GetChild(_selectedIndex);
             snapper = StartCoroutine(Tween(_contentT, new Vector2(-_selectedItem.localPosition.x  - 182, _contentT.localPosition.y), axisSlideDuration));
@@ -95,7 +95,7 @@ namespace game.UI.swipe
 			yield return new WaitForEndOfFrame();
 			item.localPosition = destination;
 
-            _isMoved = false;
+            _isMoving = false;
             UnlockButtons();
         }
 			
@@ -104,7 +104,7 @@ namespace game.UI.swipe
         /// </summary>
         public void next()
 		{
-            if (_isMoved || _selectedIndex >= _contentT.childCount - 1)
+            if (_isMoving || _selectedIndex >= _contentT.childCount - 1)
             {
                 return;
             }
@@ -116,7 +116,7 @@ namespace game.UI.swipe
 
 		public void previous()
 		{
-            if (_isMoved || _selectedIndex <= 0)
+            if (_isMoving || _selectedIndex <= 0)
             {
                 return;
             }
@@ -128,15 +128,15 @@ namespace game.UI.swipe
 
 		public void updateArrowsInteractability()
 		{
-            setBtnInter(_prevBtn, !(_selectedIndex == 0));
-            setBtnInter(_nextBtn, !(_selectedIndex == _contentT.childCount - 1));
+            setButtonShown(_prevBtn, !(_selectedIndex == 0));
+            setButtonShown(_nextBtn, !(_selectedIndex == _contentT.childCount - 1));
 		}
 
         /// <summary>
         /// Turns the button off and hides it together, so an arrow at either end disappears rather
         /// than being greyed out.
         /// </summary>
-        public void setBtnInter(Button btn, bool value)
+        public void setButtonShown(Button btn, bool value)
         {
 			btn.interactable = value;
 			btn.gameObject.SetActive(value);
