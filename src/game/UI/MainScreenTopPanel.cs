@@ -50,8 +50,7 @@ namespace game.UI
             _screensController = FindObjectOfType<ScreensController>();
             // Subscribes to coin changes for the panel's whole lifetime; OnDestroy undoes it so
             // the player never calls back into a destroyed panel.
-            RENVARELPlayer player = Game.Instance.player;
-            player.coinsUpdatedCallBack += updateCoinsAmount;
+            Game.Instance.player.coinsUpdatedCallBack += updateCoinsAmount;
         }
 
         public void SetPlayerData( RENVARELPlayer player ) {
@@ -138,8 +137,7 @@ namespace game.UI
             _coinsField.text = amount.ToString();
         }
         private void OnDestroy() {
-            RENVARELPlayer player = Game.Instance.player;
-            player.coinsUpdatedCallBack -= updateCoinsAmount;
+            Game.Instance.player.coinsUpdatedCallBack -= updateCoinsAmount;
         }
     }
 }

@@ -156,9 +156,8 @@ namespace game.UI
 
         private void showWaitDialog(bool isPlayerCanCloseDialog)
         {
-            var game = Game.Instance;
             // _waitDialog keeps only the latest dialog opened here.
-            _waitDialog = game.UIManager.OpenDialog<InfoDialogController>();
+            _waitDialog = Game.Instance.UIManager.OpenDialog<InfoDialogController>();
             _waitDialog.setText(string.Empty, I2.Loc.LocalizationManager.GetTranslation("Misc/PROCESSING"));
             _waitDialog.OkButton.gameObject.SetActive(isPlayerCanCloseDialog);
         }

@@ -63,8 +63,7 @@ namespace game.UI.UIComponents
                 Debug.Log(_uiManager.RatioH);
             }
 
-            Vector3 newScaleV3 = new Vector3(newScale, newScale, newScale);
-            _rect.localScale = newScaleV3;
+            _rect.localScale = new Vector3(newScale, newScale, newScale);
         }
 
         private void Update()

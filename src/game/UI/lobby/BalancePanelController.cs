@@ -16,10 +16,9 @@ namespace game.UI.lobby
         protected override void Awake()
         {
             base.Awake();
-            RENVARELPlayer player = Game.Instance.player;
             // Subscribes in Awake and unsubscribes only in OnDestroy, so the label keeps updating
             // while the panel is disabled.
-            player.coinsUpdatedCallBack += updateCoinsAmount;
+            Game.Instance.player.coinsUpdatedCallBack += updateCoinsAmount;
         }
         
         protected override void OnEnable()
@@ -27,10 +26,9 @@ namespace game.UI.lobby
             base.OnEnable();
 
             UIUtil.AddListener(_buyCoinsButton, OnBuyCoinsClicked);
-            RENVARELPlayer player = Game.Instance.player;
             // Refreshes from the current coin count on enable, so the label is correct even when
             // no update callback has fired.
-            updateCoinsAmount(player.Coins);
+            updateCoinsAmount(Game.Instance.player.Coins);
         }
 
         protected override void OnDisable()
@@ -53,10 +51,9 @@ namespace game.UI.lobby
         protected override void OnDestroy()
         {
             base.OnDestroy();
-            RENVARELPlayer player = Game.Instance.player;
             // Must mirror the Awake subscription, or the player keeps a reference to the destroyed
             // panel.
-            player.coinsUpdatedCallBack -= updateCoinsAmount;
+            Game.Instance.player.coinsUpdatedCallBack -= updateCoinsAmount;
         }
     }
 }

@@ -34,8 +34,7 @@ namespace game.ui.policy
     {
       Close();
 
-      var uiManager = Game.Instance.UIManager;
-      AcceptDialogController acceptDialog = uiManager.OpenDialog<AcceptDialogController>();
+      AcceptDialogController acceptDialog = Game.Instance.UIManager.OpenDialog<AcceptDialogController>();
       acceptDialog.Init
       (
         LocalizationManager.GetTranslation("Misc/ACCEPT_LEAVE_TITLE"),
@@ -58,8 +57,7 @@ namespace game.ui.policy
       }
       else
       {
-        var uiManager = Game.Instance.UIManager;
-        uiManager.OpenDialog<PolicyDialogBeforeRegisterController>();
+        Game.Instance.UIManager.OpenDialog<PolicyDialogBeforeRegisterController>();
       }
     }
 
