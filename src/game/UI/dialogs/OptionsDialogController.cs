@@ -99,11 +99,11 @@ namespace game.UI.dialogs
     public void SetupSliders()
     {
       _sfxVolumeSlider.minValue = 0;
-      _sfxVolumeSlider.maxValue = 100;
+      _sfxVolumeSlider.maxValue = SoundOptions.MAX_VOLUME;
       _sfxVolumeSlider.value = SoundOptions.SfxVolume;
 
       _musicVolumeSlider.minValue = 0;
-      _musicVolumeSlider.maxValue = 100;
+      _musicVolumeSlider.maxValue = SoundOptions.MAX_VOLUME;
       _musicVolumeSlider.value = SoundOptions.MusicVolume;
     }
 
