@@ -4,6 +4,7 @@ using com.galmetia.net.requests;
 using game.battle.events.serverEvents;
 using game.battle.mode;
 using com.galmetia.app.common;
+using game.UI.system.error;
 
 namespace game.actions.battle
 {
@@ -69,7 +70,7 @@ namespace game.actions.battle
                 case BattleResponseCode.ROOM_NOT_FOUND:
                     // The room is gone: an error is shown and the receiver is told, with no
                     // further base handling.
-                    App.instance().showError(42);
+                    App.instance().showError(CustomErrors.DISCONNECTED_OVERRIDE);
                     this._receiver.onEndedWithError(status);
                     return processOK;
                 default:

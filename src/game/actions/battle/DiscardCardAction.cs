@@ -1,4 +1,5 @@
 using com.galmetia.utils.serialization;
+using com.galmetia.net;
 using com.galmetia.net.requests;
 using System.Collections.Generic;
 using game.skill.effects.discardCard;
@@ -53,7 +54,7 @@ namespace game.actions.battle
             {
                 // Status 17 is grouped with card-not-found and time error: the controller is told
                 // and the failure counts as handled.
-                case 17:
+                case ResponseCode.INVALID_PARAMETERS:
                 case BattleResponseCode.CARD_NOT_FOUND:
                 case BattleResponseCode.TIME_ERROR:
                     this._controller.onFail();

@@ -45,9 +45,9 @@ namespace game.actions.player
         public void onAppReadyToPlay()
         {
             Game.Instance.Reconnection.Activate();
-            RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData9LoginPlayerAnalyticsEvent(), VGSystem.getTimer() / 1000);
+            RENVARELAnalyticsTracker.Instance.LoadGameTracker(new LoadData9LoginPlayerAnalyticsEvent(), VGSystem.getTimer() / VGSystem.MILLISECONDS_IN_SECOND);
             // The int timer is divided by 1000 before it becomes a double, so 1500 gives 1.
-            double loadDataFinishedTimer = VGSystem.getTimer() / 1000;
+            double loadDataFinishedTimer = VGSystem.getTimer() / VGSystem.MILLISECONDS_IN_SECOND;
             RENVARELAnalyticsTracker.Instance.LoadDataFinishedTutorialTracker(loadDataFinishedTimer);
             ActionFactory.debugLogAction.log("RENVARELEnginePlayerLoginDataHandler", "AppReadyToPlay - 8");
 
