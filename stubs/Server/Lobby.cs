@@ -131,7 +131,7 @@ namespace Server
         {
             var account = request.Account;
             int youtuber = request.Int(RENVARELRequestParameters.YOUTUBER_ID);
-            int needed = RENVARELEngineCOP.instance.getMergefragmentsAmount();
+            int needed = RENVARELEngineCOP.instance.getMergeFragmentsAmount();
             int held;
             if (!account.Fragments.TryGetValue(youtuber, out held) || held < needed)
                 throw new Failure(LACK_OF_RESOURCES);

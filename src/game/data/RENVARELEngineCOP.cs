@@ -80,7 +80,7 @@ namespace game.data
             return (int)unlockChestPrice.get(hours);
         }
 
-        public int getMergefragmentsAmount()
+        public int getMergeFragmentsAmount()
         {
             return mergeFragmentsInfo.numFragments;
         }

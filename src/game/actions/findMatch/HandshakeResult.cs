@@ -6,7 +6,7 @@ namespace game.actions.findMatch
     public class HandshakeResult
     {
         public const sbyte ROOM_CREATED = 0;
-        public const sbyte RETURN_TO_FIND_OPONENT = 1;
+        public const sbyte RETURN_TO_FIND_OPPONENT = 1;
         public const sbyte WAITING_OPPONENT_HANDSHAKE = 2;
     }
 }
