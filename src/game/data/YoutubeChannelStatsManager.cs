@@ -25,9 +25,9 @@ namespace game.data
 
         private void loadData()
         {
-            int v = VGStorage.loadInt(VERSION_STORAGE_KEY);
+            int storedVersion = VGStorage.loadInt(VERSION_STORAGE_KEY);
             // A stored -1 counts as no saved version, so it falls back to 0.
-            currentVersion = v != -1 ? v : DEFAULT_VERSION;
+            currentVersion = storedVersion != -1 ? storedVersion : DEFAULT_VERSION;
             // This is null when nothing is stored yet; resetMap creates the map before the first
             // read.
             statsMap = VGStorage.loadCustomValue<Dictionary<int, YoutubeChannelStats>>(VALUES_STORAGE_KEY, null);

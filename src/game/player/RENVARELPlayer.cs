@@ -143,8 +143,7 @@ namespace game.player{
 
         public void decreaseFragmentsOnMerge(int youtuberId) {
             // The engine sets how many fragments one merge uses.
-            int n = RENVARELEngineCOP.instance.getMergeFragmentsAmount();
-            fragments.decrease(youtuberId, n);
+            fragments.decrease(youtuberId, RENVARELEngineCOP.instance.getMergeFragmentsAmount());
         }
 
         public IEnumerable<CardFragment> GetFragments() {
