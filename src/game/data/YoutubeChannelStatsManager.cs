@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using com.quarevex.data;
 using com.tallaro.data;
 using com.galmetia.utils.serialization;
 using UnityEngine;
@@ -27,7 +28,7 @@ namespace game.data
         {
             int storedVersion = VGStorage.loadInt(VERSION_STORAGE_KEY);
             // A stored -1 counts as no saved version, so it falls back to 0.
-            currentVersion = storedVersion != -1 ? storedVersion : DEFAULT_VERSION;
+            currentVersion = storedVersion != VGSharedObject.DEFAULT_INT ? storedVersion : DEFAULT_VERSION;
             // This is null when nothing is stored yet; resetMap creates the map before the first
             // read.
             statsMap = VGStorage.loadCustomValue<Dictionary<int, YoutubeChannelStats>>(VALUES_STORAGE_KEY, null);
