@@ -40,8 +40,7 @@ namespace game.login
         /// </summary>
         internal string EncryptPassword()
         {
-            var encryptedPassword = _cryptLib.Encrypt(_password);
-            return encryptedPassword;
+            return _cryptLib.Encrypt(_password);
         }
 
         internal string EmailToLower()
