@@ -84,7 +84,7 @@ namespace game.tutorial.tooltip
             _tooltipGObj.SetActive(true);
         }
 
-        public void StageLedYou()
+        public void StageLeadYou()
         {
             _tooltipCtrl.SetText(I2.Loc.LocalizationManager.GetTranslation("Tutorial/TUTORIAL_2"));
             _tooltipCtrl.SetDirection(TooltipController.TooltipDirection.TOP);

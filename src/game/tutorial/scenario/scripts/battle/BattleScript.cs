@@ -61,7 +61,7 @@ namespace game.tutorial.scenario.scripts.battle
             
             AddStep(new ActionStep(delegate()
                 {
-                    _tooltip.StageLedYou();
+                    _tooltip.StageLeadYou();
                 }
             ));
             AddStep(new ScriptEventListener(this, "ui_stageClicked"));
