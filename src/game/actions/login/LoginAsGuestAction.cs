@@ -26,7 +26,7 @@ namespace game.actions.login
 			parameters.push(RENVARELActions.RALLEDOR_GUEST_LOGIN);
 			parameters.push("psid");
 			// -1 is sent as the service id when no primary user service is present.
-			parameters.pushInt(activeUserServices == null ? -1 : activeUserServices.getServiceID());
+			parameters.pushInt(activeUserServices == null ? UserServicesID.UNDEFINED : activeUserServices.getServiceID());
 			parameters.push("tz");
 			parameters.pushInt(VGTimer.getTimeZone());
 			parameters.push("clv");

@@ -35,7 +35,7 @@ namespace game.actions.login
 			parameters.push("tz");
 			parameters.pushInt(VGTimer.getTimeZone());
 			parameters.push("psid");
-			parameters.pushInt(activeUserServices == null ? -1 : activeUserServices.getServiceID());
+			parameters.pushInt(activeUserServices == null ? UserServicesID.UNDEFINED : activeUserServices.getServiceID());
 
 			// The email doubles as the platform user id, with the sign-on username, only when a
 			// sign-on service exists.

@@ -35,7 +35,7 @@ namespace game.actions.login
 			parameters.push("tz");
 			parameters.pushInt(VGTimer.getTimeZone());
 			parameters.push("psid");
-			parameters.pushInt(activeUserServices == null ? -1 : activeUserServices.getServiceID());
+			parameters.pushInt(activeUserServices == null ? UserServicesID.UNDEFINED : activeUserServices.getServiceID());
 
 			// Platform user fields are added only when a sign-on service exists, with the email
 			// used as the platform id.

@@ -33,7 +33,7 @@ public class RalledorGuestLoginAction: MMOAction
 
 		params_.push( "psid" );
 		// -1 stands for "no platform user service" when the platform provides none.
-		params_.pushInt( userServices == null ? -1 : userServices.getServiceID() );
+		params_.pushInt( userServices == null ? UserServicesID.UNDEFINED : userServices.getServiceID() );
 
 		params_.push( "tz" );
 		params_.pushInt( VGTimer.getTimeZone() );
