@@ -275,7 +275,7 @@ namespace game.battle
         {
             double currentTimer = VGSystem.getTimer();
             // Milliseconds converted to seconds, e.g. 95000 ms elapsed gives 95.0.
-            double battleTime = (currentTimer - _battleStartTime) /1000;      
+            double battleTime = (currentTimer - _battleStartTime) / VGSystem.MILLISECONDS_IN_SECOND;      
             
             switch (_battleMode)
             {

@@ -140,7 +140,7 @@ namespace game.battle.mode
         /// </summary>
         private double GetTimerSeconds()
         {
-            return VGSystem.getTimer() / 1000;
+            return VGSystem.getTimer() / VGSystem.MILLISECONDS_IN_SECOND;
         }
     }
 }
