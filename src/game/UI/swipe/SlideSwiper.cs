@@ -104,7 +104,7 @@ namespace game.UI.swipe
         /// </summary>
         public void next()
 		{
-            if (_isMoving || _selectedIndex >= _contentT.childCount - 1)
+            if (_isMoving || _selectedIndex >= _lastItemIndex)
             {
                 return;
             }
@@ -129,7 +129,7 @@ namespace game.UI.swipe
 		public void updateArrowsInteractability()
 		{
             setButtonShown(_prevBtn, !(_selectedIndex == 0));
-            setButtonShown(_nextBtn, !(_selectedIndex == _contentT.childCount - 1));
+            setButtonShown(_nextBtn, !(_selectedIndex == _lastItemIndex));
 		}
 
         /// <summary>
